@@ -175,7 +175,8 @@ private void createNewPolicy_Click(object sender, EventArgs e)
     // requires the category row to exist in Categories.
     if (selectResult != null)
     {
-        tempSort = Convert.ToInt32(selectResult[0]["SortOrder"]);
+        // Book policies sort their category at SortOrder + 1000, as GetChangeBookPolicy writes it.
+        tempSort = Convert.ToInt32(selectResult[0]["SortOrder"]) + 1000;
         selectPolicies["CategorySort"] = tempSort;
     }
     //Setup Policy Row
@@ -920,12 +921,20 @@ private void assignCategoriestoPolicy_Click(object sender, EventArgs e)
             if (tablePolicy.Length > 0)
             {
                 tablePolicy[0].BeginEdit();
-                // Only the policy's default category is changed. The tree node and the
-                // bookPolicies CategoryID/CategorySort stay as they were until the tree is
-                // rebuilt.
+                // The policy's default category is changed, and so are the CategoryID and
+                // CategorySort of its book policy, which the tree and the manual are built from:
+                // the sort of the category's other book policies, else its SortOrder + 1000.
                 tablePolicy[0]["CateGoryID"] = iCateGoryID;
                 tablePolicy[0].EndEdit();
+                foreach (DataRow categoryRow in dtCategories.Rows)
+                    if (Convert.ToInt32(categoryRow["CategoryID"]) == iCateGoryID)
+                        tempResult[0]["CategorySort"] = Convert.ToInt32(categoryRow["SortOrder"]) + 1000;
+                foreach (DataRow bookPolicyRow in dtBookPolicies.Rows)
+                    if (Convert.ToInt32(bookPolicyRow["CategoryID"]) == iCateGoryID)
+                        tempResult[0]["CategorySort"] = bookPolicyRow["CategorySort"];
+                tempResult[0]["CategoryID"] = iCateGoryID;
                 bookSet.AcceptChanges();
+                app.fillTreeViewStep3(_tv, app.checkFlag, bookSet, _tv.SelectedNode);
             }
         }
     } finally

@@ -546,7 +546,7 @@ namespace SupHandBook
 		{
 			// Update templates are read from the common application data folder. A missing file
 			// means there is no update.
-			string myTempletePath = Util.GetSpecialFolderPath(this.Handle, Util.ShellSpecialFolders.COMMON_APPDATA) + @"\Northwind\Templates\";
+			string myTempletePath = Util.GetSpecialFolderPath(this.Handle, Util.ShellSpecialFolders.COMMON_APPDATA) + @"\Lorvirel\Templates\";
 			if (File.Exists(myTempletePath + fileName) == false)
 				return;
 
@@ -1057,7 +1057,7 @@ namespace SupHandBook
                     if (CurrentNode == null)
                     {
                         ParentNode = null;
-                        if (TreeViewParameters.Nodes[0] != null)
+                        if (TreeViewParameters.Nodes.Count > 0)
                         {
                             ParentNode = TreeViewParameters.Nodes[0].FirstNode;
                         }

@@ -797,7 +797,7 @@ namespace SupHandBook
             OpenFileDialog dlgOpenFile = new OpenFileDialog();
 
             dlgOpenFile.Title = "Select Default Title Page Logo";
-            dlgOpenFile.InitialDirectory = Application.StartupPath;
+            dlgOpenFile.InitialDirectory = System.Windows.Forms.Application.StartupPath;
             dlgOpenFile.Filter = ConstantValue.ImageDialogfilter;
             dlgOpenFile.FilterIndex = 1;
             dlgOpenFile.RestoreDirectory = true;
@@ -814,7 +814,7 @@ namespace SupHandBook
 
                 g.DrawImage(orig, 0, 0);
 
-                string DefFile = Application.StartupPath;
+                string DefFile = System.Windows.Forms.Application.StartupPath;
 
                 // Choosing the current default file itself does nothing. Saving it over the file
                 // that is open above would fail while it is locked.

@@ -314,7 +314,7 @@ namespace SupHandBook
             getDataFolder();
 			copyDataFile(Util.ChangeFileExt(strFileName, ".ini"));
 
-            string sIniFile = Util.GetSpecialFolderPath(Handle, Util.ShellSpecialFolders.COMMON_APPDATA) + @"\Gradience\Templates";
+            string sIniFile = Util.GetSpecialFolderPath(Handle, Util.ShellSpecialFolders.COMMON_APPDATA) + @"\Lorvirel\Templates";
             IniFile MyIni = null;
             MyIni = new IniFile(sIniFile + "\\" + ConstantValue.C_IniName);
 

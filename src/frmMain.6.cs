@@ -35,6 +35,10 @@ namespace SupHandBook
 
         }
 
+        public const int TVIS_STATEIMAGEMASK = 0xF000;
+
+        [DllImport("user32.dll", EntryPoint = "SendMessage")]
+        private static extern IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
 
         #endregion
 
@@ -494,12 +498,12 @@ namespace SupHandBook
             // The form stays invisible until login, the disclaimer and licence layout are done;
             // Opacity returns to 1 below only if the form survived.
             Opacity = 0.0;
-            string aPath = Util.GetSpecialFolderPath(this.Handle, Util.ShellSpecialFolders.COMMON_APPDATA) + "\\Gradience\\Templates";
+            string aPath = Util.GetSpecialFolderPath(this.Handle, Util.ShellSpecialFolders.COMMON_APPDATA) + "\\Lorvirel\\Templates";
             this.Text = ConstantValue.C_AppTitle;
 
 
             bInDemoOrExpired = true;
-            string appPath = Util.GetSpecialFolderPath(this.Handle, Util.ShellSpecialFolders.COMMON_APPDATA) + "\\Gradience\\Templates" + @"\";
+            string appPath = Util.GetSpecialFolderPath(this.Handle, Util.ShellSpecialFolders.COMMON_APPDATA) + "\\Lorvirel\\Templates" + @"\";
             Util.ShowExpiringMessage();
             
             bool bLogin;
@@ -574,7 +578,7 @@ namespace SupHandBook
                         if (login.LoginOK == false)
                         {
                             Close();
-                            Application.Exit();
+                            System.Windows.Forms.Application.Exit();
                             return;
                         }
                     }
@@ -630,7 +634,7 @@ namespace SupHandBook
 
                 // set last bookid in to ini file
                 SupHandBook.ShareLib.IniFile lastBookIni;
-                lastBookIni = new SupHandBook.ShareLib.IniFile(Util.GetSpecialFolderPath(this.Handle, Util.ShellSpecialFolders.COMMON_APPDATA) + @"\Gradience\Templates\" + ConstantValue.C_IniName);
+                lastBookIni = new SupHandBook.ShareLib.IniFile(Util.GetSpecialFolderPath(this.Handle, Util.ShellSpecialFolders.COMMON_APPDATA) + @"\Lorvirel\Templates\" + ConstantValue.C_IniName);
                 lastBookIni.IniWriteValue("Book", "nLastBookID", Convert.ToString(nLastBookID));
 
                 SetInitializeField();
@@ -726,6 +730,10 @@ namespace SupHandBook
 
         private void pcWizard_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // Pages shown with Show() stay visible under Mono after a tab switch (Windows hides
+            // every page but the selected one), so the other pages are hidden here.
+            foreach (TabPage page in pcWizard.TabPages)
+                if (page != pcWizard.SelectedTab) page.Hide();
         }
 
         #region assign and retrieve bookset data

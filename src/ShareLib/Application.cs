@@ -2651,7 +2651,7 @@ namespace SupHandBook.ShareLib
                 str3 = null;
 
                 //remove "\r\n" from the end of the value
-                if (RichEditScratch.Text.Length > 0 && RichEditScratch.Text.Substring(RichEditScratch.Text.Length - 2, 2).Equals("\r\n"))
+                if (RichEditScratch.Text.Length > 1 && RichEditScratch.Text.Substring(RichEditScratch.Text.Length - 2, 2).Equals("\r\n"))
                 {
                     str3 = RichEditScratch.Text.Substring(0, RichEditScratch.Text.Length - 2);
                 }
@@ -3701,8 +3701,8 @@ namespace SupHandBook.ShareLib
 
             if (bShowAgain)
             {
-                // A missing entry means the hint is not shown, while an empty entry means it is
-                // shown. Text that is not "true" or "false" makes Convert.ToBoolean throw.
+                // IniFile gives "" for a missing entry, so a missing or empty entry means the hint
+                // is shown. Text that is not "true" or "false" makes Convert.ToBoolean throw.
                 if (hInitialization.IniReadValue("Program", sForm) != null)
                 {
                     strShowAgain = hInitialization.IniReadValue("Program", sForm);

@@ -628,7 +628,7 @@ namespace SupHandBook.ShareLib
 			string targetVersion="";
 			string targetDate="";
 			string sourceDate="";
-			string tmpExeName=Application.StartupPath + @"\"+"GNDownload.exe";
+			string tmpExeName=System.Windows.Forms.Application.StartupPath + @"\"+"GNDownload.exe";
 
 			if (!System.IO.File.Exists(tmpExeName))
 			{

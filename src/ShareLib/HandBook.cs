@@ -200,7 +200,7 @@ namespace SupHandBook.ShareLib
 			ltmpRow["TitlePage"] = Util.EncodingtoByte(Storage);
 		
 
-			IniFile _IniFile = new IniFile(Util.GetSpecialFolderPath(IntPtr.Zero, Util.ShellSpecialFolders.COMMON_APPDATA) + "\\Gradience\\Templates\\" + ConstantValue.C_IniName);
+			IniFile _IniFile = new IniFile(Util.GetSpecialFolderPath(IntPtr.Zero, Util.ShellSpecialFolders.COMMON_APPDATA) + "\\Lorvirel\\Templates\\" + ConstantValue.C_IniName);
 
 			_IniFile.IniWriteValue("Book",  "nLastBookID", Convert.ToString(nLastBookID));
 

@@ -456,7 +456,7 @@ namespace SupHandBook.ShareLib
         public static string GenerateDemoKey()
         {
             string CodeType = "D";
-            string VersionNo = GetMajorVersion(Application.ExecutablePath);
+            string VersionNo = GetMajorVersion(System.Windows.Forms.Application.ExecutablePath);
             // The yyyy-MM-dd format gives exactly ten characters, which isRegister reads back with
             // Substring(5, 10).
             string ExpireDate = System.DateTime.Today.AddDays(30).ToString("yyyy-MM-dd");
@@ -465,7 +465,7 @@ namespace SupHandBook.ShareLib
             return EncryptDecryptRegistrationKey.Encrypt(RelKey);
         }
 
-        public enum KeyCodeType { Demo, HbKMgrEnglish, HbKMgrBiLing, EmpHbkEngLish, EmpHbkBiLing, Error, DemoBilingual }
+        public enum KeyCodeType { Demo, HbKMgrEnglish, HbKMgrBiLing, EmpHbkEngLish, EmpHbkBiLing, Error, DemoBilingual, Empty }
 
         public enum LicenseSource
         {
@@ -490,7 +490,7 @@ namespace SupHandBook.ShareLib
             // folder.
             IniFile iniFile = new IniFile(GetSpecialFolderPath(IntPtr.Zero, ShellSpecialFolders.COMMON_APPDATA) + @"\Lorvirel\Templates\" + ConstantValue.C_IniName);
             string FKeyText = iniFile.IniReadValue("Program", "ACCESS");
-            string VersionNo = GetMajorVersion(Application.ExecutablePath);
+            string VersionNo = GetMajorVersion(System.Windows.Forms.Application.ExecutablePath);
             try
             {
                 // An empty ACCESS value gets a new 30-day demo key, which is written back so later
