@@ -51,6 +51,7 @@ namespace TXTextControl
 		public int Version;
 		public readonly List<TextField> Fields = new List<TextField>();
 		public TextControl Ctl;	// the control showing this document, told of every change
+		public bool ParaSet;	// read from RTF that sets paragraph formats
 
 		public string Text { get { Pull(); return text ?? (text = new string(ch, 0, Length)); } }
 		public char Ch(int i) { return ch[i]; }
@@ -135,7 +136,8 @@ namespace TXTextControl
 			Changed();
 		}
 
-		/// <summary>Inserts another document (loaded RTF); its last paragraph joins the one at pos.</summary>
+		/// <summary>Inserts another document (loaded RTF); its last paragraph joins the one at pos, and gives an
+		/// empty paragraph there its format when the RTF sets one.</summary>
 		public int Insert(int pos, Doc d)
 		{
 			int n = d.Length;
@@ -149,7 +151,7 @@ namespace TXTextControl
 				Array.Copy(d.pf, 0, pf, pos, n);
 				end += n;
 			}
-			if (emptyPara)
+			if (emptyPara && d.ParaSet)
 			{
 				if (end < Length) pf[end] = d.LastPF; else LastPF = d.LastPF;
 			}

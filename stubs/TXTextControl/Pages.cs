@@ -168,9 +168,9 @@ namespace TXTextControl
 				first = Math.Max(left, first + Math.Max(18f, Width(lf, label) + 6f));
 				if (left <= labelX) left = first;
 			}
-			PLine line = NewLine(ps, first);
+			PLine line = new PLine { Start = ps };
 			if (label != null) { line.Label = label; line.LabelX = labelX; line.LabelFmt = ps < pe ? d.Fmt(ps) : markFmt; }
-			float x = first;
+			float x = first, end = first;	// end: right edge of the last ink, without trailing spaces
 			int tabFrag = -1;
 			float tabStop = 0;
 			int i = ps;
@@ -180,22 +180,22 @@ namespace TXTextControl
 				CharFmt f = d.Fmt(i);
 				if (c == '\v' || c == '\f')
 				{
-					Align(line, x, tabFrag, tabStop, right, pf, false);
+					Align(line, end, tabFrag, tabStop, right, pf);
 					line.PageBreak = c == '\f';
 					Finish(line, markFmt, lines);
 					if (c == '\f' && i + 1 == pe) return;
-					line = NewLine(i + 1, left);
-					x = left; tabFrag = -1;
+					line = new PLine { Start = i + 1 };
+					x = end = left; tabFrag = -1;
 					i++;
 					continue;
 				}
 				if (c == '\t')
 				{
-					if (tabFrag >= 0) Shift(line, tabFrag, tabStop - x);
+					if (tabFrag >= 0) Shift(line, tabFrag, tabStop - end);
 					bool rightTab;
 					tabStop = NextTab(pf, x, right, out rightTab);
 					tabFrag = rightTab ? line.Frags.Count : -1;
-					if (!rightTab) x = tabStop;
+					if (!rightTab) x = end = tabStop;
 					i++;
 					continue;
 				}
@@ -212,11 +212,12 @@ namespace TXTextControl
 				}
 				if (x + ink > right && line.Frags.Count > 0)
 				{
-					Align(line, x, tabFrag, tabStop, right, pf, true);
+					Align(line, end, tabFrag, tabStop, right, pf);
 					Finish(line, markFmt, lines);
-					line = NewLine(i, left);
+					line = new PLine { Start = i };
 					x = left; tabFrag = -1;
 				}
+				end = x + ink;
 				for (int k = i; k < j; )
 				{
 					int m = k + 1;
@@ -228,7 +229,7 @@ namespace TXTextControl
 				}
 				i = j;
 			}
-			Align(line, x, tabFrag, tabStop, right, pf, false);
+			Align(line, end, tabFrag, tabStop, right, pf);
 			Finish(line, markFmt, lines);
 		}
 
@@ -237,8 +238,6 @@ namespace TXTextControl
 			CharFmt f = d.Fmt(i);
 			return f.Obj is PageNumberField ? Width(f, page.ToString()) : Width(f, d.Ch(i));
 		}
-
-		static PLine NewLine(int start, float x) { return new PLine { Start = start }; }
 
 		static float NextTab(ParaFmt pf, float x, float right, out bool rightTab)
 		{
@@ -260,7 +259,7 @@ namespace TXTextControl
 		}
 
 		/// <summary>Right tab, then paragraph alignment, of a finished line.</summary>
-		static void Align(PLine line, float x, int tabFrag, float tabStop, float right, ParaFmt pf, bool wrapped)
+		static void Align(PLine line, float x, int tabFrag, float tabStop, float right, ParaFmt pf)
 		{
 			if (tabFrag >= 0) { Shift(line, tabFrag, tabStop - x); return; }
 			float free = right - x;
@@ -299,8 +298,8 @@ namespace TXTextControl
 		static Doc Part(TextControl ctl, int page, bool header)
 		{
 			HeaderFooter hf = null;
-			if (page == 1) hf = ctl.HeadersAndFooters.GetItem(header ? HeaderFooterType.FirstPageHeader : HeaderFooterType.FirstPageFooter);
-			if (hf == null) hf = ctl.HeadersAndFooters.GetItem(header ? HeaderFooterType.Header : HeaderFooterType.Footer);
+			if (page == 1) hf = ctl.HeadersAndFooters.Find(header ? HeaderFooterType.FirstPageHeader : HeaderFooterType.FirstPageFooter);
+			if (hf == null) hf = ctl.HeadersAndFooters.Find(header ? HeaderFooterType.Header : HeaderFooterType.Footer);
 			return hf == null ? null : hf.doc;
 		}
 

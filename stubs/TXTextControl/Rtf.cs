@@ -303,6 +303,7 @@ namespace TXTextControl
 				}
 				CharFmt c = st.C = st.C.Clone();
 				ParaFmt p = st.P = st.P.Clone();
+				if (w == "pard" || w[0] == 'q' || w == "li" || w == "fi" || w == "ri" || w == "tx" || w == "ls") st.D.ParaSet = true;
 				switch (w)
 				{
 					case "plain": string df; st.C = new CharFmt(); if (fonts.TryGetValue(deff, out df)) st.C.Font = df; break;
@@ -360,7 +361,7 @@ namespace TXTextControl
 			o.AppendFormat("\\paperw{0}\\paperh{1}\\margl{2}\\margr{3}\\margt{4}\\margb{5}", s.Width * 1440 / 100, s.Height * 1440 / 100,
 				m.Left * 1440 / 100, m.Right * 1440 / 100, m.Top * 1440 / 100, m.Bottom * 1440 / 100);
 			HeaderFooterCollection hf = ctl.HeadersAndFooters;
-			if (hf.GetItem(HeaderFooterType.FirstPageHeader) != null || hf.GetItem(HeaderFooterType.FirstPageFooter) != null)
+			if (hf.Find(HeaderFooterType.FirstPageHeader) != null || hf.Find(HeaderFooterType.FirstPageFooter) != null)
 				o.Append("\\titlepg");
 			o.Append("\r\n");
 			foreach (HeaderFooter h in hf.items.Values)

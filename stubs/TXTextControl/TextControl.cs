@@ -77,7 +77,7 @@ namespace TXTextControl
 
 		public void Load(string path, StreamType type)
 		{
-			RtfCodec.Read(File.ReadAllText(path.Replace('\\', Path.DirectorySeparatorChar), Encoding.Default), this);
+			RtfCodec.Read(File.ReadAllText(path.Replace('\\', Path.DirectorySeparatorChar)), this);
 		}
 
 		public void Save(out string data, StringStreamType type)
@@ -96,6 +96,7 @@ namespace TXTextControl
 			using (SaveFileDialog dlg = new SaveFileDialog())
 			{
 				dlg.Filter = type == StreamType.AdobePDF ? "Adobe PDF (*.pdf)|*.pdf" : "Rich Text Format (*.rtf)|*.rtf";
+				dlg.DefaultExt = type == StreamType.AdobePDF ? "pdf" : "rtf";
 				if (dlg.ShowDialog(FindForm()) != DialogResult.OK)
 					return;
 				if (type == StreamType.AdobePDF)
@@ -162,11 +163,8 @@ namespace TXTextControl
 			get
 			{
 				string t = body.Text;
-				for (int p = 0; p <= t.Length; p = t.IndexOf('\n', p) + 1)
-				{
+				for (int p = 0; p >= 0; p = t.IndexOf('\n', p) < 0 ? -1 : t.IndexOf('\n', p) + 1)
 					yield return new Line(p + 1);
-					if (t.IndexOf('\n', p) < 0) break;
-				}
 			}
 		}
 		#endregion
@@ -176,7 +174,7 @@ namespace TXTextControl
 		public PageMargins PageMargins { get { return pageMargins; } }
 
 		/// <summary>Page size in 1/100 inch.</summary>
-		public Size PageSize { get { return pageSize; } set { pageSize = value; RefreshView(); } }
+		public Size PageSize { get { return pageSize; } set { pageSize = value; if (paged) RefreshView(); } }
 
 		/// <summary>The number of pages of the document.</summary>
 		public int Pages { get { return Paginator.Layout(this).Count; } }
@@ -186,7 +184,13 @@ namespace TXTextControl
 		public EditMode EditMode
 		{
 			get { return editMode; }
-			set { editMode = value; base.ReadOnly = value != EditMode.Editable; RefreshView(); }
+			set
+			{
+				bool wasPaged = Paged;
+				editMode = value;
+				base.ReadOnly = value != EditMode.Editable;
+				if (Paged != wasPaged) RefreshView();
+			}
 		}
 
 		/// <summary>Zoom in percent.</summary>
@@ -222,6 +226,8 @@ namespace TXTextControl
 		bool pushing, pulling, viewStale = true, viewEdited, pushQueued, paged;
 		string viewText = "";
 
+		bool Paged { get { return editMode == EditMode.ReadOnly && headersAndFooters.items.Count > 0; } }
+
 		internal void DocChanged(Doc d)
 		{
 			if (!pulling) RefreshView();
@@ -244,7 +250,7 @@ namespace TXTextControl
 			PullView();
 			viewStale = false;
 			pushing = true;
-			paged = editMode == EditMode.ReadOnly && headersAndFooters.items.Count > 0;
+			paged = Paged;
 			base.Rtf = paged ? Paginator.View(this) : RtfCodec.WriteView(body, 0, body.Length, 0);
 			viewText = base.Text;
 			if (!paged) base.Select(body.SelStart, body.SelLength);
@@ -531,8 +537,13 @@ namespace TXTextControl
 			ctl.DocChanged(null);
 		}
 
-		/// <summary>The header or footer of this kind, or null.</summary>
+		/// <summary>The header or footer of this kind; when there is none, an empty one that is not printed.</summary>
 		public HeaderFooter GetItem(HeaderFooterType type)
+		{
+			return Find(type) ?? new HeaderFooter(type, null);
+		}
+
+		internal HeaderFooter Find(HeaderFooterType type)
 		{
 			HeaderFooter h;
 			return items.TryGetValue(type, out h) ? h : null;
