@@ -2156,10 +2156,6 @@ namespace SupHandBook.ShareLib
                                     {
                                         welcomePolicy = Util.EncodingtoString((byte[])drDisplayPC["ESPolicy"]);
                                     }
-                                    if (welcomePolicy.Length > 0)
-                                    {
-                                        publishBook.Selection.Load(welcomePolicy, StringStreamType.RichTextFormat);
-                                    }
                                     // pageMarkIndex marks where the Welcome title starts, so the
                                     // formatting below applies only to that title.
                                     pageMarkIndex = publishBook.InputPosition.TextPosition;

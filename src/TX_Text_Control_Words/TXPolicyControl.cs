@@ -9,6 +9,11 @@ namespace TX_Text_Control_Words
 	/// </summary>
 	public class TXPolicyControl : TextControl
 	{
+		public TXPolicyControl()
+		{
+			HideSelection = false;	// a selection made by the program, such as the found insert, shows without the focus
+		}
+
 		/// <summary>Opens the document in the editor window; OK puts the edited document back.</summary>
 		public void Execute()
 		{

@@ -360,7 +360,7 @@ namespace TXTextControl
 		public static string View(TextControl ctl)
 		{
 			List<LaidPage> pages = Layout(ctl);
-			RtfCodec.Writer w = new RtfCodec.Writer { view = true };
+			RtfCodec.Writer w = new RtfCodec.Writer { view = true, zoom = ctl.ZoomFactor, numbered = ctl.body };
 			for (int n = 1; n <= pages.Count; n++)
 			{
 				w.page = n;

@@ -383,11 +383,11 @@ namespace TXTextControl
 			return w.Finish();
 		}
 
-		/// <summary>RTF for the RichTextBox that shows the document: one character in the view for each in the document.</summary>
-		public static string WriteView(Doc d, int a, int b, int page)
+		/// <summary>RTF for the RichTextBox that shows the document at a zoom in percent: one character in the view for each in the document.</summary>
+		public static string WriteView(Doc d, int zoom)
 		{
-			Writer w = new Writer { view = true, page = page };
-			w.Body(d, a, b);
+			Writer w = new Writer { view = true, zoom = zoom };
+			w.Body(d, 0, d.Length);
 			return w.Finish();
 		}
 
@@ -397,7 +397,9 @@ namespace TXTextControl
 			readonly List<string> fonts = new List<string>();
 			readonly List<Color> colors = new List<Color> { Color.Black };
 			public bool view;
-			public int page;
+			public int page, zoom = 100;
+			public Doc numbered;	// the paged view shows the list numbers and bullets of this document's paragraphs
+			int number;
 
 			/// <summary>Writes the whole document; every paragraph ends with \par, the reader drops the last one.</summary>
 			public void Body(Doc d) { Body(d, 0, d.Length); Out.Append("\\par"); }
@@ -408,9 +410,17 @@ namespace TXTextControl
 				bool more = true;
 				while (more)
 				{
-					Para(d.ParaAt(i));
+					ParaFmt pf = d.ParaAt(i);
+					Para(pf);
 					CharFmt last = null;
 					more = false;
+					if (d == numbered && pf.List != ListType.None && i < b && d.ParaStart(i) == i)
+					{
+						if (pf.List == ListType.Numbered) number = pf.Restart ? 1 : number + 1;
+						Fmt(last = d.Fmt(i));
+						Text(pf.List == ListType.Numbered ? number + "." : "\u2022");
+						Out.Append("\\tab ");
+					}
 					while (i < b && !more)
 					{
 						char c = d.Ch(i);
@@ -456,9 +466,9 @@ namespace TXTextControl
 			{
 				Out.Append("\\pard");
 				Out.Append(p.Align == HorizontalAlignment.Center ? "\\qc" : p.Align == HorizontalAlignment.Right ? "\\qr" : p.Align == HorizontalAlignment.Justify ? "\\qj" : "\\ql");
-				if (p.LeftIndent != 0) Out.Append("\\li" + p.LeftIndent);
-				if (p.FirstIndent != 0) Out.Append("\\fi" + p.FirstIndent);
-				if (p.RightIndent != 0) Out.Append("\\ri" + p.RightIndent);
+				if (p.LeftIndent != 0) Out.Append("\\li" + p.LeftIndent * zoom / 100);
+				if (p.FirstIndent != 0) Out.Append("\\fi" + p.FirstIndent * zoom / 100);
+				if (p.RightIndent != 0) Out.Append("\\ri" + p.RightIndent * zoom / 100);
 				if (p.Tabs != null && !view)
 					for (int k = 0; k < p.Tabs.Length; k++)
 						Out.Append((p.TabTypes != null && k < p.TabTypes.Length && p.TabTypes[k] == TabType.RightTab ? "\\tqr" : "") + "\\tx" + p.Tabs[k]);
@@ -473,7 +483,7 @@ namespace TXTextControl
 				if (fi < 0) { fi = fonts.Count; fonts.Add(f.Font); }
 				int ci = colors.FindIndex(k => k.ToArgb() == f.Color.ToArgb());
 				if (ci < 0) { ci = colors.Count; colors.Add(f.Color); }
-				Out.Append("\\plain\\f" + fi + "\\fs" + (f.Size / 10));
+				Out.Append("\\plain\\f" + fi + "\\fs" + (f.Size * zoom / 1000));
 				if (f.Bold) Out.Append("\\b");
 				if (f.Italic) Out.Append("\\i");
 				if (f.Underline) Out.Append("\\ul");

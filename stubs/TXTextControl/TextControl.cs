@@ -197,7 +197,7 @@ namespace TXTextControl
 		public new int ZoomFactor
 		{
 			get { return zoom; }
-			set { zoom = value; base.ZoomFactor = value / 100f; }
+			set { if (zoom != value) { zoom = value; RefreshView(); } }
 		}
 
 		public new ScrollBars ScrollBars
@@ -223,7 +223,7 @@ namespace TXTextControl
 
 		// The RichTextBox shows the document: one view character for each document character, so that positions
 		// agree; a read-only document with headers or footers is shown page by page instead.
-		bool pushing, pulling, viewStale = true, viewEdited, pushQueued, paged;
+		bool pushing, pulling, viewStale = true, viewEdited, pushQueued, paged, barsStale;
 		string viewText = "";
 
 		bool Paged { get { return editMode == EditMode.ReadOnly && headersAndFooters.items.Count > 0; } }
@@ -251,9 +251,15 @@ namespace TXTextControl
 			viewStale = false;
 			pushing = true;
 			paged = Paged;
-			base.Rtf = paged ? Paginator.View(this) : RtfCodec.WriteView(body, 0, body.Length, 0);
+			base.Rtf = paged ? Paginator.View(this) : RtfCodec.WriteView(body, zoom);
 			viewText = base.Text;
+			barsStale = !Enabled;	// Mono hides the scroll bars of text set while disabled, e.g. under a modal dialog
 			if (!paged) base.Select(body.SelStart, body.SelLength);
+			if (!paged && body.Length == 0)
+			{
+				CharFmt f = body.InsertFmt(0);	// Mono types into an empty view in the control's font; the document's is shown instead
+				base.SelectionFont = new Font(f.Font, f.Size * zoom / 2000f, (f.Bold ? FontStyle.Bold : 0) | (f.Italic ? FontStyle.Italic : 0) | (f.Underline ? FontStyle.Underline : 0));
+			}
 			pushing = false;
 		}
 
@@ -293,6 +299,18 @@ namespace TXTextControl
 			if (pushing || viewStale) return;
 			viewEdited = true;
 			if (Changed != null) Changed(this, EventArgs.Empty);
+		}
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			if (!Focused) Focus();	// a click gives the focus (Mono leaves it elsewhere after a modal dialog)
+			base.OnMouseDown(e);
+		}
+
+		protected override void OnEnabledChanged(EventArgs e)
+		{
+			base.OnEnabledChanged(e);
+			if (Enabled && barsStale && IsHandleCreated) { barsStale = false; OnSizeChanged(e); }	// lays the view out again
 		}
 
 		protected override void OnHandleCreated(EventArgs e)
