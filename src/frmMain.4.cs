@@ -823,7 +823,7 @@ namespace SupHandBook
 
                 // The logo is always saved as a BMP, whatever the source format. The title page is
                 // then rebuilt from it.
-                bit.Save(DefFile + "\\DefaultTitle.bmp", System.Drawing.Imaging.ImageFormat.Bmp);
+                bit.Save(Path.Combine(DefFile, "DefaultTitle.bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
                 bit.Dispose();
                 handbook.CreateTitlePage(bookSet, WPRTPublishTemp);
                 //

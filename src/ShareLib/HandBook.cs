@@ -182,7 +182,7 @@ namespace SupHandBook.ShareLib
 			// has only text.
 			if(File.Exists(System.Windows.Forms.Application.StartupPath + "\\DefaultTitle.bmp"))
 			{
-				Image _image = Image.FromFile(System.Windows.Forms.Application.StartupPath + "\\DefaultTitle.bmp"); 
+				Image _image = Image.FromFile(Path.Combine(System.Windows.Forms.Application.StartupPath, "DefaultTitle.bmp")); 
 				this.InsertImageFromMemory(_image, false,  WPRTPublish);
 				// The image data has already been copied into the RTF string, so the file image
 				// can be disposed here.
@@ -256,7 +256,7 @@ namespace SupHandBook.ShareLib
 			WPRTPublish.Selection.FontSize = 320;
 			if(File.Exists(System.Windows.Forms.Application.StartupPath + "\\DefaultTitle.bmp"))
 			{
-				Image _image = Image.FromFile(System.Windows.Forms.Application.StartupPath + "\\DefaultTitle.bmp"); 
+				Image _image = Image.FromFile(Path.Combine(System.Windows.Forms.Application.StartupPath, "DefaultTitle.bmp")); 
 				this.InsertImageFromMemory(_image, false,  WPRTPublish);
 				_image.Dispose();
 			}
