@@ -81,10 +81,10 @@ namespace SupHandBook
 			}
 			else
 			{
-				// Find Positions of any " \ " in the filename supplied
-				// Take the text after the last \
+				// Find Positions of any directory separator in the filename supplied
+				// Take the text after the last one
 
-				intPos2 = sTitle.LastIndexOf("\\");
+				intPos2 = sTitle.LastIndexOf(Path.DirectorySeparatorChar);
 				if (intPos2 > -1)
 				{
 					this.strSelectedFileName = sTitle.Substring(intPos2 + 1).Trim();
@@ -92,7 +92,7 @@ namespace SupHandBook
 				}
 				else
 				{
-					// A path with no backslash leaves both the title and strSelectedFileName
+					// A path with no separator leaves both the title and strSelectedFileName
 					// unchanged.
 					return;
 				}

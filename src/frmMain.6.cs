@@ -613,6 +613,7 @@ namespace SupHandBook
             if (filePath == null)
             {
                 SelectBook();
+                if (IsDisposed) return;
             }
             else
             {

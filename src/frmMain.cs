@@ -694,13 +694,13 @@ namespace SupHandBook
 
 		private string getFileName(string fileName)
 		{
-			// The backward scan stops at the last backslash, or at -1 when there is none. The
+			// The backward scan stops at the last directory separator, or at -1 when there is none. The
 			// slice then drops four trailing characters, so "C:\dir\book.xyz" gives "book". Names
 			// shorter than four characters after the path make Substring throw.
 			int nLen = fileName.Length - 1;
 			for (; nLen >= 0; nLen--)
 			{
-				if (fileName[nLen] == '\\')
+				if (fileName[nLen] == Path.DirectorySeparatorChar)
 				{
 					break;
 				}

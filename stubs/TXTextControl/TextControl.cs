@@ -97,6 +97,7 @@ namespace TXTextControl
 			{
 				dlg.Filter = type == StreamType.AdobePDF ? "Adobe PDF (*.pdf)|*.pdf" : "Rich Text Format (*.rtf)|*.rtf";
 				dlg.DefaultExt = type == StreamType.AdobePDF ? "pdf" : "rtf";
+				dlg.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 				if (dlg.ShowDialog(FindForm()) != DialogResult.OK)
 					return;
 				if (type == StreamType.AdobePDF)
