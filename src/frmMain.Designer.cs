@@ -1614,6 +1614,7 @@ namespace SupHandBook
 			this.ParametersDoneMessage.Name = "ParametersDoneMessage";
 			this.ParametersDoneMessage.Size = new System.Drawing.Size(688, 478);
 			this.ParametersDoneMessage.TabIndex = 4;
+			this.ParametersDoneMessage.Text = "There are no inserts left to enter. Tick \"Show all inserts\" to review them, or click Next to view the manual.";
 			this.ParametersDoneMessage.Visible = false;
 			// 
 			// splitterStep3
