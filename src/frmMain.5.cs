@@ -84,7 +84,7 @@ namespace SupHandBook
 				// Find Positions of any directory separator in the filename supplied
 				// Take the text after the last one
 
-				intPos2 = sTitle.LastIndexOf(Path.DirectorySeparatorChar);
+				intPos2 = sTitle.LastIndexOfAny(new char[] { '\\', Path.DirectorySeparatorChar });
 				if (intPos2 > -1)
 				{
 					this.strSelectedFileName = sTitle.Substring(intPos2 + 1).Trim();

@@ -700,7 +700,7 @@ namespace SupHandBook
 			int nLen = fileName.Length - 1;
 			for (; nLen >= 0; nLen--)
 			{
-				if (fileName[nLen] == Path.DirectorySeparatorChar)
+				if (fileName[nLen] == '\\' || fileName[nLen] == Path.DirectorySeparatorChar)
 				{
 					break;
 				}

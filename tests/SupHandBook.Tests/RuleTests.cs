@@ -207,7 +207,7 @@ namespace SupHandBook.Tests
 
 		[Theory]
 		[InlineData("NEW", "[New Handbook]", "New Policy Manual.SBK", true)]
-		[InlineData("/home/me/Manuals/Shop Rules.sbk", "[Shop Rules.sbk]", "Shop Rules.sbk", false)]
+		[InlineData("/home/me/Documents\\Lorvirel\\Handbooks\\Shop Rules.sbk", "[Shop Rules.sbk]", "Shop Rules.sbk", false)]
 		[InlineData("Shop Rules.sbk", "[New Handbook]", "New Policy Manual.SBK", true)] // no folder in it: as it was
 		public void SetFormTitleAndCheckForSave(string title, string shown, string fileName, bool saveAs)
 		{
