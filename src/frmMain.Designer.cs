@@ -127,7 +127,6 @@ namespace SupHandBook
 			this.panelStep1Company = new System.Windows.Forms.Panel();
 			this.lblCompanyName = new System.Windows.Forms.Label();
 			this.edtCompanyName = new System.Windows.Forms.TextBox();
-			this.lblCompanyNameHelp = new System.Windows.Forms.Label();
 			this.lblESCompanyName = new System.Windows.Forms.Label();
 			this.edtESCompanyName = new System.Windows.Forms.TextBox();
 			this.panelStep1Book = new System.Windows.Forms.Panel();
@@ -135,13 +134,11 @@ namespace SupHandBook
 			this.edtBookName = new System.Windows.Forms.TextBox();
 			this.panelStep1Title = new System.Windows.Forms.Panel();
 			this.lblStep1Title = new System.Windows.Forms.Label();
-			this.lblStep1Help = new System.Windows.Forms.Label();
 			this.tsStep2 = new System.Windows.Forms.TabPage();
 			this.panelStep2Edit = new System.Windows.Forms.Panel();
 			this.panelPolicyText = new System.Windows.Forms.Panel();
 			this.policyEditDisplay = new TX_Text_Control_Words.TXPolicyControl();
 			this.panelPolicyButtons = new System.Windows.Forms.Panel();
-			this.lblPolicyEditHelp = new System.Windows.Forms.Label();
 			this.btnEditPolicyStep3 = new System.Windows.Forms.Button();
 			this.splitter5 = new System.Windows.Forms.Splitter();
 			this.panelStep2Bottom = new System.Windows.Forms.Panel();
@@ -162,7 +159,6 @@ namespace SupHandBook
 			this.treeViewEditPolicies = new System.Windows.Forms.TreeView();
 			this.chkShowEditOnlySelected = new System.Windows.Forms.CheckBox();
 			this.panelStep2Header = new System.Windows.Forms.Panel();
-			this.lblStep2Help = new System.Windows.Forms.Label();
 			this.groupLanuage = new System.Windows.Forms.GroupBox();
 			this.radioEnglish = new System.Windows.Forms.RadioButton();
 			this.radioSpanish = new System.Windows.Forms.RadioButton();
@@ -185,7 +181,6 @@ namespace SupHandBook
 			this.pnlParamTree = new System.Windows.Forms.Panel();
 			this.TreeViewParameters = new System.Windows.Forms.TreeView();
 			this.panelStep3Top = new System.Windows.Forms.Panel();
-			this.lblStep3Help = new System.Windows.Forms.Label();
 			this.chkShowAllParameters = new System.Windows.Forms.CheckBox();
 			this.panelStep3Header = new System.Windows.Forms.Panel();
 			this.groupStep3Language = new System.Windows.Forms.GroupBox();
@@ -198,7 +193,6 @@ namespace SupHandBook
 			this.rulerBarVertical = new TXTextControl.RulerBar();
 			this.rulerBarParallel = new TXTextControl.RulerBar();
 			this.panelStep4Top = new System.Windows.Forms.Panel();
-			this.lblStep4Help = new System.Windows.Forms.Label();
 			this.groupStep4Language = new System.Windows.Forms.GroupBox();
 			this.radioStep4English = new System.Windows.Forms.RadioButton();
 			this.radioStep4Spanish = new System.Windows.Forms.RadioButton();
@@ -296,14 +290,12 @@ namespace SupHandBook
 			// selectToolStripMenuItem
 			// 
 			this.selectToolStripMenuItem.Name = "selectToolStripMenuItem";
-			this.selectToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
 			this.selectToolStripMenuItem.Text = "Se&lect Policy Manual...";
 			this.selectToolStripMenuItem.Click += new System.EventHandler(this.selectToolStripMenuItem_Click);
 			// 
 			// saveToolStripMenuItem
 			// 
 			this.saveToolStripMenuItem.Name = "saveToolStripMenuItem";
-			this.saveToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
 			this.saveToolStripMenuItem.Text = "&Save";
 			this.saveToolStripMenuItem.Click += new System.EventHandler(this.saveToolStripMenuItem_Click);
 			// 
@@ -336,7 +328,6 @@ namespace SupHandBook
 			// printToolStripMenuItem
 			// 
 			this.printToolStripMenuItem.Name = "printToolStripMenuItem";
-			this.printToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P)));
 			this.printToolStripMenuItem.Text = "&Print...";
 			this.printToolStripMenuItem.Click += new System.EventHandler(this.printToolStripMenuItem_Click);
 			// 
@@ -574,7 +565,6 @@ namespace SupHandBook
 			// contentsToolStripMenuItem
 			// 
 			this.contentsToolStripMenuItem.Name = "contentsToolStripMenuItem";
-			this.contentsToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F1;
 			this.contentsToolStripMenuItem.Text = "&Contents";
 			this.contentsToolStripMenuItem.Click += new System.EventHandler(this.contentsToolStripMenuItem_Click);
 			// 
@@ -1044,7 +1034,6 @@ namespace SupHandBook
 			// 
 			this.panelStep1Company.Controls.Add(this.lblCompanyName);
 			this.panelStep1Company.Controls.Add(this.edtCompanyName);
-			this.panelStep1Company.Controls.Add(this.lblCompanyNameHelp);
 			this.panelStep1Company.Controls.Add(this.lblESCompanyName);
 			this.panelStep1Company.Controls.Add(this.edtESCompanyName);
 			this.panelStep1Company.Dock = System.Windows.Forms.DockStyle.Top;
@@ -1071,14 +1060,6 @@ namespace SupHandBook
 			this.edtCompanyName.Enter += new System.EventHandler(this.edtCompanyName_Enter);
 			this.edtCompanyName.Leave += new System.EventHandler(this.edtCompanyName_Leave);
 			this.edtCompanyName.Validated += new System.EventHandler(this.edtCompanyName_Validated);
-			// 
-			// lblCompanyNameHelp
-			// 
-			this.lblCompanyNameHelp.Location = new System.Drawing.Point(200, 34);
-			this.lblCompanyNameHelp.Name = "lblCompanyNameHelp";
-			this.lblCompanyNameHelp.Size = new System.Drawing.Size(400, 48);
-			this.lblCompanyNameHelp.TabIndex = 2;
-			this.lblCompanyNameHelp.Text = "The company name is filled in wherever a policy names the company. The answers below decide which policies Step 2 offers.";
 			// 
 			// lblESCompanyName
 			// 
@@ -1132,7 +1113,6 @@ namespace SupHandBook
 			// panelStep1Title
 			// 
 			this.panelStep1Title.Controls.Add(this.lblStep1Title);
-			this.panelStep1Title.Controls.Add(this.lblStep1Help);
 			this.panelStep1Title.Dock = System.Windows.Forms.DockStyle.Top;
 			this.panelStep1Title.Name = "panelStep1Title";
 			this.panelStep1Title.Size = new System.Drawing.Size(992, 60);
@@ -1147,15 +1127,6 @@ namespace SupHandBook
 			this.lblStep1Title.Size = new System.Drawing.Size(250, 20);
 			this.lblStep1Title.TabIndex = 0;
 			this.lblStep1Title.Text = "Step 1 - Set up Policy Manual";
-			// 
-			// lblStep1Help
-			// 
-			this.lblStep1Help.AutoSize = true;
-			this.lblStep1Help.Location = new System.Drawing.Point(14, 36);
-			this.lblStep1Help.Name = "lblStep1Help";
-			this.lblStep1Help.Size = new System.Drawing.Size(500, 13);
-			this.lblStep1Help.TabIndex = 1;
-			this.lblStep1Help.Text = "Name this policy manual and describe your company, then click Next to choose the policies.";
 			// 
 			// tsStep2
 			// 
@@ -1203,22 +1174,11 @@ namespace SupHandBook
 			// 
 			// panelPolicyButtons
 			// 
-			this.panelPolicyButtons.Controls.Add(this.lblPolicyEditHelp);
 			this.panelPolicyButtons.Controls.Add(this.btnEditPolicyStep3);
 			this.panelPolicyButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.panelPolicyButtons.Name = "panelPolicyButtons";
 			this.panelPolicyButtons.Size = new System.Drawing.Size(668, 34);
 			this.panelPolicyButtons.TabIndex = 1;
-			// 
-			// lblPolicyEditHelp
-			// 
-			this.lblPolicyEditHelp.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
-			| System.Windows.Forms.AnchorStyles.Right)));
-			this.lblPolicyEditHelp.Location = new System.Drawing.Point(4, 10);
-			this.lblPolicyEditHelp.Name = "lblPolicyEditHelp";
-			this.lblPolicyEditHelp.Size = new System.Drawing.Size(500, 16);
-			this.lblPolicyEditHelp.TabIndex = 0;
-			this.lblPolicyEditHelp.Text = "Click the policy text to change it, then click Save Policy.";
 			// 
 			// btnEditPolicyStep3
 			// 
@@ -1411,22 +1371,11 @@ namespace SupHandBook
 			// 
 			// panelStep2Header
 			// 
-			this.panelStep2Header.Controls.Add(this.lblStep2Help);
 			this.panelStep2Header.Controls.Add(this.groupLanuage);
 			this.panelStep2Header.Dock = System.Windows.Forms.DockStyle.Top;
 			this.panelStep2Header.Name = "panelStep2Header";
 			this.panelStep2Header.Size = new System.Drawing.Size(992, 25);
 			this.panelStep2Header.TabIndex = 0;
-			// 
-			// lblStep2Help
-			// 
-			this.lblStep2Help.AutoSize = true;
-			this.lblStep2Help.Location = new System.Drawing.Point(6, 6);
-			this.lblStep2Help.Name = "lblStep2Help";
-			this.lblStep2Help.Size = new System.Drawing.Size(700, 13);
-			this.lblStep2Help.TabIndex = 0;
-			this.lblStep2Help.Text = "Step 2 - Edit Policies: tick the policies to include and select one to read it. Right-click the list to add, rename, delete or " +
-			"assign policies and categories; drag a policy to move it.";
 			// 
 			// groupLanuage
 			// 
@@ -1650,21 +1599,11 @@ namespace SupHandBook
 			// 
 			// panelStep3Top
 			// 
-			this.panelStep3Top.Controls.Add(this.lblStep3Help);
 			this.panelStep3Top.Controls.Add(this.chkShowAllParameters);
 			this.panelStep3Top.Dock = System.Windows.Forms.DockStyle.Top;
 			this.panelStep3Top.Name = "panelStep3Top";
 			this.panelStep3Top.Size = new System.Drawing.Size(992, 30);
 			this.panelStep3Top.TabIndex = 1;
-			// 
-			// lblStep3Help
-			// 
-			this.lblStep3Help.AutoSize = true;
-			this.lblStep3Help.Location = new System.Drawing.Point(6, 8);
-			this.lblStep3Help.Name = "lblStep3Help";
-			this.lblStep3Help.Size = new System.Drawing.Size(600, 13);
-			this.lblStep3Help.TabIndex = 0;
-			this.lblStep3Help.Text = "Step 3 - Edit Inserts: fill in the text each policy needs. Red inserts are still to do; green ones are done.";
 			// 
 			// chkShowAllParameters
 			// 
@@ -1781,23 +1720,11 @@ namespace SupHandBook
 			// 
 			// panelStep4Top
 			// 
-			this.panelStep4Top.Controls.Add(this.lblStep4Help);
 			this.panelStep4Top.Controls.Add(this.groupStep4Language);
 			this.panelStep4Top.Dock = System.Windows.Forms.DockStyle.Top;
 			this.panelStep4Top.Name = "panelStep4Top";
 			this.panelStep4Top.Size = new System.Drawing.Size(992, 48);
 			this.panelStep4Top.TabIndex = 0;
-			// 
-			// lblStep4Help
-			// 
-			this.lblStep4Help.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
-			| System.Windows.Forms.AnchorStyles.Right)));
-			this.lblStep4Help.Location = new System.Drawing.Point(6, 6);
-			this.lblStep4Help.Name = "lblStep4Help";
-			this.lblStep4Help.Size = new System.Drawing.Size(730, 36);
-			this.lblStep4Help.TabIndex = 0;
-			this.lblStep4Help.Text = "Step 4 - View / Publish: this is your finished policy manual. The View / Publish menu zooms, sets up the pages and publishes th" +
-			"e manual; the File menu prints it or saves it as PDF or RTF.";
 			// 
 			// groupStep4Language
 			// 
@@ -2079,7 +2006,6 @@ namespace SupHandBook
 		private System.Windows.Forms.Panel panelStep1Company;
 		private System.Windows.Forms.Label lblCompanyName;
 		private System.Windows.Forms.TextBox edtCompanyName;
-		private System.Windows.Forms.Label lblCompanyNameHelp;
 		private System.Windows.Forms.Label lblESCompanyName;
 		private System.Windows.Forms.TextBox edtESCompanyName;
 		private System.Windows.Forms.Panel panelStep1Book;
@@ -2087,13 +2013,11 @@ namespace SupHandBook
 		private System.Windows.Forms.TextBox edtBookName;
 		private System.Windows.Forms.Panel panelStep1Title;
 		private System.Windows.Forms.Label lblStep1Title;
-		private System.Windows.Forms.Label lblStep1Help;
 		private System.Windows.Forms.TabPage tsStep2;
 		private System.Windows.Forms.Panel panelStep2Edit;
 		private System.Windows.Forms.Panel panelPolicyText;
 		private TX_Text_Control_Words.TXPolicyControl policyEditDisplay;
 		private System.Windows.Forms.Panel panelPolicyButtons;
-		private System.Windows.Forms.Label lblPolicyEditHelp;
 		private System.Windows.Forms.Button btnEditPolicyStep3;
 		private System.Windows.Forms.Splitter splitter5;
 		private System.Windows.Forms.Panel panelStep2Bottom;
@@ -2114,7 +2038,6 @@ namespace SupHandBook
 		private System.Windows.Forms.TreeView treeViewEditPolicies;
 		private System.Windows.Forms.CheckBox chkShowEditOnlySelected;
 		private System.Windows.Forms.Panel panelStep2Header;
-		private System.Windows.Forms.Label lblStep2Help;
 		private System.Windows.Forms.GroupBox groupLanuage;
 		private System.Windows.Forms.RadioButton radioEnglish;
 		private System.Windows.Forms.RadioButton radioSpanish;
@@ -2137,7 +2060,6 @@ namespace SupHandBook
 		private System.Windows.Forms.Panel pnlParamTree;
 		private System.Windows.Forms.TreeView TreeViewParameters;
 		private System.Windows.Forms.Panel panelStep3Top;
-		private System.Windows.Forms.Label lblStep3Help;
 		private System.Windows.Forms.CheckBox chkShowAllParameters;
 		private System.Windows.Forms.Panel panelStep3Header;
 		private System.Windows.Forms.GroupBox groupStep3Language;
@@ -2150,7 +2072,6 @@ namespace SupHandBook
 		private TXTextControl.RulerBar rulerBarVertical;
 		private TXTextControl.RulerBar rulerBarParallel;
 		private System.Windows.Forms.Panel panelStep4Top;
-		private System.Windows.Forms.Label lblStep4Help;
 		private System.Windows.Forms.GroupBox groupStep4Language;
 		private System.Windows.Forms.RadioButton radioStep4English;
 		private System.Windows.Forms.RadioButton radioStep4Spanish;

@@ -40,13 +40,7 @@ namespace SupHandBook
 			this.numMarginLeft = new System.Windows.Forms.NumericUpDown();
 			this.lblMarginRight = new System.Windows.Forms.Label();
 			this.numMarginRight = new System.Windows.Forms.NumericUpDown();
-			this.lblMarginHeader = new System.Windows.Forms.Label();
-			this.numMarginHeader = new System.Windows.Forms.NumericUpDown();
-			this.lblMarginFooter = new System.Windows.Forms.Label();
-			this.numMarginFooter = new System.Windows.Forms.NumericUpDown();
 			this.grpPage = new System.Windows.Forms.GroupBox();
-			this.lblPageSize = new System.Windows.Forms.Label();
-			this.cboPageSize = new System.Windows.Forms.ComboBox();
 			this.lblPageWidth = new System.Windows.Forms.Label();
 			this.numPageWidth = new System.Windows.Forms.NumericUpDown();
 			this.lblPageHeight = new System.Windows.Forms.Label();
@@ -56,8 +50,6 @@ namespace SupHandBook
 			this.chkPrintHeader = new System.Windows.Forms.CheckBox();
 			this.chkPrintTOC = new System.Windows.Forms.CheckBox();
 			this.chkPrintTitlePage = new System.Windows.Forms.CheckBox();
-			this.chkFullJustify = new System.Windows.Forms.CheckBox();
-			this.chkRightJustifyTOC = new System.Windows.Forms.CheckBox();
 			this.grpFields = new System.Windows.Forms.GroupBox();
 			this.lblFields = new System.Windows.Forms.Label();
 			this.lstFields = new System.Windows.Forms.ListBox();
@@ -84,8 +76,6 @@ namespace SupHandBook
 			((System.ComponentModel.ISupportInitialize)(this.numMarginBottom)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.numMarginLeft)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.numMarginRight)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.numMarginHeader)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.numMarginFooter)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.numPageWidth)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.numPageHeight)).BeginInit();
 			this.SuspendLayout();
@@ -134,10 +124,6 @@ namespace SupHandBook
 			this.grpMargins.Controls.Add(this.numMarginLeft);
 			this.grpMargins.Controls.Add(this.lblMarginRight);
 			this.grpMargins.Controls.Add(this.numMarginRight);
-			this.grpMargins.Controls.Add(this.lblMarginHeader);
-			this.grpMargins.Controls.Add(this.numMarginHeader);
-			this.grpMargins.Controls.Add(this.lblMarginFooter);
-			this.grpMargins.Controls.Add(this.numMarginFooter);
 			this.grpMargins.Location = new System.Drawing.Point(12, 88);
 			this.grpMargins.Name = "grpMargins";
 			this.grpMargins.Size = new System.Drawing.Size(190, 190);
@@ -253,64 +239,8 @@ namespace SupHandBook
 			this.numMarginRight.Size = new System.Drawing.Size(70, 20);
 			this.numMarginRight.TabIndex = 7;
 			// 
-			// lblMarginHeader
-			// 
-			this.lblMarginHeader.AutoSize = true;
-			this.lblMarginHeader.Location = new System.Drawing.Point(15, 132);
-			this.lblMarginHeader.Name = "lblMarginHeader";
-			this.lblMarginHeader.Size = new System.Drawing.Size(40, 13);
-			this.lblMarginHeader.TabIndex = 8;
-			this.lblMarginHeader.Text = "Header:";
-			// 
-			// numMarginHeader
-			// 
-			this.numMarginHeader.DecimalPlaces = 2;
-			this.numMarginHeader.Increment = new decimal(new int[] {
-			5,
-			0,
-			0,
-			131072});
-			this.numMarginHeader.Location = new System.Drawing.Point(100, 130);
-			this.numMarginHeader.Maximum = new decimal(new int[] {
-			100,
-			0,
-			0,
-			0});
-			this.numMarginHeader.Name = "numMarginHeader";
-			this.numMarginHeader.Size = new System.Drawing.Size(70, 20);
-			this.numMarginHeader.TabIndex = 9;
-			// 
-			// lblMarginFooter
-			// 
-			this.lblMarginFooter.AutoSize = true;
-			this.lblMarginFooter.Location = new System.Drawing.Point(15, 159);
-			this.lblMarginFooter.Name = "lblMarginFooter";
-			this.lblMarginFooter.Size = new System.Drawing.Size(40, 13);
-			this.lblMarginFooter.TabIndex = 10;
-			this.lblMarginFooter.Text = "Footer:";
-			// 
-			// numMarginFooter
-			// 
-			this.numMarginFooter.DecimalPlaces = 2;
-			this.numMarginFooter.Increment = new decimal(new int[] {
-			5,
-			0,
-			0,
-			131072});
-			this.numMarginFooter.Location = new System.Drawing.Point(100, 157);
-			this.numMarginFooter.Maximum = new decimal(new int[] {
-			100,
-			0,
-			0,
-			0});
-			this.numMarginFooter.Name = "numMarginFooter";
-			this.numMarginFooter.Size = new System.Drawing.Size(70, 20);
-			this.numMarginFooter.TabIndex = 11;
-			// 
 			// grpPage
 			// 
-			this.grpPage.Controls.Add(this.lblPageSize);
-			this.grpPage.Controls.Add(this.cboPageSize);
 			this.grpPage.Controls.Add(this.lblPageWidth);
 			this.grpPage.Controls.Add(this.numPageWidth);
 			this.grpPage.Controls.Add(this.lblPageHeight);
@@ -322,30 +252,6 @@ namespace SupHandBook
 			this.grpPage.TabIndex = 2;
 			this.grpPage.TabStop = false;
 			this.grpPage.Text = "Page";
-			// 
-			// lblPageSize
-			// 
-			this.lblPageSize.AutoSize = true;
-			this.lblPageSize.Location = new System.Drawing.Point(15, 24);
-			this.lblPageSize.Name = "lblPageSize";
-			this.lblPageSize.Size = new System.Drawing.Size(30, 13);
-			this.lblPageSize.TabIndex = 0;
-			this.lblPageSize.Text = "Size:";
-			// 
-			// cboPageSize
-			// 
-			this.cboPageSize.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cboPageSize.FormattingEnabled = true;
-			this.cboPageSize.Items.AddRange(new object[] {
-			"Letter",
-			"Legal",
-			"A4",
-			"Custom"});
-			this.cboPageSize.Location = new System.Drawing.Point(80, 21);
-			this.cboPageSize.Name = "cboPageSize";
-			this.cboPageSize.Size = new System.Drawing.Size(105, 21);
-			this.cboPageSize.TabIndex = 1;
-			this.cboPageSize.SelectedIndexChanged += new System.EventHandler(this.cboPageSize_SelectedIndexChanged);
 			// 
 			// lblPageWidth
 			// 
@@ -416,8 +322,6 @@ namespace SupHandBook
 			this.grpOptions.Controls.Add(this.chkPrintHeader);
 			this.grpOptions.Controls.Add(this.chkPrintTOC);
 			this.grpOptions.Controls.Add(this.chkPrintTitlePage);
-			this.grpOptions.Controls.Add(this.chkFullJustify);
-			this.grpOptions.Controls.Add(this.chkRightJustifyTOC);
 			this.grpOptions.Location = new System.Drawing.Point(215, 148);
 			this.grpOptions.Name = "grpOptions";
 			this.grpOptions.Size = new System.Drawing.Size(200, 130);
@@ -454,26 +358,6 @@ namespace SupHandBook
 			this.chkPrintTitlePage.TabIndex = 2;
 			this.chkPrintTitlePage.Text = "Print title page";
 			this.chkPrintTitlePage.UseVisualStyleBackColor = true;
-			// 
-			// chkFullJustify
-			// 
-			this.chkFullJustify.AutoSize = true;
-			this.chkFullJustify.Location = new System.Drawing.Point(12, 83);
-			this.chkFullJustify.Name = "chkFullJustify";
-			this.chkFullJustify.Size = new System.Drawing.Size(180, 17);
-			this.chkFullJustify.TabIndex = 3;
-			this.chkFullJustify.Text = "Full justify policies";
-			this.chkFullJustify.UseVisualStyleBackColor = true;
-			// 
-			// chkRightJustifyTOC
-			// 
-			this.chkRightJustifyTOC.AutoSize = true;
-			this.chkRightJustifyTOC.Location = new System.Drawing.Point(12, 104);
-			this.chkRightJustifyTOC.Name = "chkRightJustifyTOC";
-			this.chkRightJustifyTOC.Size = new System.Drawing.Size(180, 17);
-			this.chkRightJustifyTOC.TabIndex = 4;
-			this.chkRightJustifyTOC.Text = "Right justify contents page numbers";
-			this.chkRightJustifyTOC.UseVisualStyleBackColor = true;
 			// 
 			// grpFields
 			// 
@@ -678,8 +562,6 @@ namespace SupHandBook
 			((System.ComponentModel.ISupportInitialize)(this.numMarginBottom)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.numMarginLeft)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.numMarginRight)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.numMarginHeader)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.numMarginFooter)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.numPageWidth)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.numPageHeight)).EndInit();
 			this.ResumeLayout(false);
@@ -700,13 +582,7 @@ namespace SupHandBook
 		private System.Windows.Forms.NumericUpDown numMarginLeft;
 		private System.Windows.Forms.Label lblMarginRight;
 		private System.Windows.Forms.NumericUpDown numMarginRight;
-		private System.Windows.Forms.Label lblMarginHeader;
-		private System.Windows.Forms.NumericUpDown numMarginHeader;
-		private System.Windows.Forms.Label lblMarginFooter;
-		private System.Windows.Forms.NumericUpDown numMarginFooter;
 		private System.Windows.Forms.GroupBox grpPage;
-		private System.Windows.Forms.Label lblPageSize;
-		private System.Windows.Forms.ComboBox cboPageSize;
 		private System.Windows.Forms.Label lblPageWidth;
 		private System.Windows.Forms.NumericUpDown numPageWidth;
 		private System.Windows.Forms.Label lblPageHeight;
@@ -716,8 +592,6 @@ namespace SupHandBook
 		private System.Windows.Forms.CheckBox chkPrintHeader;
 		private System.Windows.Forms.CheckBox chkPrintTOC;
 		private System.Windows.Forms.CheckBox chkPrintTitlePage;
-		private System.Windows.Forms.CheckBox chkFullJustify;
-		private System.Windows.Forms.CheckBox chkRightJustifyTOC;
 		private System.Windows.Forms.GroupBox grpFields;
 		private System.Windows.Forms.Label lblFields;
 		private System.Windows.Forms.ListBox lstFields;

@@ -6,7 +6,7 @@ namespace SupHandBook
 {
 	/// <summary>
 	/// Edits the page layout of the manual in Book row 0: units, margins, page size and
-	/// orientation, what is printed, justification, and the header and footer texts with the
+	/// orientation, what is printed, and the header and footer texts with the
 	/// placeholders Step4 fills in. Lengths are stored in 1/100 inch and shown in the chosen
 	/// units. OK writes them; Cancel leaves the row as it was.
 	/// </summary>
@@ -15,8 +15,6 @@ namespace SupHandBook
 		public DataSet bookSet;
 		public TXTextControl.TextControl publishbook;
 
-		// Page sizes offered, in 1/100 inch (the last entry, Custom, keeps the entered values).
-		private static readonly int[,] pageSizes = { { 850, 1100 }, { 850, 1400 }, { 827, 1169 } };
 		private bool bLoading = false;
 		private bool bInches = true;
 
@@ -27,12 +25,12 @@ namespace SupHandBook
 
 		private NumericUpDown[] LengthBoxes()
 		{
-			return new NumericUpDown[] { numMarginTop, numMarginBottom, numMarginLeft, numMarginRight, numMarginHeader, numMarginFooter, numPageWidth, numPageHeight };
+			return new NumericUpDown[] { numMarginTop, numMarginBottom, numMarginLeft, numMarginRight, numPageWidth, numPageHeight };
 		}
 
 		private static string[] LengthColumns()
 		{
-			return new string[] { "MarginTop", "MarginBottom", "MarginLeft", "MarginRight", "MarginHeader", "MarginFooter", "PageSizeWidth", "PageSizeHeight" };
+			return new string[] { "MarginTop", "MarginBottom", "MarginLeft", "MarginRight", "PageSizeWidth", "PageSizeHeight" };
 		}
 
 		private decimal ToDisplay(int nHundredthInch)
@@ -59,19 +57,11 @@ namespace SupHandBook
 			{
 				boxes[i].Value = ToDisplay(drBook[columns[i]] == DBNull.Value ? 0 : Convert.ToInt32(drBook[columns[i]]));
 			}
-			cboPageSize.SelectedIndex = pageSizes.GetLength(0);
-			for (int i = 0; i < pageSizes.GetLength(0); i++)
-			{
-				if (FromDisplay(numPageWidth.Value) == pageSizes[i, 0] && FromDisplay(numPageHeight.Value) == pageSizes[i, 1])
-					cboPageSize.SelectedIndex = i;
-			}
 			chkLandscape.Checked = drBook["Landscape"].ToString() == "Y";
 
 			chkPrintHeader.Checked = ReadBool(drBook, "PrintHeader");
 			chkPrintTOC.Checked = ReadBool(drBook, "PrintTOC");
 			chkPrintTitlePage.Checked = ReadBool(drBook, "PrintTitlePage");
-			chkFullJustify.Checked = ReadBool(drBook, "FullJustify");
-			chkRightJustifyTOC.Checked = ReadBool(drBook, "RightJustifyTOC");
 
 			LoadText(edtHeader, cboHeaderAlign, drBook["HeaderOdd"]);
 			LoadText(edtFooter, cboFooterAlign, drBook["FooterOdd"]);
@@ -109,15 +99,6 @@ namespace SupHandBook
 			bInches = rdoInches.Checked;
 			for (int i = 0; i < boxes.Length; i++)
 				boxes[i].Value = ToDisplay(values[i]);
-		}
-
-		private void cboPageSize_SelectedIndexChanged(object sender, EventArgs e)
-		{
-			int i = cboPageSize.SelectedIndex;
-			if (bLoading || i < 0 || i >= pageSizes.GetLength(0))
-				return;
-			numPageWidth.Value = ToDisplay(pageSizes[i, 0]);
-			numPageHeight.Value = ToDisplay(pageSizes[i, 1]);
 		}
 
 		private void cboAlign_SelectedIndexChanged(object sender, EventArgs e)
@@ -163,8 +144,6 @@ namespace SupHandBook
 			drBook["PrintHeader"] = chkPrintHeader.Checked;
 			drBook["PrintTOC"] = chkPrintTOC.Checked;
 			drBook["PrintTitlePage"] = chkPrintTitlePage.Checked;
-			drBook["FullJustify"] = chkFullJustify.Checked;
-			drBook["RightJustifyTOC"] = chkRightJustifyTOC.Checked;
 			string strText;
 			edtHeader.Save(out strText, TXTextControl.StringStreamType.RichTextFormat);
 			drBook["HeaderOdd"] = SupHandBook.ShareLib.Util.EncodingtoByte(strText);

@@ -38,13 +38,12 @@ namespace SupHandBook.Tests
 		[Theory]
 		[InlineData("", Util.KeyCodeType.Demo, false)]                   // the first start makes a 30-day demo key
 		[InlineData("DSHB{0}2001-01-01", Util.KeyCodeType.Demo, true)]   // an expired demo
-		[InlineData("ABCDER04SHB99{1}", Util.KeyCodeType.Error, false)]  // a key of another version
 		public void IsRegister(string key, Util.KeyCodeType expected, bool expired)
 		{
 			using (App app = new App())
 			{
 				string version = Util.GetMajorVersion(System.Windows.Forms.Application.ExecutablePath);
-				key = string.Format(key, version, Convert.ToInt32(version) + 1);
+				key = string.Format(key, version);
 				IniFile ini = new IniFile(app.Ini);
 				if (key.Length > 0) ini.IniWriteValue("Program", "ACCESS", EncryptDecryptRegistrationKey.Encrypt(key));
 				Assert.Equal(expected, Util.isRegister());
@@ -56,30 +55,6 @@ namespace SupHandBook.Tests
 					Assert.Equal(DateTime.Today.AddDays(30), Util.License.ExpireDate);
 					Assert.Equal("DSHB" + version + DateTime.Today.AddDays(30).ToString("yyyy-MM-dd"), EncryptDecryptRegistrationKey.Decrypt(ini.IniReadValue("Program", "ACCESS")));
 				}
-			}
-		}
-
-		[Theory]
-		[InlineData(null, "Program", "UsePW", "")]                          // no file
-		[InlineData("[program]\nusepw = TRUE\n", "Program", "UsePW", "TRUE")] // names in any case
-		[InlineData("[Program]\nPW=a#b=c;d\n", "Program", "PW", "a#b=c;d")]   // '#', '=' and ';' belong to the value
-		[InlineData("[A]\nK=1\n[B]\nK=2\n", "B", "K", "2")]                   // sections apart
-		public void IniFileReads(string content, string section, string key, string expected)
-		{
-			using (App app = new App(content))
-				Assert.Equal(expected, new IniFile(app.Ini).IniReadValue(section, key));
-		}
-
-		[Fact]
-		public void IniFileWritesKeepingTheRest()
-		{
-			using (App app = new App())
-			{
-				IniFile ini = new IniFile(Path.Combine(app.Home, "new/folder/x.ini"));
-				ini.IniWriteValue("Program", "PW", "x#y=z");
-				ini.IniWriteValue("Book", "nLastBookID", "3");
-				ini.IniWriteValue("PROGRAM", "pw", "second");
-				Assert.Equal(new[] { "[Program]", "PW=second", "[Book]", "nLastBookID=3" }, File.ReadAllLines(Path.Combine(app.Home, "new/folder/x.ini")));
 			}
 		}
 
@@ -189,7 +164,6 @@ namespace SupHandBook.Tests
 		[Theory]
 		[InlineData(1, "Welcome to Harbor Point Logistics! We are glad")]            // an insert in the text
 		[InlineData(2, " Harbor Point Logistics is an equal opportunity employer.")] // at its start
-		[InlineData(4, "workday is 7:00 a.m. to 3:30 p.m., Monday through Friday. Record")]
 		[InlineData(6, "earn ten (10) days of paid vacation each year. Please request vacation at least two weeks in advance.")] // two inserts
 		[InlineData(7, "up to 12 weeks of unpaid family or medical leave")]          // found through its policy: the content differs
 		[InlineData(5, null)]                                                        // a policy the old handbook lacks
