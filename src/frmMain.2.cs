@@ -112,11 +112,12 @@ private void createNewPolicy_Click(object sender, EventArgs e)
         newSupID = 50000;
     }
     newSupID = newSupID + 1;
-    DataView v = new DataView(policyTable);
-    // The name check matches only the exact text or its upper-case form, so "Leave" blocks "Leave"
-    // and "LEAVE" but not "leave". Single quotes are doubled so that a name such as O'Neil does
-    // not break the filter expression.
-    v.RowFilter = "PolicyName='" + strName.ToString().Replace("'", "''") + "' or PolicyName='" + strName.ToString().ToUpper().Replace("'", "''") + "'";
+    DataView v = new DataView(tblMain);
+    // The name check matches the policy names of the current language, only the exact text or its
+    // upper-case form, so "Leave" blocks "Leave" and "LEAVE" but not "leave". Single quotes are
+    // doubled so that a name such as O'Neil does not break the filter expression.
+    string nameColumn = SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.Spanish ? "ESPolicyName" : "ENPolicyName";
+    v.RowFilter = nameColumn + "='" + strName.ToString().Replace("'", "''") + "' or " + nameColumn + "='" + strName.ToString().ToUpper().Replace("'", "''") + "'";
     if (v.Count > 0)
     {
         MessageBox.Show("Policy " + strName + " already exists.");
@@ -175,8 +176,12 @@ private void createNewPolicy_Click(object sender, EventArgs e)
     // requires the category row to exist in Categories.
     if (selectResult != null)
     {
-        // Book policies sort their category at SortOrder + 1000, as GetChangeBookPolicy writes it.
+        // Book policies sort their category as its other book policies do (a drag and drop
+        // renumbers them), else at SortOrder + 1000, as GetChangeBookPolicy writes it.
         tempSort = Convert.ToInt32(selectResult[0]["SortOrder"]) + 1000;
+        foreach (DataRow bookPolicyRow in policyTable.Rows)
+            if (bookPolicyRow["CategoryID"].Equals(selectPolicies["CategoryID"]))
+                tempSort = Convert.ToInt32(bookPolicyRow["CategorySort"]);
         selectPolicies["CategorySort"] = tempSort;
     }
     //Setup Policy Row
@@ -866,8 +871,8 @@ private void deletePolicy_Click(object sender, EventArgs e)
     }
 
     // The node removed is still the selected one, because the dialog above does not change the
-    // selection.
-    _tv.Nodes.Remove(_tv.SelectedNode);
+    // selection. It is removed from its own parent, the category node.
+    _tv.SelectedNode.Remove();
 }
 private void assignCategoriestoPolicy_Click(object sender, EventArgs e)
 {
@@ -950,6 +955,16 @@ private void treeViewEditPolicies_NodeMouseClick(object sender, System.Windows.F
 #endregion
 private void selectToolStripMenuItem_Click(object sender, System.EventArgs e)
 {
+    if (!askToSave())
+        return;
+    this.SelectBook();
+    this.pcWizard.SelectTab("tsStep1");
+    this.ShowStepMenu(0);
+
+
+}
+private bool askToSave()
+{
     // The prompt appears when the book needs a file name (checkForSave) or has unsaved edits.
     // Cancel keeps the current book open, and No discards the edits.
     if (checkForSave() || this.bChanged == true)
@@ -960,9 +975,11 @@ private void selectToolStripMenuItem_Click(object sender, System.EventArgs e)
         switch (msgBox.ShowDialog(this))
         {
             case DialogResult.Yes:
-                // The book files are written only after Save As succeeds, so the title and the
-                // files match the chosen name.
-                if (this.saveAs())
+                // A book that needs a name is written only after Save As succeeds, so the title
+                // and the files match the chosen name; any other is saved into its own file.
+                if (!checkForSave())
+                    SaveAllFiles();
+                else if (this.saveAs())
                 {
                     setFormTitle(strSelectedFile);
                     SaveAllFiles();
@@ -971,14 +988,10 @@ private void selectToolStripMenuItem_Click(object sender, System.EventArgs e)
             case DialogResult.No:
                 break;
             case DialogResult.Cancel:
-                return;
+                return false;
         }
     }
-    this.SelectBook();
-    this.pcWizard.SelectTab("tsStep1");
-    this.ShowStepMenu(0);
-
-
+    return true;
 }
 private void saveToolStripMenuItem_Click(object sender, EventArgs e)
 {

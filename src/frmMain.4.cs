@@ -181,6 +181,10 @@ namespace SupHandBook
                     break;
                 }
                 tnValueNode = ScanNodesForTreeViewParametersAfterSelect3(TreeNodeCurrent.Nodes, nParamValueID);
+                if (tnValueNode != null)
+                {
+                    break;
+                }
             }
             return tnValueNode;
         }
@@ -568,7 +572,8 @@ namespace SupHandBook
         private void pageSettingToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             // The preview is made read-only while page settings are open. The finally block
-            // restores editing on every exit, including cancel and the early return.
+            // leaves it read-only, as every Step 4 build does, on every exit, including cancel
+            // and the early return.
             WPRTPublish.EditMode = TXTextControl.EditMode.ReadOnly;
             try
             {
@@ -592,7 +597,7 @@ namespace SupHandBook
             }
             finally
             {
-                WPRTPublish.EditMode = TXTextControl.EditMode.Editable;
+                WPRTPublish.EditMode = TXTextControl.EditMode.ReadOnly;
 
             }
         }
@@ -845,7 +850,9 @@ namespace SupHandBook
 
                     if (policyUpdate.lookForUpdates(this.bookSet))
                     {
-                        policyUpdate.ShowDialog();
+                        // Step 2's tree is rebuilt to list the policies added.
+                        if (policyUpdate.ShowDialog() == DialogResult.OK)
+                            app.fillTreeViewStep3(treeViewEditPolicies, app.checkFlag, bookSet, null);
                     }
                     else
                         MessageBox.Show("There are no new policies for this Policy Manual.");
@@ -867,7 +874,7 @@ namespace SupHandBook
                 // keeps working on the deleted book.
                 handbook.DeleteBookAs(this.strSelectedFile);
                 this.strSelectedFile = "";
-                this.bookSet = null;
+                this.bookSet = new DataSet();
                 SelectBook();
             }
 

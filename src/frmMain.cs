@@ -67,10 +67,9 @@ namespace SupHandBook
 			{
 				return true;
 			}
-			// An expired licence prompts for a key only when this is not the startup check, while
-			// an error or empty key always prompts. Demo or expired cases that reach neither
-			// branch fall through and return true.
-			if ((Util.License.Expired && !bStartUP) || ((Util.License.License == Util.KeyCodeType.Error) || (Util.License.License == Util.KeyCodeType.Empty)))
+			// A demo or expired licence prompts for a key only when this is not the startup check,
+			// while an error or empty key always prompts.
+			if ((this.bInDemoOrExpired && !bStartUP) || ((Util.License.License == Util.KeyCodeType.Error) || (Util.License.License == Util.KeyCodeType.Empty)))
 			{
 				// With bHide set, only a hint form is shown and the method still falls through to
 				// return true. Only the dialog path can return false.
@@ -146,6 +145,7 @@ namespace SupHandBook
 				}
 				catch (Exception w)
 				{
+					return false;
 				}
 			}
 			else
@@ -153,8 +153,7 @@ namespace SupHandBook
 				return false;
 			}
 
-			// This reads the first Book row whether or not the try block above loaded anything,
-			// because the catch swallows every read error. A BookID above 32767 overflows Int16.
+			// A BookID above 32767 overflows Int16.
 			int ID = Convert.ToInt16(hbImport.Tables["Book"].Rows[0]["BookID"]);
 
 			this.strSelectedFileName = hbImport.Tables["Book"].Rows[0]["BookName"].ToString();
@@ -396,19 +395,7 @@ namespace SupHandBook
 							}
 						case 2: // new
 							{
-								pcWizard.TabPages[3].Show();
-
-								SupHandBook.ShareLib.XmlToDataSet x2dSet = new SupHandBook.ShareLib.XmlToDataSet();
-
-								this.bookSet.Clear();
-								this.bookSet = x2dSet.Load();
-
-								// create a new bookset from xml schema
-								handbook.CreateNewBook(bookSet, WPRTPublish, rulerBarParallel, rulerBarVertical);
-
-								SetInitializeField();
-								setFormTitle("NEW");
-
+								newBook();
 								break;
 							}
 						case 3: // open
@@ -676,8 +663,30 @@ namespace SupHandBook
 			this.bChanged = true;
 		}
 
+		private void newBook()
+		{
+			pcWizard.TabPages[3].Show();
+
+			SupHandBook.ShareLib.XmlToDataSet x2dSet = new SupHandBook.ShareLib.XmlToDataSet();
+
+			this.bookSet.Clear();
+			this.bookSet = x2dSet.Load();
+
+			// create a new bookset from xml schema
+			handbook.CreateNewBook(bookSet, WPRTPublish, rulerBarParallel, rulerBarVertical);
+
+			SetInitializeField();
+			setFormTitle("NEW");
+		}
+
 		private void newToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			// The save prompt of Select, then a new manual as the start dialog's New makes it.
+			if (!askToSave())
+				return;
+			newBook();
+			pcWizard.SelectTab("tsStep1");
+			ShowStepMenu(0);
 		}
 
 		private void publishedHistoryToolStripMenuItem_Click(object sender, EventArgs e)
@@ -789,7 +798,7 @@ namespace SupHandBook
 							// messages are visible during the long publish build.
 							app.Step4(bookSet, WPRTPublish, RichEditScratch, WPRTPublishTemp, lblBuild, lblWait);
 
-							app.ShowForm("ShowHintStepFour", "Step 4 - View / Publish", "HintStepFive", 170);
+							app.ShowForm("ShowHintStepFive", "Step 4 - View / Publish", "HintStepFive", 170);
 
 							if (Language.type == Language.language.English)
 							{

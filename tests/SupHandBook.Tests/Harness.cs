@@ -396,6 +396,8 @@ namespace SupHandBook.Tests
 				}));
 				thread.Join(30000);
 			}
+			GC.Collect(); // fonts are finalized now, not while the next program draws: libgdiplus is not safe for that
+			GC.WaitForPendingFinalizers();
 			try { Directory.Delete(Home, true); } catch (Exception) { }
 		}
 	}

@@ -72,9 +72,14 @@ namespace SupHandBook.Tests
 		{
 			using (App app = new App())
 			{
-				app.On<frmStart>(f => App.Click(f, "btnImport"));
-				app.OnFile(Path.Combine(App.Bin, "Data/Sample.HBK"));
+				File.WriteAllText(Path.Combine(app.Docs, "notes.HBK"), "not a handbook");
+				foreach (string file in new[] { Path.Combine(app.Docs, "notes.HBK"), Path.Combine(App.Bin, "Data/Sample.HBK") })
+				{
+					app.On<frmStart>(f => App.Click(f, "btnImport"));
+					app.OnFile(file);
+				}
 				app.Start(false);
+				Assert.Equal(2, app.Seen.Count(s => s.StartsWith("frmStart:")));
 				DataRow book = app.Book.Tables["Book"].Rows[0];
 				Assert.Equal(new object[] { "import of Employee Handbook", "Harbor Point Logistics, Inc.", 5, 10, true },
 					new[] { "BookName", "CompanyName", "StateID", "IndustryID", "Import" }.Select(c => book[c]));
@@ -96,8 +101,10 @@ namespace SupHandBook.Tests
 				app.Do(() => app.F<CheckBox>("chkShowEditOnlySelected").Checked = true);
 				Assert.Null(app.Node("treeViewEditPolicies", "Welcome"));
 
-				app.Licensed();
 				app.Select("treeViewEditPolicies", "Vacation");
+				app.Click("btnEditPolicyStep3"); // the demo refuses it, with the hint that says so
+				Assert.Contains("frmDisplayMessage: Product key required for this feature", app.Seen);
+				app.Licensed();
 				Assert.StartsWith("Full-time employees earn", app.Text("policyEditDisplay"));
 				app.OnEditor("Vacation is granted by seniority.");
 				app.Click("btnEditPolicyStep3");
@@ -121,12 +128,29 @@ namespace SupHandBook.Tests
 				DataRow policy = app.Policy(50001);
 				Assert.Equal(50001, policy["CategoryID"]);
 				Assert.True((bool)policy["Include"]);
+				app.On<frmInputQuery>(f => { App.Get<TextBox>(f, "edtName").Text = "Vacation"; App.Click(f, "btnOK"); });
+				app.Click("createNewPolicy");
+				Assert.Equal("Policy Vacation already exists.", app.Messages.Last());
 
 				app.Select("treeViewEditPolicies", "Ladders");
 				app.On<frmInputQuery>(f => { App.Get<TextBox>(f, "edtName").Text = "Ladder Safety"; App.Click(f, "btnOK"); });
 				app.Click("renamePolicy");
 				Assert.Equal("Ladder Safety", app.Book.Tables["Policies"].Select("PolicyID=50001").Single()["ENPolicyName"]);
 				Assert.NotNull(app.Node("treeViewEditPolicies", "Ladder Safety"));
+				app.OnMessage("Yes");
+				app.Click("deletePolicy");
+				Assert.Null(app.Node("treeViewEditPolicies", "Ladder Safety"));
+
+				// a drop renumbers CategorySort; a policy added later sorts with its category
+				TreeNode vacation = app.Node("treeViewEditPolicies", "Vacation"), jury = app.Node("treeViewEditPolicies", "Jury Duty");
+				app.Do(() =>
+				{
+					System.Drawing.Point at = jury.TreeView.PointToScreen(jury.Bounds.Location + new System.Drawing.Size(2, 2));
+					App.Call(app.Form, "treeViewEditPolicies_DragDrop", jury.TreeView, new DragEventArgs(new DataObject("System.Windows.Forms.TreeNode", vacation), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move));
+				});
+				app.On<frmInputQuery>(f => { App.Get<TextBox>(f, "edtName").Text = "Sick Days"; App.Click(f, "btnOK"); });
+				app.Click("createNewPolicy");
+				Assert.Equal(app.Policy(6)["CategorySort"], app.Policy(50001)["CategorySort"]);
 			}
 		}
 
@@ -137,6 +161,10 @@ namespace SupHandBook.Tests
 			{
 				app.Click("btnNextStep");
 				Assert.Equal("tsStep3", app.Tab);
+				app.EnterInsert(""); // left empty: the editor shows the next insert, which takes the next value
+				string shown = app.Text("txPolicyControlParameterValue").Trim();
+				app.EnterInsert("12");
+				Assert.Contains("12", Util.EncodingtoString((byte[])app.Book.Tables["ParamValue"].Select("ParamName='<****" + shown + "****>'").Single()["ENParamValue"]));
 				string[] values = app.FillInserts();
 				Assert.Equal(7, values.Length);
 				DataRow hours = app.Book.Tables["ParamValue"].Select("ParamName='<****Normal working hours****>'").Single();
@@ -148,9 +176,9 @@ namespace SupHandBook.Tests
 		}
 
 		/// <summary>Steps 1 to 3 done: the manual is built in Step 4.</summary>
-		static App Step4()
+		static App Step4(string ini = null)
 		{
-			App app = new App().Start().Step2();
+			App app = new App(ini).Start().Step2();
 			return app.Guard(() =>
 			{
 				app.Click("btnNextStep");
@@ -185,6 +213,7 @@ namespace SupHandBook.Tests
 				app.Click("pageSettingToolStripMenuItem");
 				Assert.Equal(150, app.Book.Tables["Book"].Rows[0]["MarginLeft"]);
 				Assert.Equal(150, app.Do(() => app.F<TXTextControl.TextControl>("WPRTPublish").PageMargins.Left));
+				Assert.Equal(TXTextControl.EditMode.ReadOnly, app.Do(() => app.F<TXTextControl.TextControl>("WPRTPublish").EditMode));
 				app.On<frmFontChange>(f => { App.Get<ListBox>(f, "lstFontGroup").SelectedIndex = 3; App.Get<NumericUpDown>(f, "numFontSize").Value = 16; App.Click(f, "btnOK"); });
 				app.Click("fontChangeUtilityToolStripMenuItem");
 				Assert.Equal(16, app.Book.Tables["Book"].Rows[0]["PolicyFontSize"]);
@@ -258,6 +287,23 @@ namespace SupHandBook.Tests
 			}
 		}
 
+		[Theory, InlineData(false), InlineData(true)]
+		public void J12_NewAfterSavingOrDeletingTheOpenManual(bool delete)
+		{
+			using (App app = new App())
+			{
+				string file = app.SavedManual();
+				app.Start(false, file);
+				app.Do(() => app.Book.Tables["Book"].Rows[0]["CompanyName"] = "Acme Hardware");
+				app.On<frmCustomMessageBox>(f => App.Click(f, "btnYes")); // saved into the open file, with no Save As
+				app.OnMessage("Yes");
+				app.On<frmStart>(f => App.Click(f, "btnNew"));
+				app.Click(delete ? "deleteCurrentPolicyManualToolStripMenuItem" : "newToolStripMenuItem");
+				Assert.Equal("New Policy Manual", app.Book.Tables["Book"].Rows[0]["BookName"]);
+				Assert.Equal(delete ? null : "Acme Hardware", File.Exists(file) ? App.ReadManual(file).Tables["Book"].Rows[0]["CompanyName"] : null);
+			}
+		}
+
 		[Fact]
 		public void J13_PolicyListReport()
 		{
@@ -291,6 +337,7 @@ namespace SupHandBook.Tests
 				app.Click("updateOldPoliciesToolStripMenuItem");
 				Assert.Equal(new[] { "Jury Duty" }, offered);
 				Assert.Equal(801, app.Policy(8)["ContentID"]);
+				Assert.NotNull(app.Node("treeViewEditPolicies", "Jury Duty"));
 
 				app.Pick("comboStateID", "California");
 				string[] changes = null;
@@ -357,6 +404,13 @@ namespace SupHandBook.Tests
 				app.Click("showPopupHintsToolStripMenuItem");
 				Assert.Equal("true", ini.IniReadValue("Program", "ShowHintStepOne"));
 			}
+		}
+
+		[Fact]
+		public void J17_Step4HintIsNotStep3s()
+		{
+			using (App app = Step4("[Program]\nShowHintStepFour=false\n"))
+				Assert.Contains("frmDisplayMessage: Step 4 - View / Publish", app.Seen);
 		}
 
 		[Fact]
