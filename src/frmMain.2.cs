@@ -176,12 +176,7 @@ private void createNewPolicy_Click(object sender, EventArgs e)
     // requires the category row to exist in Categories.
     if (selectResult != null)
     {
-        // Book policies sort their category as its other book policies do (a drag and drop
-        // renumbers them), else at SortOrder + 1000, as GetChangeBookPolicy writes it.
-        tempSort = Convert.ToInt32(selectResult[0]["SortOrder"]) + 1000;
-        foreach (DataRow bookPolicyRow in policyTable.Rows)
-            if (bookPolicyRow["CategoryID"].Equals(selectPolicies["CategoryID"]))
-                tempSort = Convert.ToInt32(bookPolicyRow["CategorySort"]);
+        tempSort = CategorySort(Convert.ToInt32(selectPolicies["CategoryID"]));
         selectPolicies["CategorySort"] = tempSort;
     }
     //Setup Policy Row
@@ -927,16 +922,10 @@ private void assignCategoriestoPolicy_Click(object sender, EventArgs e)
             {
                 tablePolicy[0].BeginEdit();
                 // The policy's default category is changed, and so are the CategoryID and
-                // CategorySort of its book policy, which the tree and the manual are built from:
-                // the sort of the category's other book policies, else its SortOrder + 1000.
+                // CategorySort of its book policy, which the tree and the manual are built from.
                 tablePolicy[0]["CateGoryID"] = iCateGoryID;
                 tablePolicy[0].EndEdit();
-                foreach (DataRow categoryRow in dtCategories.Rows)
-                    if (Convert.ToInt32(categoryRow["CategoryID"]) == iCateGoryID)
-                        tempResult[0]["CategorySort"] = Convert.ToInt32(categoryRow["SortOrder"]) + 1000;
-                foreach (DataRow bookPolicyRow in dtBookPolicies.Rows)
-                    if (Convert.ToInt32(bookPolicyRow["CategoryID"]) == iCateGoryID)
-                        tempResult[0]["CategorySort"] = bookPolicyRow["CategorySort"];
+                tempResult[0]["CategorySort"] = CategorySort(iCateGoryID);
                 tempResult[0]["CategoryID"] = iCateGoryID;
                 bookSet.AcceptChanges();
                 app.fillTreeViewStep3(_tv, app.checkFlag, bookSet, _tv.SelectedNode);
@@ -948,6 +937,22 @@ private void assignCategoriestoPolicy_Click(object sender, EventArgs e)
     }
 
 
+}
+/// <summary>
+/// The CategorySort of a book policy in the category: that of the category's other book policies
+/// (a drag and drop renumbers them), else the category's SortOrder + 1000, as GetChangeBookPolicy
+/// writes it.
+/// </summary>
+private int CategorySort(int iCategoryID)
+{
+    int nSort = 0;
+    foreach (DataRow categoryRow in bookSet.Tables["Categories"].Rows)
+        if (Convert.ToInt32(categoryRow["CategoryID"]) == iCategoryID)
+            nSort = Convert.ToInt32(categoryRow["SortOrder"]) + 1000;
+    foreach (DataRow bookPolicyRow in bookSet.Tables["bookPolicies"].Rows)
+        if (Convert.ToInt32(bookPolicyRow["CategoryID"]) == iCategoryID)
+            nSort = Convert.ToInt32(bookPolicyRow["CategorySort"]);
+    return nSort;
 }
 private void treeViewEditPolicies_NodeMouseClick(object sender, System.Windows.Forms.TreeNodeMouseClickEventArgs e)
 {
