@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using System.IO;
 using System.Diagnostics;
+using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
@@ -148,9 +149,6 @@ namespace SupHandBook.ShareLib
 
 		#endregion
 
-		public static string host1= "update1.example:updateuser1/FTP_PASSWORD_1";
-		public static string host2= "update2.example:updateuser2/FTP_PASSWORD_2";
-
 		public class GNConnection
 		{
 			private ArrayList ipList;
@@ -166,8 +164,9 @@ namespace SupHandBook.ShareLib
 				if(ipList==null)
 				{
 					ipList=new ArrayList();
-					ipList.Add(GNUpdater.host1);
-					ipList.Add(GNUpdater.host2);
+					IniFile ini=new IniFile(Util.GetSpecialFolderPath(IntPtr.Zero, Util.ShellSpecialFolders.COMMON_APPDATA) + "\\Lorvirel\\Templates\\" + ConstantValue.C_IniName);
+					ipList.Add(ini.IniReadValue("SUP_HANDBOOK","UpdateHost1"));
+					ipList.Add(ini.IniReadValue("SUP_HANDBOOK","UpdateHost2"));
 				}
 			}
 
@@ -278,7 +277,7 @@ namespace SupHandBook.ShareLib
 		XmlNode srcInfoNode;
 		XmlNode srcCRNode;
 
-		private string parameterz;
+		private string parameterz="";
 		private int DBVersion;
 		#endregion
 
@@ -370,6 +369,7 @@ namespace SupHandBook.ShareLib
 				eleMemo.SetAttribute("Text",lanraNix.Memo[i].ToString());
 				memo.AppendChild(eleMemo);
 			}
+			comply.AppendChild(memo);
 			root.AppendChild(comply);
 
 			XmlElement productInfo = doc.CreateElement(ConstantValue.cProductInfo);
@@ -379,7 +379,7 @@ namespace SupHandBook.ShareLib
 
 			XmlElement current = doc.CreateElement(ConstantValue.cCurrent);
 			current.SetAttribute(ConstantValue.cVersion,getVersion(exeName));
-			current.SetAttribute(ConstantValue.cDate,DateTime.Now.Date.ToString("MM/dd/yyyy"));
+			current.SetAttribute(ConstantValue.cDate,DateTime.Now.Date.ToString("MM/dd/yyyy",CultureInfo.InvariantCulture));
 			info.AppendChild(current);
 
 			XmlElement mark = doc.CreateElement(ConstantValue.cMarkting);
@@ -434,12 +434,12 @@ namespace SupHandBook.ShareLib
 					d=Convert.ToDateTime("1/1/2000");
 				}
 				else
-					d=Convert.ToDateTime(nodeLastUpdate.Attributes[ConstantValue.cLastUpdate].Value.ToString());
+					d=DateTime.ParseExact(nodeLastUpdate.Attributes[ConstantValue.cLastUpdate].Value.ToString(),"MM/dd/yyyy",CultureInfo.InvariantCulture);
 				
 			}
 			catch(Exception ex)
 			{
-				d=Convert.ToDateTime(nodeLastUpdate.Attributes[ConstantValue.cLastUpdate].Value.ToString());
+				d=Convert.ToDateTime("1/1/2000");
 			}
 
 			DateTime dt=d.AddDays(this.daysBetweenUpdates);
@@ -505,7 +505,8 @@ namespace SupHandBook.ShareLib
 					}
 					else
 					{
-						MessageBox.Show("Source files cannot be found ",ConstantValue.C_AppTitle,MessageBoxButtons.OK,MessageBoxIcon.Information);
+						if(displayMessage)
+							MessageBox.Show("Source files cannot be found ",ConstantValue.C_AppTitle,MessageBoxButtons.OK,MessageBoxIcon.Information);
 						return false;
 					}
 				}
@@ -520,7 +521,7 @@ namespace SupHandBook.ShareLib
 
 					localDir=filePath+"\\"+Util.ChangeFileExt(exeName,".xml");
 					localDir=localDir.Substring(0,localDir.IndexOf(".xml"))+"Src.xml";
-					System.IO.File.Copy(localDir,srcFileName,false);
+					System.IO.File.Copy(localDir,srcFileName,true);
 					this.gotSourceXmlAlready=true;
 					
 					xmlSource=new XmlDocument();
@@ -613,7 +614,9 @@ namespace SupHandBook.ShareLib
 					remoteDir=this.downLoadPath.Path+"\\"+ConstantValue.cUpdates+"\\"+ConstantValue.cDownloader;
 					localDir=DownLoadPath.UserAppData+"\\" +ConstantValue.cUpdates+"\\"+ConstantValue.cDownloader;
 					System.IO.Directory.CreateDirectory(localDir);
-					System.IO.File.Copy(remoteDir+"\\"+ConstantValue.cDownLoaderName,localDir+"\\"+ConstantValue.cDownLoaderName,false);
+					System.IO.File.Copy(remoteDir+"\\"+ConstantValue.cDownLoaderName,localDir+"\\"+ConstantValue.cDownLoaderName,true);
+					tagTarget.Attributes[ConstantValue.cVersion].Value=tagSource.Attributes[ConstantValue.cVersion].Value;
+					this.xmlTarget.Save(tgtFileName);
 				}
 			}
 		}
@@ -658,7 +661,7 @@ namespace SupHandBook.ShareLib
 				else
 					this.Active=false;
 			}
-			if(File.Exists(downLoadPath.UserAppData+@"IgnoreActive.txt")) 
+			if(File.Exists(downLoadPath.UserAppData+@"\IgnoreActive.txt")) 
 				Active=true;
 
 			if(!Active)
@@ -671,7 +674,7 @@ namespace SupHandBook.ShareLib
 				if(tagTarget.Attributes[ConstantValue.cDate] !=null)
 					sourceDate=tagTarget.Attributes[ConstantValue.cDate].Value.ToString();
 				else
-					sourceDate=DateTime.Now.Date.ToString("MM/dd/yyyy");
+					sourceDate=DateTime.Now.Date.ToString("MM/dd/yyyy",CultureInfo.InvariantCulture);
 
 				if(tagTarget.Attributes[ConstantValue.cVersion] !=null)
 					sourceVersion=tagTarget.Attributes[ConstantValue.cVersion].Value;
@@ -685,7 +688,7 @@ namespace SupHandBook.ShareLib
 				if(tagTarget.Attributes[ConstantValue.cDate] !=null)
 					targetDate=tagTarget.Attributes[ConstantValue.cDate].Value.ToString();
 				else
-					targetDate=DateTime.Now.Date.ToString("MM/dd/yyyy");
+					targetDate=DateTime.Now.Date.ToString("MM/dd/yyyy",CultureInfo.InvariantCulture);
 
 				if(tagTarget.Attributes[ConstantValue.cVersion] !=null)
 					targetVersion=tagTarget.Attributes[ConstantValue.cVersion].Value;
@@ -702,7 +705,7 @@ namespace SupHandBook.ShareLib
 
 			 
 			if(isSourceVerGreater(sourceVersion,targetVersion)
-				|| (Convert.ToDateTime(sourceDate) > Convert.ToDateTime(targetDate)))
+				|| (DateTime.ParseExact(sourceDate,"MM/dd/yyyy",CultureInfo.InvariantCulture) > DateTime.ParseExact(targetDate,"MM/dd/yyyy",CultureInfo.InvariantCulture)))
 			{
 				nodes=this.srcInfoNode.SelectNodes(ConstantValue.cDB);
 				if(nodes!=null && nodes.Count==1)
@@ -737,9 +740,9 @@ namespace SupHandBook.ShareLib
 							XmlNodeList tmp=tagTarget.ChildNodes[i].SelectNodes(ConstantValue.cMemo);
 							if(tmp!=null && tmp.Count==1)
 							{
-								tagSource=nodes[0];
+								tagSource=tmp[0];
 
-								agreements.Add(tagSource.Attributes["text"].Value);
+								agreements.Add(tagSource.Attributes["Text"].Value);
 						
 							}
 						}
@@ -764,7 +767,7 @@ namespace SupHandBook.ShareLib
 			if(nodes!=null && nodes.Count==1)
 			{
 				tagTarget=nodes[0];
-				tagTarget.Attributes[ConstantValue.cLastUpdate].Value=DateTime.Now.ToString("MM/dd/yyyy");
+				tagTarget.Attributes[ConstantValue.cLastUpdate].Value=DateTime.Now.ToString("MM/dd/yyyy",CultureInfo.InvariantCulture);
 			}
 			this.xmlTarget.Save(tgtFileName);
 			return false;
@@ -1066,16 +1069,21 @@ namespace SupHandBook.ShareLib
 
 
 			
-					readCount = ftpStream.Read(buffer, 0, bufferSize);
-					while (readCount > 0)
+					try
 					{
-						fs.Write(buffer, 0, readCount);
 						readCount = ftpStream.Read(buffer, 0, bufferSize);
+						while (readCount > 0)
+						{
+							fs.Write(buffer, 0, readCount);
+							readCount = ftpStream.Read(buffer, 0, bufferSize);
+						}
 					}
-				
-					fs.Close();
-					ftpStream.Close();
-					ftpWebResponse.Close();
+					finally
+					{
+						fs.Close();
+						ftpStream.Close();
+						ftpWebResponse.Close();
+					}
 
 					return true;
 				}

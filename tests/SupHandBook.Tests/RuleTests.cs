@@ -179,6 +179,41 @@ namespace SupHandBook.Tests
 			}
 		}
 
+		[Fact]
+		public void GNUpdaterChecksThroughANetworkPath()
+		{
+			using (App app = new App())
+			{
+				string dir = Path.Combine(app.Home, ".local/share/Lorvirel"), share = Path.Combine(app.Home, "share"), target = Path.Combine(dir, "SupHandBook.xml");
+				string info = "<Root><Info><ProductInfo Dir='Updates/SupHandbook.net/5'/><Current Version='5.0.0.0'/><Marketing Active='True' Number='{0}' parameter='{1}'/><GNDownload.exe Version='{2}'/>{3}</Info></Root>";
+				foreach (string d in new[] { dir, share }) Directory.CreateDirectory(Path.Combine(d, "Updates/Downloader"));
+				Directory.CreateDirectory(Path.Combine(share, "Updates/SupHandbook.net/5"));
+				File.WriteAllText(Path.Combine(dir, "Updates/Downloader/GNDownload.exe"), "old"); // copied at setup
+				File.WriteAllText(Path.Combine(share, "Updates/Downloader/GNDownload.exe"), "new");
+				File.WriteAllText(Path.Combine(share, "Updates/SupHandbook.net/5/SupHandBookSrc.xml"), string.Format(info, 2, "Bilingual", "1.0.0.1", ""));
+				File.WriteAllText(Path.Combine(dir, "SupHandBookSrc.xml"), "<Root/>"); // from an earlier check
+				File.WriteAllText(target, string.Format(info, 1, "", "1.0.0.0", "")); // an older file: no Updates
+				var updater = new GNUpdater { exeName = System.Windows.Forms.Application.ExecutablePath, downLoadRouter = "dlPath" };
+				updater.DownLoadPath.Path = share;
+				updater.Init();
+				Assert.True(updater.checkLastUpdate());
+				Assert.True(updater.GetSourceXMl(false));
+				updater.updateDownloader();
+				Assert.Equal("new", File.ReadAllText(Path.Combine(dir, "Updates/Downloader/GNDownload.exe")));
+				Assert.Contains("<GNDownload.exe Version=\"1.0.0.1\"", File.ReadAllText(target));
+				updater.doMarketing(); // for another edition: nothing shown
+
+				// checked on 1 December 2024, read on a day-first machine when the days between checks are just up
+				File.WriteAllText(target, string.Format(info, 1, "", "1.0.0.1", "<Updates Active='True' LastUpdate='12/01/2024'/>"));
+				updater.Init();
+				App.Set(updater, "daysBetweenUpdates", (DateTime.Today - new DateTime(2024, 12, 1)).Days);
+				var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+				System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
+				try { Assert.False(updater.checkLastUpdate()); }
+				finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+			}
+		}
+
 		[Theory]
 		[InlineData("NEW", "[New Handbook]", "New Policy Manual.SBK", true)]
 		[InlineData("/home/me/Documents\\Lorvirel\\Handbooks\\Shop Rules.sbk", "[Shop Rules.sbk]", "Shop Rules.sbk", false)]
