@@ -149,6 +149,9 @@ namespace SupHandBook.ShareLib
 
 		#endregion
 
+		public static string host1= new IniFile(Util.GetSpecialFolderPath(IntPtr.Zero, Util.ShellSpecialFolders.COMMON_APPDATA) + "\\Lorvirel\\Templates\\" + ConstantValue.C_IniName).IniReadValue("SUP_HANDBOOK","UpdateHost1");
+		public static string host2= new IniFile(Util.GetSpecialFolderPath(IntPtr.Zero, Util.ShellSpecialFolders.COMMON_APPDATA) + "\\Lorvirel\\Templates\\" + ConstantValue.C_IniName).IniReadValue("SUP_HANDBOOK","UpdateHost2");
+
 		public class GNConnection
 		{
 			private ArrayList ipList;
@@ -164,9 +167,8 @@ namespace SupHandBook.ShareLib
 				if(ipList==null)
 				{
 					ipList=new ArrayList();
-					IniFile ini=new IniFile(Util.GetSpecialFolderPath(IntPtr.Zero, Util.ShellSpecialFolders.COMMON_APPDATA) + "\\Lorvirel\\Templates\\" + ConstantValue.C_IniName);
-					ipList.Add(ini.IniReadValue("SUP_HANDBOOK","UpdateHost1"));
-					ipList.Add(ini.IniReadValue("SUP_HANDBOOK","UpdateHost2"));
+					ipList.Add(GNUpdater.host1);
+					ipList.Add(GNUpdater.host2);
 				}
 			}
 
@@ -434,7 +436,7 @@ namespace SupHandBook.ShareLib
 					d=Convert.ToDateTime("1/1/2000");
 				}
 				else
-					d=DateTime.ParseExact(nodeLastUpdate.Attributes[ConstantValue.cLastUpdate].Value.ToString(),"MM/dd/yyyy",CultureInfo.InvariantCulture);
+					d=DateTime.ParseExact(nodeLastUpdate.Attributes[ConstantValue.cLastUpdate].Value.ToString(),"M/d/yyyy",CultureInfo.InvariantCulture);
 				
 			}
 			catch(Exception ex)
@@ -705,7 +707,7 @@ namespace SupHandBook.ShareLib
 
 			 
 			if(isSourceVerGreater(sourceVersion,targetVersion)
-				|| (DateTime.ParseExact(sourceDate,"MM/dd/yyyy",CultureInfo.InvariantCulture) > DateTime.ParseExact(targetDate,"MM/dd/yyyy",CultureInfo.InvariantCulture)))
+				|| (DateTime.ParseExact(sourceDate,"M/d/yyyy",CultureInfo.InvariantCulture) > DateTime.ParseExact(targetDate,"M/d/yyyy",CultureInfo.InvariantCulture)))
 			{
 				nodes=this.srcInfoNode.SelectNodes(ConstantValue.cDB);
 				if(nodes!=null && nodes.Count==1)
