@@ -75,7 +75,7 @@ namespace SupHandBook
             strStr = rv[0]["ParamName"].ToString();
             if (strStr.Length > 97)
             {
-                strStr = strStr.Substring(1, 97);
+                strStr = strStr.Substring(0, 97);
             }
             // The search is case-sensitive and starts from the top, so it highlights the first
             // occurrence of this parameter in the policy preview.
@@ -258,6 +258,7 @@ namespace SupHandBook
                             rvsave[0]["ENParamValue"] = Util.EncodingtoByte(strStr);
                         else
                             rvsave[0]["ENParamValue"] = rvsave[0]["ESParamValue"];
+                        tcLoad.Dispose();
                     }
                     else
                     {
@@ -272,6 +273,7 @@ namespace SupHandBook
                             rvsave[0]["ESParamValue"] = Util.EncodingtoByte(strStr);
                         else
                             rvsave[0]["ESParamValue"] = rvsave[0]["ENParamValue"];
+                        tcLoad.Dispose();
                     }
 
                     // AcceptChanges commits straight away, so the row is left Unchanged. Nothing
@@ -294,6 +296,7 @@ namespace SupHandBook
                     }
                     if (rvsave[0]["ESParamValue"] == System.DBNull.Value || ((byte[])rvsave[0]["ESParamValue"]).Length == 0 || tcLoad.Text.Trim() == strPrePopText)
                         rvsave[0]["ESParamValue"] = Util.EncodingtoByte(strStr);
+                    tcLoad.Dispose();
                 }
                 else
                 {
@@ -307,6 +310,7 @@ namespace SupHandBook
                     }
                     if (rvsave[0]["ENParamValue"] == System.DBNull.Value || ((byte[])rvsave[0]["ENParamValue"]).Length == 0 || tcLoad.Text.Trim() == strPrePopText)
                         rvsave[0]["ENParamValue"] = Util.EncodingtoByte(strStr);
+                    tcLoad.Dispose();
                 }
 
                 // A value is marked valid only on this path, where the text is non-empty and
@@ -409,12 +413,13 @@ namespace SupHandBook
                     // This is a sentinel so the loop runs at least once. An empty strStr ends the
                     // loop.
                     strStr = "First Check";
+                    nStart = 0;
 
                     while (strStr != "")
                     {
                         nStart = RichEditScratch.Find(sParam, nStart, FindOptions.MatchCase);
                         strStr = "";
-                        if (nStart > 1)
+                        if (nStart > -1)
                         {
                             // "***>" is four characters, so +4 puts nEnd just past the closing
                             // marker. If the marker is missing, Find returns -1 and nEnd becomes
@@ -810,21 +815,28 @@ namespace SupHandBook
             if (dlgOpenFile.ShowDialog() == DialogResult.OK)
             {
                 // The image is copied into a new bitmap at the same resolution. Image.FromFile
-                // keeps the source file locked, so saving over it directly would fail.
+                // keeps the source file locked until the image is disposed.
                 Image orig = Image.FromFile(dlgOpenFile.FileName);
                 Bitmap bit = new Bitmap(orig.Width, orig.Height);
 
-                bit.SetResolution(orig.HorizontalResolution, orig.VerticalResolution);
+                // An image that reports no resolution (Mono reads a BMP's as 0) keeps the bitmap's own.
+                if (orig.HorizontalResolution > 0 && orig.VerticalResolution > 0)
+                    bit.SetResolution(orig.HorizontalResolution, orig.VerticalResolution);
                 Graphics g = Graphics.FromImage(bit);
 
                 g.DrawImage(orig, 0, 0);
+                g.Dispose();
+                orig.Dispose();
 
                 string DefFile = System.Windows.Forms.Application.StartupPath;
 
-                // Choosing the current default file itself does nothing. Saving it over the file
-                // that is open above would fail while it is locked.
+                // Choosing the current default file itself does nothing.
                 if (dlgOpenFile.FileName == (DefFile + "\\" + "DefaultTitle.bmp"))
+                {
+                    bit.Dispose();
+                    dlgOpenFile.Dispose();
                     return;
+                }
 
                 // The logo is always saved as a BMP, whatever the source format. The title page is
                 // then rebuilt from it.
@@ -837,6 +849,7 @@ namespace SupHandBook
                 if (pcWizard.SelectedTab.Name == "tsStep4")
                     app.Step4(bookSet, WPRTPublish, RichEditScratch, WPRTPublishTemp, lblBuild, lblWait);
             }
+            dlgOpenFile.Dispose();
         }
 
         private void updateOldPoliciesToolStripMenuItem_Click(object sender, EventArgs e)

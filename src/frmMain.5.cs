@@ -242,6 +242,7 @@ namespace SupHandBook
 			frmView frm = new frmView();
 			frm.bookSet = this.bookSet;
 			frm.ShowDialog(this);
+			frm.Dispose();
 		}
 
 		public void copyDataFile(String myFile)
@@ -409,9 +410,11 @@ namespace SupHandBook
 
                 // Retrieve the node at the drop location.
                 TreeNode targetNode = treeViewEditPolicies.GetNodeAt(targetPoint);
-                // GetNodeAt returns null when the drop lands on empty space, and targetNode.Parent
-                // would then throw. Root-level category nodes have a null parent, which the
-                // category-on-category branch relies on.
+                // GetNodeAt returns null when the drop lands on empty space, which moves nothing.
+                // Root-level category nodes have a null parent, which the category-on-category
+                // branch relies on.
+                if (targetNode == null)
+                    return;
                 TreeNode nodeParent = (TreeNode)targetNode.Parent; //目的地的parent
 
                 // Retrieve the node that was dragged.
@@ -551,10 +554,13 @@ namespace SupHandBook
 					bAction = true;
 				}
 				bUsePolicyFormatUsePolicyFormat = Edit.bUsePolicyFormat;
-				// This runs even when no Parameters row matched, and drParameter[0] then throws.
-				drParameter[0].BeginEdit();
-				drParameter[0]["UsePolicyFormat"] = bUsePolicyFormatUsePolicyFormat;
-				drParameter[0].EndEdit();
+				// With no Parameters row matched, the format choice has no row to be stored in.
+				if (drParameter.Length > 0)
+				{
+					drParameter[0].BeginEdit();
+					drParameter[0]["UsePolicyFormat"] = bUsePolicyFormatUsePolicyFormat;
+					drParameter[0].EndEdit();
+				}
 				this.bookSet.AcceptChanges();
 			}
 			if (bAction)

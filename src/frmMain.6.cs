@@ -95,7 +95,7 @@ namespace SupHandBook
         private void btnEditEmpPolicy_Click(object sender, EventArgs e)
         {
             TreeNode tn = treeViewEditPolicies.SelectedNode;
-            if (tn != null && tn.Tag.ToString().Substring(0, 1).Equals("C"))
+            if (tn == null || tn.Tag.ToString().Substring(0, 1).Equals("C"))
             {
                 return;
             }
@@ -170,6 +170,8 @@ namespace SupHandBook
             if (!app.CheckPublished(bookSet, strSelectedFile)) return;
 
             TreeNode tn = treeViewEditPolicies.SelectedNode;
+            if (tn == null || tn.Tag.ToString().Substring(0, 1).Equals("C"))
+                return;
             // Image 2 marks an edited root node and image 1 an edited child node, so edited
             // policies are visible in the tree.
             if (tn.Parent == null)
@@ -363,6 +365,9 @@ namespace SupHandBook
 
         private void empPolicyDisplay_Click(object sender, EventArgs e)
         {
+            TreeNode tn = treeViewEditPolicies.SelectedNode;
+            if (tn == null || tn.Tag.ToString().Substring(0, 1).Equals("C"))
+                return;
             editEmpPolicy(false);
 
         }
@@ -455,9 +460,9 @@ namespace SupHandBook
         private void empPolicyDisplay_Leave(object sender, EventArgs e)
         {
             TreeNode tn = treeViewEditPolicies.SelectedNode;
-            // Category nodes have no employee policy, so leaving the editor while one is selected
-            // saves nothing.
-            if (tn != null && tn.Tag.ToString().Substring(0, 1).Equals("C"))
+            // Category nodes have no employee policy, so leaving the editor while one, or no node,
+            // is selected saves nothing.
+            if (tn == null || tn.Tag.ToString().Substring(0, 1).Equals("C"))
             {
                 return;
             }
@@ -552,6 +557,7 @@ namespace SupHandBook
             catch (Exception)
             {
                 MessageBox.Show(ConstantValue.C_IniName + "  is not found");
+                Close();
                 return;
             }
 
@@ -624,10 +630,21 @@ namespace SupHandBook
                 // The DataSet is cleared first so rows from a previous book do not merge into the
                 // one being loaded.
                 bookSet.Clear();
-                bookSet.ReadXml(unzippedFile);
-
-                unzippedFile.Close();
-                TargetFile.Close();
+                try
+                {
+                    bookSet.ReadXml(unzippedFile);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Error: Could not read file from disk.", ConstantValue.C_AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    Close();
+                    return;
+                }
+                finally
+                {
+                    unzippedFile.Close();
+                    TargetFile.Close();
+                }
 
                 // The first Book row's BookID becomes the last-opened book and is written to the
                 // ini file.

@@ -38,12 +38,20 @@ namespace SupHandBook.Tests
 			}
 		}
 
-		[Theory, InlineData("open"), InlineData("copy"), InlineData("command line")]
+		[Theory, InlineData("open"), InlineData("copy"), InlineData("command line"), InlineData("damaged")]
 		public void J03_OpenCopyOrCommandLine(string how)
 		{
 			using (App app = new App())
 			{
 				string file = app.SavedManual();
+				if (how == "damaged") // on the command line: the program says so and ends
+				{
+					File.WriteAllText(file, "not a manual");
+					app.Start(false, file);
+					app.WaitFor(() => app.Closed);
+					Assert.Equal("Error: Could not read file from disk.", app.Messages.Single());
+					return;
+				}
 				if (how == "command line")
 					app.Start(false, file);
 				else
@@ -109,6 +117,16 @@ namespace SupHandBook.Tests
 				app.OnEditor("Vacation is granted by seniority.");
 				app.Click("btnEditPolicyStep3");
 				Assert.Contains("Vacation is granted by seniority.", Util.EncodingtoString((byte[])app.Policy(6)["ENPolicy"]));
+
+				// a category's number is no policy's: a double click on it, or the employee editor, writes no policy; nor with no node
+				object[] before = app.Policy(2).ItemArray;
+				foreach (TreeNode node in new[] { app.Node("treeViewEditPolicies", "Employment"), null })
+				{
+					app.Do(() => app.F<TreeView>("treeViewEditPolicies").SelectedNode = node);
+					app.Do(() => App.Call(app.Form, "treeViewEditPolicies_DoubleClick", app.Form, EventArgs.Empty));
+					app.Click("empPolicyDisplay");
+				}
+				Assert.Equal(before, app.Policy(2).ItemArray);
 			}
 		}
 
@@ -148,6 +166,13 @@ namespace SupHandBook.Tests
 					System.Drawing.Point at = jury.TreeView.PointToScreen(jury.Bounds.Location + new System.Drawing.Size(2, 2));
 					App.Call(app.Form, "treeViewEditPolicies_DragDrop", jury.TreeView, new DragEventArgs(new DataObject("System.Windows.Forms.TreeNode", vacation), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move));
 				});
+				int index = app.Do(() => vacation.Index);
+				app.Do(() => // a drop on empty space moves nothing
+				{
+					System.Drawing.Point at = jury.TreeView.PointToScreen(new System.Drawing.Point(2, jury.TreeView.ClientSize.Height - 2));
+					App.Call(app.Form, "treeViewEditPolicies_DragDrop", jury.TreeView, new DragEventArgs(new DataObject("System.Windows.Forms.TreeNode", vacation), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move));
+				});
+				Assert.Equal(index, app.Do(() => vacation.Index));
 				app.On<frmInputQuery>(f => { App.Get<TextBox>(f, "edtName").Text = "Sick Days"; App.Click(f, "btnOK"); });
 				app.Click("createNewPolicy");
 				Assert.Equal(app.Policy(6)["CategorySort"], app.Policy(50001)["CategorySort"]);
@@ -226,6 +251,8 @@ namespace SupHandBook.Tests
 					app.Click("setDefaultTitlePageLogoToolStripMenuItem");
 					Assert.True(File.Exists(Path.Combine(App.Bin, "DefaultTitle.bmp")));
 					Assert.Contains("\\pict", Util.EncodingtoString((byte[])app.Book.Tables["Book"].Rows[0]["TitlePage"]));
+					app.OnFile(Path.Combine(App.Bin, "DefaultTitle.bmp")); // a BMP: the current default, where the dialog opens
+					app.Click("setDefaultTitlePageLogoToolStripMenuItem");
 				}
 				finally
 				{
