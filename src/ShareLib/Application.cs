@@ -176,6 +176,15 @@ namespace SupHandBook.ShareLib
                     Emps = 0;
             }
 
+            // The miles value is the FromCount of the book's 75-mile band, and it is 0 when no
+            // band is set. It is checked against each variant's Min75 and Max75.
+            if (drBook["A75MileCountID"] != System.DBNull.Value && System.Convert.ToInt32(drBook["A75MileCountID"]) > 0)
+            {
+                drFound = dt75Mile.Select("a75MileCountID=" + drBook["A75MileCountID"].ToString());
+                if (drFound.Length > 0)
+                    miles = System.Convert.ToInt32(drFound[0]["FromCount"]);
+            }
+
 
             //for each of BookPolicyID's that are to be evaluated.  Create a temp BookPolicy that can hold the updated values.
 
@@ -349,8 +358,11 @@ namespace SupHandBook.ShareLib
                         dataRow["OldESPolicy"] = Util.EncodingtoString((byte[])dr["ESPolicy"]);
                         dataRow["BookPolicyID"] = dr["BookPolicyID"];
                         dataRow["AcceptChange"] = true;
-                        // Old and new reasons both come from the newly chosen content row here.
-                        dataRow["OldReason"] = this.GetReason(supContentRow["PolicyDisplay"].ToString());
+                        // The old reason comes from the book policy's current content row, the new one
+                        // from the newly chosen content row.
+                        drFound = dtSupContent.Select("Sup_ContentID=" + dr["ContentID"]);
+                        if (drFound.Length > 0)
+                            dataRow["OldReason"] = this.GetReason(drFound[0]["PolicyDisplay"].ToString());
                         dataRow["NewReason"] = this.GetReason(supContentRow["PolicyDisplay"].ToString());
                         dtCopyBookPolicies.Rows.Add(dataRow);
                         dtCopyBookPolicies.AcceptChanges();
@@ -384,7 +396,8 @@ namespace SupHandBook.ShareLib
                 try
                 {
                     drFound = dtBookPolicies.Select("BookPolicyID='" + dataRow1["BookPolicyID"].ToString() + "'");
-                    if (drFound != null && drFound.Length > 0)
+                    // A cancelled dialog leaves the book policies as they were.
+                    if (dialogResult != DialogResult.Cancel && drFound != null && drFound.Length > 0)
                     {
                         DataRow[] drFoundContent = dtSupContent.Select("Sup_ContentID='" + strPolicy + "'");
                         if (drFoundContent != null && drFoundContent.Length > 0)
@@ -398,9 +411,9 @@ namespace SupHandBook.ShareLib
 
 
                             drFound[0]["StateSpecific"] = System.Convert.ToInt32(supContentRow["StateId"]) != 0 ? 'T' : 'F';
-                            // PolicyID, ContentID and StateSpecific are updated even when the
-                            // change is not accepted. Only the policy texts and notes depend on
-                            // AcceptChange.
+                            // Unless the dialog was cancelled, PolicyID, ContentID and StateSpecific
+                            // are updated even when the change is not accepted. Only the policy
+                            // texts and notes depend on AcceptChange.
                             if (System.Convert.ToBoolean(dataRow1["AcceptChange"]))
                             {
 
@@ -1409,6 +1422,7 @@ namespace SupHandBook.ShareLib
 
                 // Sending a message to TreeView, telling it to clear the state image of the given node
                 SendMessage(treeViewEditPolicies.Handle, TVM_SETITEM, IntPtr.Zero, ptr);
+                Marshal.FreeHGlobal(ptr);
             }
         }
 
@@ -1551,6 +1565,7 @@ namespace SupHandBook.ShareLib
 
 
                 str = RTPagination.Text;
+                RTPagination.Dispose();
                 if (str.Trim().Length > 0)
                 {
                     publishBook.HeadersAndFooters.Remove(HeaderFooterType.Header);
@@ -1829,6 +1844,7 @@ namespace SupHandBook.ShareLib
 
 
                 str = RTFooters.Text;
+                RTFooters.Dispose();
                 if (str.Trim().Length > 0)
                 {
 
@@ -2065,6 +2081,11 @@ namespace SupHandBook.ShareLib
                     PageNumberField PGNumberField = new PageNumberField(1, NumberFormat.ArabicNumbers);
                     publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).PageNumberFields.Add(PGNumberField);
                 }
+            }
+            else
+            {
+                // Without header printing, a header or footer left from an earlier build is removed.
+                publishBook.HeadersAndFooters.Remove(HeaderFooterType.All);
             }
 
             publishBook.PageMargins.Bottom = Convert.ToInt32(dr1["MarginBottom"]);
@@ -2320,8 +2341,10 @@ namespace SupHandBook.ShareLib
                         dtPublishedMarks.AcceptChanges();
 
                         // The measured size is not used further in Step4.
-                        Size size = TextRenderer.MeasureText("LabelText",
-                            new Font(publishBook.Selection.FontName, publishBook.Selection.FontSize));
+                        using (Font measureFont = new Font(publishBook.Selection.FontName, publishBook.Selection.FontSize))
+                        {
+                            Size size = TextRenderer.MeasureText("LabelText", measureFont);
+                        }
 
 
                         //This textField holds the page number of the policy; it is refreshed to the real page number later.
@@ -2658,7 +2681,7 @@ namespace SupHandBook.ShareLib
 
                 // Stored names longer than 97 characters were cut to 97 + "...." when collected,
                 // so the full text cannot be searched for. Only the first 96 characters are
-                // searched. num1 = 0 marks that the real end must be found by scanning for
+                // searched, and the real end of each match must be found by scanning for
                 // "****>".
                 if (str.Length > 97)
                 {
@@ -2676,7 +2699,7 @@ namespace SupHandBook.ShareLib
                 while (publishBook.Find(str, pageMarkIndex, FindOptions.NoMessageBox) >= 0)
                 {
                     pageMarkIndex = publishBook.Find(str, pageMarkIndex, FindOptions.NoMessageBox);
-                    if (num1 == 0)
+                    if (drParam["ParamName"].ToString().Length > 97)
                     {
                         z = pageMarkIndex;
                         // The scan moves forward from the match until it finds "****>". The
@@ -2720,7 +2743,7 @@ namespace SupHandBook.ShareLib
                             {
                                 if (str.ToUpper().Equals("<****INSERT COMPANY NAME****>") == true || str.ToUpper().Equals("<****INSERT HANDBOOK NAME****>") == true)
                                 {
-                                    if (((byte[])drParam["ESParamValue"]).Length > 0)
+                                    if (drParam["ESParamValue"] != DBNull.Value && ((byte[])drParam["ESParamValue"]).Length > 0)
                                     {
                                         publishBook.Selection.Load(Util.EncodingtoString((byte[])drParam["ESParamValue"]), StringStreamType.RichTextFormat);
                                     }
@@ -2742,7 +2765,7 @@ namespace SupHandBook.ShareLib
                             {
                                 if (str.ToUpper().Equals("<****INSERT COMPANY NAME****>") == true || str.ToUpper().Equals("<****INSERT HANDBOOK NAME****>") == true)
                                 {
-                                    if (((byte[])drParam["ENParamValue"]).Length > 0)
+                                    if (drParam["ENParamValue"] != DBNull.Value && ((byte[])drParam["ENParamValue"]).Length > 0)
                                     {
                                         publishBook.Selection.Load(Util.EncodingtoString((byte[])drParam["ENParamValue"]), StringStreamType.RichTextFormat);
                                     }
@@ -2818,17 +2841,21 @@ namespace SupHandBook.ShareLib
                 }
             }
 
-            publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Start = 0;
-            publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Length = publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Text.Length;
-            publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.ParagraphFormat.Alignment = alignHeader;
-            publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Start = 0;
-            publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Length = 0;
+            // The header and footer exist only when they are printed.
+            if (dr1["PrintHeader"] != DBNull.Value && Convert.ToBoolean(dr1["PrintHeader"]))
+            {
+                publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Start = 0;
+                publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Length = publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Text.Length;
+                publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.ParagraphFormat.Alignment = alignHeader;
+                publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Start = 0;
+                publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Length = 0;
 
-            publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.Start = 0;
-            publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.Length = publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.Text.Length;
-            publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.ParagraphFormat.Alignment = alignFooter;
-            publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.Start = 0;
-            publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.Length = 0;
+                publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.Start = 0;
+                publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.Length = publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.Text.Length;
+                publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.ParagraphFormat.Alignment = alignFooter;
+                publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.Start = 0;
+                publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.Length = 0;
+            }
 
  
 
@@ -3209,7 +3236,7 @@ namespace SupHandBook.ShareLib
                     }
                     else
                     {
-                        if (((byte[])pbookSet.Tables["BookPolicies"].Rows[i]["ENPolicy"]).Length > 0)
+                        if (pbookSet.Tables["BookPolicies"].Rows[i]["ESPolicy"] != DBNull.Value && ((byte[])pbookSet.Tables["BookPolicies"].Rows[i]["ESPolicy"]).Length > 0)
                         {
                             strPolicyTemplate = Util.EncodingtoString((byte[])pbookSet.Tables["BookPolicies"].Rows[i]["ESPolicy"]);
                             if (strPolicyTemplate.Trim() != "")
@@ -3228,19 +3255,21 @@ namespace SupHandBook.ShareLib
                     foreach (DataRow drParam in pbookSet.Tables["Parameters"].Select("BookPolicyID = " + Convert.ToInt32(pbookSet.Tables["BookPolicies"].Rows[i]["BookPolicyID"])))
                     {
                         // A link whose ParamValue row is missing gets loc = -1, so it is deleted.
-                        if (pbookSet.Tables["ParamValue"].Select("ParamValueID = " + Convert.ToInt32(drParam["ParamValueID"])).Length == 0)
+                        DataRow[] drLinkValue = pbookSet.Tables["ParamValue"].Select("ParamValueID = " + Convert.ToInt32(drParam["ParamValueID"]));
+                        if (drLinkValue.Length == 0)
                         {
                             loc = -1;
                         }
-                        else if (drParamValue["ParamName"].ToString().Length > 97)
+                        else if (drLinkValue[0]["ParamName"].ToString().Length > 97)
                         {
-                            // A long name is read from position 1, not 0. This branch does not set
-                            // loc, so the previous value of loc decides whether the link is kept.
-                            str = drParamValue["ParamName"].ToString().Substring(1, 97);
+                            // A long name is stored as its first 97 characters + "....", so those
+                            // 97 characters are searched for.
+                            str = drLinkValue[0]["ParamName"].ToString().Substring(0, 97);
+                            loc = textControlTemp.Find(str, 0, FindOptions.NoMessageBox);
                         }
                         else
                         {
-                            str = drParamValue["ParamName"].ToString();
+                            str = drLinkValue[0]["ParamName"].ToString();
                             loc = textControlTemp.Find(str, 0, FindOptions.NoMessageBox);
                         }
                         if (loc == -1)
@@ -3283,7 +3312,7 @@ namespace SupHandBook.ShareLib
             int col2 = Convert.ToInt32(pbookSet.Tables["Book"].Rows[0]["BookID"]);
             AddParamIfMissing(col2, "<****INSERT COMPANY NAME****>", pbookSet.Tables["Book"].Rows[0]["CompanyName"].ToString(), pbookSet, ref col, textControlTemp);
             AddParamIfMissing(col2, "<****INSERT HANDBOOK NAME****>", pbookSet.Tables["Book"].Rows[0]["BookName"].ToString(), pbookSet, ref col, textControlTemp);
-            AddParamIfMissing(col2, "<****POLICY****>", pbookSet.Tables["Book"].Rows[0]["BookName"].ToString(), pbookSet, ref col, textControlTemp);
+            AddParamIfMissing(col2, "<****POLICY****>", "Policy", pbookSet, ref col, textControlTemp);
             AddParamIfMissing(col2, "<**ShortDate**>", DateTime.Today.ToShortDateString(), pbookSet, ref col, textControlTemp);
         }
 

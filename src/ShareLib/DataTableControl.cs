@@ -14,9 +14,9 @@ namespace SupHandBook.ShareLib
 		{
 			int iLast = 0 ;			//记录最大数
 			System.Data.DataSet Book = new System.Data.DataSet("Book");
-			// MyTable is added to a new data set here; this throws if the table already belongs to
-			// another data set.
-			Book.Tables.Add(MyTable);
+			// A copy of MyTable is added to a new data set here, so the table itself stays free or
+			// in its own data set.
+			Book.Tables.Add(MyTable.Copy());
 			//遍历DataTable，记录最大ID号
 			foreach(DataRow Myrow in MyTable.Rows)
 			{

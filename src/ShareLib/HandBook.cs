@@ -390,7 +390,7 @@ namespace SupHandBook.ShareLib
 			
 			int count = 1;
 
-			// Adds a numeric suffix until no existing manual has the name, comparing with case.
+			// Adds a numeric suffix until no existing manual has the name, ignoring case.
 			// For example, if "Manual" and "Manual(1)" exist, the loop tries "Manual(1)" and then
 			// settles on "Manual(2)". The suffix always goes on the base name, so suffixes never
 			// pile up.
@@ -414,7 +414,7 @@ namespace SupHandBook.ShareLib
 		{
 			foreach(string name in pfileName)
 			{
-				if (pfindFileName == name)				
+				if (string.Equals(pfindFileName, name, StringComparison.OrdinalIgnoreCase))
 					return true;
 			}
 			return false;

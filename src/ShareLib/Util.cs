@@ -16,7 +16,7 @@ namespace SupHandBook.ShareLib
         /// <summary>
         /// Buffer capacity handed to SHGetSpecialFolderPath.
         /// </summary>
-        private const int MAX_PATH = 255;
+        private const int MAX_PATH = 260;
 
         public enum ShellSpecialFolders
         {

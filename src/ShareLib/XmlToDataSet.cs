@@ -49,11 +49,17 @@ namespace SupHandBook.ShareLib
 				DeflateStream compressStream = new DeflateStream(fileStream,CompressionMode.Compress,false);
 				// The schema is written with the data so that column types survive when the file
 				// is read back.
-				pbookSet.WriteXml(compressStream, XmlWriteMode.WriteSchema );
-				// Closing the deflate stream first flushes its last compressed block; the file
-				// stream is closed after it, so no bytes are lost.
-				compressStream.Close();
-				fileStream.Close();
+				try
+				{
+					pbookSet.WriteXml(compressStream, XmlWriteMode.WriteSchema );
+				}
+				finally
+				{
+					// Closing the deflate stream first flushes its last compressed block; the file
+					// stream is closed after it, so no bytes are lost.
+					compressStream.Close();
+					fileStream.Close();
+				}
 					
 			}
 		}
@@ -79,7 +85,12 @@ namespace SupHandBook.ShareLib
     
 		public DataSet Load(string strSelectedFile)
 		{
-			bookSet.ReadXml(strSelectedFile);
+			// The file is read as Save writes it: DataSet XML in a raw deflate stream.
+			using (FileStream fileStream = new FileStream(strSelectedFile, FileMode.Open, FileAccess.Read))
+			using (DeflateStream unzipStream = new DeflateStream(fileStream, CompressionMode.Decompress, false))
+			{
+				bookSet.ReadXml(unzipStream);
+			}
 			return bookSet;
 		}
 		#endregion

@@ -172,15 +172,25 @@ namespace SupHandBook.Tests
 				Assert.Contains("Value 1", Util.EncodingtoString((byte[])hours["ENParamValue"]));
 				Assert.True(app.Book.Tables["ParamValue"].Rows.Cast<DataRow>().All(r => (bool)r["ValidValue"]));
 				Assert.Contains("frmDisplayMessage: All Inserts have been entered", app.Seen);
+
+				// an insert taken out of a policy's text is no longer asked for
+				app.Click("btnPreviousStep");
+				app.Licensed();
+				app.Select("treeViewEditPolicies", "Vacation");
+				app.OnEditor("Full-time employees earn <****Number of vacation days****> days of paid vacation each year.");
+				app.Click("btnEditPolicyStep3");
+				app.Click("btnNextStep");
+				Assert.Equal(new[] { "<****Number of vacation days****>" }, app.Book.Tables["ParamValue"].Select("ParamName LIKE '*vacation*'").Select(r => r["ParamName"]));
 			}
 		}
 
-		/// <summary>Steps 1 to 3 done: the manual is built in Step 4.</summary>
-		static App Step4(string ini = null)
+		/// <summary>Steps 1 to 3 done (step2 runs in Step 2): the manual is built in Step 4.</summary>
+		static App Step4(string ini = null, Action<App> step2 = null)
 		{
 			App app = new App(ini).Start().Step2();
 			return app.Guard(() =>
 			{
+				if (step2 != null) step2(app);
 				app.Click("btnNextStep");
 				app.FillInserts();
 				app.Click("btnNextStep");
@@ -188,15 +198,32 @@ namespace SupHandBook.Tests
 			});
 		}
 
-		[Fact]
-		public void J08_Step4BuildsTheManual()
+		const string LongInsert = "<****Name of the person who keeps the first aid kit and the accident book for the whole site and its vans****>";
+
+		[Theory]
+		[InlineData(null, "Value 7")]
+		// an insert of over 97 characters used twice and the policy insert; then the company name insert in its own format, as a manual may hold it
+		[InlineData("Ask " + LongInsert + " about this <****Policy****>, then tell " + LongInsert + ".", "Ask Value 7 about this Policy, then tell Value 7.")]
+		public void J08_Step4BuildsTheManual(string safety, string expected)
 		{
-			using (App app = Step4())
+			Action<App> edit = a => { a.Licensed(); a.Select("treeViewEditPolicies", "Workplace Safety"); a.OnEditor(safety); a.Click("btnEditPolicyStep3"); };
+			using (App app = Step4(step2: safety == null ? null : edit))
 			{
+				if (safety != null)
+				{
+					app.Do(() =>
+					{
+						object company = app.Book.Tables["ParamValue"].Select("ParamName='<****INSERT COMPANY NAME****>'").Single()["ParamValueID"];
+						foreach (DataRow link in app.Book.Tables["Parameters"].Select("ParamValueID=" + company)) link["UsePolicyFormat"] = false;
+					});
+					app.Click("btnPreviousStep");
+					app.Click("btnNextStep");
+				}
 				string text = app.Text("WPRTPublish");
-				foreach (string part in new[] { "Acme Tools", "Shop Rules", "Time Off and Leave", "Vacation", "earn Value 3 days", "Value 7" })
+				foreach (string part in new[] { "Acme Tools", "Shop Rules", "Time Off and Leave", "Vacation", "earn Value 3 days", expected })
 					Assert.Contains(part, text);
 				Assert.DoesNotContain("<***", text);
+				Assert.DoesNotContain("****>", text);
 				Assert.DoesNotContain("{\\rtf", text);
 				Assert.True(text.IndexOf("Time Off and Leave") < text.IndexOf("Full-time employees earn"));
 				app.Click("N2001");
@@ -217,6 +244,11 @@ namespace SupHandBook.Tests
 				app.On<frmFontChange>(f => { App.Get<ListBox>(f, "lstFontGroup").SelectedIndex = 3; App.Get<NumericUpDown>(f, "numFontSize").Value = 16; App.Click(f, "btnOK"); });
 				app.Click("fontChangeUtilityToolStripMenuItem");
 				Assert.Equal(16, app.Book.Tables["Book"].Rows[0]["PolicyFontSize"]);
+
+				app.On<frmPageSettings>(f => { App.Get<CheckBox>(f, "chkPrintHeader").Checked = false; App.Click(f, "btnOK"); });
+				app.Click("pageSettingToolStripMenuItem");
+				string rtf = app.Do(() => { string s; app.F<TXTextControl.TextControl>("WPRTPublish").Save(out s, TXTextControl.StringStreamType.RichTextFormat); return s; });
+				Assert.DoesNotContain("Supervisor's Policy Manual", rtf); // the header is gone
 
 				string png = Path.Combine(app.Home, "logo.png");
 				using (System.Drawing.Bitmap logo = new System.Drawing.Bitmap(20, 10)) logo.Save(png, System.Drawing.Imaging.ImageFormat.Png);
@@ -467,14 +499,22 @@ namespace SupHandBook.Tests
 		[Fact]
 		public void J20_SpanishPolicyNames()
 		{
-			using (App app = new App().Start().Step2())
+			using (App app = new App())
 			{
+				string path = Path.Combine(app.Templates, "Sup_Handbook.xml"); // a policy with Spanish text only
+				DataSet template = new DataSet();
+				template.ReadXml(path);
+				template.Tables["Sup_Content"].Select("Sup_ContentID=901")[0]["ENPolicy"] = DBNull.Value;
+				template.WriteXml(path, XmlWriteMode.WriteSchema);
+				app.Start().Step2();
 				app.Do(() => app.F<Control>("groupLanuage").Visible = true); // as the bilingual licence shows it
 				app.Click("radioSpanish");
 				Assert.Equal(Language.language.Spanish, Language.type);
 				Assert.NotNull(app.Node("treeViewEditPolicies", "Tiempo libre y permisos"));
 				Assert.NotNull(app.Node("treeViewEditPolicies", "Vacaciones"));
 				Assert.Null(app.Node("treeViewEditPolicies", "Vacation"));
+				app.Click("btnNextStep");
+				Assert.NotNull(app.Node("TreeViewParameters", "Seguridad en el trabajo")); // its insert is asked for
 			}
 		}
 	}

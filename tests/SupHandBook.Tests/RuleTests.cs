@@ -115,10 +115,11 @@ namespace SupHandBook.Tests
 		}
 
 		[Theory]
-		[InlineData("2030-01-01", false, "Vacation is earned by seniority.")] // a newer template merges
-		[InlineData("2020-01-01", false, "Full-time employees earn")]         // an older one does not
-		[InlineData("2030-01-01", true, "Our own vacation rules.")]           // a customised policy keeps its text
-		public void UpdateAllbooksOnOpen(string templateTime, bool customised, string expected)
+		[InlineData("2030-01-01", false, "Vacation is earned by seniority.", 601)] // a newer template merges
+		[InlineData("2020-01-01", false, "Full-time employees earn", 601)]         // an older one does not
+		[InlineData("2030-01-01", true, "Our own vacation rules.", 601)]           // a customised policy keeps its text and content
+		[InlineData("2030-01-01", true, "Vacation is earned by seniority.", 603)]  // unless the update is accepted: the variant of its 75-mile band
+		public void UpdateAllbooksOnOpen(string templateTime, bool customised, string expected, int contentID)
 		{
 			using (App app = new App())
 			{
@@ -127,26 +128,36 @@ namespace SupHandBook.Tests
 				{
 					DataSet manual = App.ReadManual(file);
 					manual.Tables["bookPolicies"].Select("PolicyID=6")[0]["ENPolicy"] = Util.EncodingtoByte(Rtf("Our own vacation rules."));
+					manual.Tables["Book"].Rows[0]["A75MileCountID"] = 2; // 50 or more employees within 75 miles
 					new XmlToDataSet().Save(manual, file, ".sbk");
-					app.On<frmPolicyAlertChange>(f => App.Click(f, "btnCancel")); // the update offered for it is declined
+					app.On<frmPolicyAlertChange>(f => App.Click(f, contentID == 601 ? "btnCancel" : "btnOK")); // the update offered for it
 				}
 				string path = Path.Combine(app.Templates, "Sup_Handbook.xml");
 				DataSet template = new DataSet();
 				template.ReadXml(path);
 				template.Tables["UpdateTime"].Rows[0]["createTime"] = DateTime.Parse(templateTime);
 				template.Tables["Sup_Content"].Select("Sup_ContentID=601")[0]["ENPolicy"] = Util.EncodingtoByte(Rtf("Vacation is earned by seniority."));
+				if (customised)
+				{
+					DataRow band = template.Tables["Sup_Content"].Rows.Add(template.Tables["Sup_Content"].Select("Sup_ContentID=601")[0].ItemArray);
+					band["Sup_ContentID"] = 603;
+					band["Min75"] = 50;
+					band["PolicyDisplay"] = "_Default, 50 within 75 miles";
+				}
 				template.WriteXml(path, XmlWriteMode.WriteSchema);
 
 				app.Start(false, file);
 				Assert.Contains(expected, Util.EncodingtoString((byte[])app.Policy(6)["ENPolicy"]));
+				Assert.Equal(contentID, app.Policy(6)["ContentID"]);
 				Assert.Equal(customised, app.Seen.Any(s => s.StartsWith("frmPolicyAlertChange")));
 			}
 		}
 
 		[Theory]
-		[InlineData("Shop Rules", "Shop Rules.sbk")]
-		[InlineData("Shop Rules.SBK", "Shop Rules.SBK")]
-		public void XmlToDataSetSavesAndLoadsAManual(string name, string file)
+		[InlineData("Shop Rules", "Shop Rules.sbk", false)]
+		[InlineData("Shop Rules.SBK", "Shop Rules.SBK", false)]
+		[InlineData("Shop Rules", "Shop Rules.sbk", true)] // read back by the class itself
+		public void XmlToDataSetSavesAndLoadsAManual(string name, string file, bool load)
 		{
 			using (App app = new App())
 			{
@@ -155,7 +166,7 @@ namespace SupHandBook.Tests
 				File.WriteAllText(Path.Combine(app.Docs, file), "an older file");
 				new XmlToDataSet().Save(template, Path.Combine(app.Docs, name), ".sbk");
 				Assert.Equal(new[] { file }, Directory.GetFiles(app.Docs).Select(Path.GetFileName));
-				DataSet saved = App.ReadManual(Path.Combine(app.Docs, file));
+				DataSet saved = load ? new XmlToDataSet().Load(Path.Combine(app.Docs, file)) : App.ReadManual(Path.Combine(app.Docs, file));
 				Assert.Equal(template.Tables.Cast<DataTable>().Select(t => t.TableName + t.Rows.Count), saved.Tables.Cast<DataTable>().Select(t => t.TableName + t.Rows.Count));
 				Assert.Equal(typeof(byte[]), saved.Tables["Sup_Content"].Columns["ENPolicy"].DataType);
 			}
