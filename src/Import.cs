@@ -51,15 +51,13 @@ namespace SupHandBook
         {
             DataRow dr = bookTable.Rows[0];
 
-            // The trailing "|| true" makes the whole condition true, so every import is accepted
-            // and the field checks never decide the result; bookTable must still hold at least one
-            // row or Rows[0] throws.
+            // A book needs a name, a company name or an employee count, and also a mile count, a
+            // state and an industry; bookTable must hold at least one row or Rows[0] throws.
             if (((dr["bookName"].ToString().Length > 0) || (dr["companyName"].ToString().Length > 0) ||
                  ((dr["EmpCountID"] != DBNull.Value) && (Convert.ToInt32(dr["EmpCountID"]) != 0))) &&
                 (((dr["A75MileCountID"] != DBNull.Value) && (Convert.ToInt32(dr["A75MileCountID"]) != 0)) &&
                   ((dr["StateID"] != DBNull.Value) && (Convert.ToInt32(dr["StateID"]) != 0)) &&
-                  ((dr["IndustryID"] != DBNull.Value) && (Convert.ToInt32(dr["IndustryID"]) != 0))) ||
-                 true)
+                  ((dr["IndustryID"] != DBNull.Value) && (Convert.ToInt32(dr["IndustryID"]) != 0))))
                 return true;
             else
                 return false;
@@ -91,6 +89,7 @@ namespace SupHandBook
 				if (foundRows != null && foundRows.Length > 0)
 				{
 					paramName = foundRows[0]["paramName"].ToString();
+					paramValue = null;
 
 					// A TextControl is created only to convert the stored RTF bytes into plain
 					// text through its Text property.
@@ -99,8 +98,8 @@ namespace SupHandBook
 
 					if (SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.English)
 					{
-						// An empty stored value leaves paramValue unchanged, yet the method still
-						// returns true because the paramValue row was found.
+						// An empty stored value leaves paramValue null and the method returns
+						// false, so the caller leaves that insert as it is.
 						if (foundRows[0]["ENParamValue"].ToString().Trim().Length != 0)
 						{
 							tx.Load(ShareLib.Util.EncodingtoString((byte[])foundRows[0]["ENParamValue"]),StringStreamType.RichTextFormat);
@@ -115,7 +114,8 @@ namespace SupHandBook
 							paramValue = tx.Text;
 						}
 					}
-					return true;
+					tx.Dispose();
+					return paramValue != null;
 				}
 			}
 			return false;

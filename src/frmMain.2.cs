@@ -83,6 +83,10 @@ private void createNewPolicy_Click(object sender, EventArgs e)
         f.Dispose();
 
     }
+    finally
+    {
+        f.Dispose();
+    }
 
     //Get Next policy and support
     foreach (DataRow rowtemp in tblMain.Rows)
@@ -312,6 +316,10 @@ private void createCategories_Click(object sender, EventArgs e)
     {
         f.Dispose();
     }
+    finally
+    {
+        f.Dispose();
+    }
 
     DataView v = new DataView(dtCategories);
 
@@ -328,9 +336,8 @@ private void createCategories_Click(object sender, EventArgs e)
         }
 
     }
-    // Both blocks test English, so in English mode the name must be unused in both the English and
-    // the Spanish columns, while Spanish mode skips both checks.
-    if (SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.English)
+    // In Spanish mode the name is checked against the Spanish names in the same way.
+    if (SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.Spanish)
     {
         checkCategories = dtCategories.Select("ESCategoryName = '" + iNewID.Replace("'", "''") + "'" +
                         "or ESCategoryName='" + iNewID.ToUpper().Replace("'", "''") + "'");
@@ -440,7 +447,7 @@ private void renameCategories_Click(object sender, EventArgs e)
         return;
     }
     _tv = this.treeViewEditPolicies;
-    if (_tv.SelectedNode.Tag.ToString().Substring(0, 1).Equals("P"))
+    if (_tv.SelectedNode != null && _tv.SelectedNode.Tag.ToString().Substring(0, 1).Equals("P"))
     {
         cateGoryNode = _tv.SelectedNode.Parent;
         voidNode = _tv.SelectedNode;
@@ -502,6 +509,10 @@ private void renameCategories_Click(object sender, EventArgs e)
     {
         f.Dispose();
     }
+    finally
+    {
+        f.Dispose();
+    }
 
     // Only the name for the current language is updated; the other language keeps its earlier
     // name.
@@ -542,9 +553,18 @@ private void reloadPolicyFromOrig_Click(object sender, EventArgs e)
         MessageBox.Show("This process must be done from Step 2.");
         return;
     }
+    if (!app.CheckPublished(bookSet, strSelectedFile))
+    {
+        return;
+    }
     if (_tv.SelectedNode == null)
     {
         MessageBox.Show("please select node");
+        return;
+    }
+    if (!_tv.SelectedNode.Tag.ToString().Substring(0, 1).Equals("P"))
+    {
+        MessageBox.Show("This option is only valid for Policies.");
         return;
     }
 
@@ -641,7 +661,7 @@ private void renamePolicy_Click(object sender, EventArgs e)
         return;
     }
     _tv = this.treeViewEditPolicies;
-    if (!_tv.SelectedNode.Tag.ToString().Substring(0, 1).Equals("P"))
+    if (_tv.SelectedNode == null || !_tv.SelectedNode.Tag.ToString().Substring(0, 1).Equals("P"))
     {
         MessageBox.Show("A policy is not selected to rename.");
         return;
@@ -689,6 +709,10 @@ private void renamePolicy_Click(object sender, EventArgs e)
     {
         f.Dispose();
     }
+    finally
+    {
+        f.Dispose();
+    }
 
     selectedNode.Text = iNewText;
     // The rename goes to the shared Policies row, keyed by PolicyID, in the current language only,
@@ -729,7 +753,7 @@ private void deleteCategories_Click(object sender, EventArgs e)
         return;
     }
     _tv = this.treeViewEditPolicies;
-    if (_tv.SelectedNode.Tag.ToString().Substring(0, 1).Equals("C"))
+    if (_tv.SelectedNode != null && _tv.SelectedNode.Tag.ToString().Substring(0, 1).Equals("C"))
     {
         //It's a category node.
         if (_tv.SelectedNode.Nodes.Count > 0)
@@ -823,7 +847,7 @@ private void deletePolicy_Click(object sender, EventArgs e)
         return;
     }
     _tv = this.treeViewEditPolicies;
-    if (!_tv.SelectedNode.Tag.ToString().Substring(0, 1).Equals("P"))
+    if (_tv.SelectedNode == null || !_tv.SelectedNode.Tag.ToString().Substring(0, 1).Equals("P"))
     {
         MessageBox.Show("This option is only valid for Policies.");
         return;
@@ -888,7 +912,7 @@ private void assignCategoriestoPolicy_Click(object sender, EventArgs e)
         return;
     }
     _tv = this.treeViewEditPolicies;
-    if (!_tv.SelectedNode.Tag.ToString().Substring(0, 1).Equals("P"))
+    if (_tv.SelectedNode == null || !_tv.SelectedNode.Tag.ToString().Substring(0, 1).Equals("P"))
     {
         MessageBox.Show("This option is only valid for Policies.");
         return;
@@ -974,26 +998,29 @@ private bool askToSave()
     // Cancel keeps the current book open, and No discards the edits.
     if (checkForSave() || this.bChanged == true)
     {
-        frmCustomMessageBox msgBox = new frmCustomMessageBox();
-
-
-        switch (msgBox.ShowDialog(this))
+        using (frmCustomMessageBox msgBox = new frmCustomMessageBox())
         {
-            case DialogResult.Yes:
-                // A book that needs a name is written only after Save As succeeds, so the title
-                // and the files match the chosen name; any other is saved into its own file.
-                if (!checkForSave())
-                    SaveAllFiles();
-                else if (this.saveAs())
-                {
-                    setFormTitle(strSelectedFile);
-                    SaveAllFiles();
-                }
-                break;
-            case DialogResult.No:
-                break;
-            case DialogResult.Cancel:
-                return false;
+            switch (msgBox.ShowDialog(this))
+            {
+                case DialogResult.Yes:
+                    // A book that needs a name is written only after Save As succeeds, so the title
+                    // and the files match the chosen name; any other is saved into its own file.
+                    // Cancelling the Save As keeps the current book open, as Cancel does.
+                    if (!checkForSave())
+                        SaveAllFiles();
+                    else if (this.saveAs())
+                    {
+                        setFormTitle(strSelectedFile);
+                        SaveAllFiles();
+                    }
+                    else
+                        return false;
+                    break;
+                case DialogResult.No:
+                    break;
+                case DialogResult.Cancel:
+                    return false;
+            }
         }
     }
     return true;

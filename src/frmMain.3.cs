@@ -33,11 +33,15 @@ namespace SupHandBook
             if (oNode != null)
             {
                 // Tags are one letter followed by an ID. Nodes tagged "C" have no policy text to
-                // save, so they are skipped.
+                // save, so they are skipped, and so is the edit when no node is selected.
                 if (oNode.Tag.ToString().Substring(0, 1).Equals("C"))
                 {
                     return;
                 }
+            }
+            else
+            {
+                return;
             }
 
             // showProductKey may clear bInDemoOrExpired if a key is entered, so the flag is tested
@@ -112,8 +116,8 @@ namespace SupHandBook
 
             DataRow policyRow = null;
 
-            // If any lookup below fails, the rest of the save is skipped without notice. Tables
-            // updated before the failure keep their new text.
+            // If any lookup below fails, the rest of the save is skipped and the user is told.
+            // Tables updated before the failure keep their new text.
             try
             {
                 // if there is sup content copy over, save it
@@ -199,7 +203,10 @@ namespace SupHandBook
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error: Could not save the policy. Original error: " + ex.Message, ConstantValue.C_AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 		#endregion
         private void btnEditPolicyStep3_Click(object sender, System.EventArgs e)
@@ -495,9 +502,10 @@ namespace SupHandBook
 				if (upRows != null && upRows.Length > 0)
 				{
 					DataRow upcRow = upRows[0];
-					// Only the English text is compared. A policy edited only in Spanish is still
-					// overwritten below.
-					if(ArraysIdentical((byte[])uprow["ENPolicy"], (byte[])upcRow["ENPolicy"]) == false)
+					// Only the English text is compared. A book policy without one has none of the
+					// user's to keep, so it takes the template's; a policy edited only in Spanish is
+					// still overwritten below.
+					if(uprow["ENPolicy"] != DBNull.Value && (upcRow["ENPolicy"] == DBNull.Value || ArraysIdentical((byte[])uprow["ENPolicy"], (byte[])upcRow["ENPolicy"]) == false))
 					{
 						IDsNotNeedUpdate.Add(Convert.ToInt32(uprow["BookPolicyID"]));
 					}

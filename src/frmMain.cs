@@ -135,16 +135,21 @@ namespace SupHandBook
 
 						FileStream fs = new FileStream(strSelectedFile, FileMode.Open, FileAccess.Read);
 						DeflateStream zipStream = new DeflateStream(fs, CompressionMode.Decompress, false);
-
-						hbImport.ReadXml(zipStream);
-						hbImport.loadData();
-
-						zipStream.Close();
-						fs.Close();
+						try
+						{
+							hbImport.ReadXml(zipStream);
+							hbImport.loadData();
+						}
+						finally
+						{
+							zipStream.Close();
+							fs.Close();
+						}
 					}
 				}
 				catch (Exception w)
 				{
+					MessageBox.Show("Error: Could not read file from disk. Original error: " + w.Message, ConstantValue.C_AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return false;
 				}
 			}
@@ -292,13 +297,17 @@ namespace SupHandBook
 
 								}
 							}
+							else
+							{
+								// A policy the old handbook left out brings no employee text over.
+								continue;
+							}
 
 							// put policy back in target handbook
 							dr2.BeginEdit();
-							// The scratch control's current contents are saved into the
-							// employee-policy column for the current language. This happens
-							// whenever a match was found, including when the policy was not
-							// included.
+							// The scratch control's current contents, the matched policy with its
+							// inserts filled in, are saved into the employee-policy column for the
+							// current language.
 							string strEmp = null;
 							richEditScratch3.Save(out strEmp, TXTextControl.StringStreamType.RichTextFormat);
 							if (Language.type == Language.language.English)
@@ -416,11 +425,16 @@ namespace SupHandBook
 
 											FileStream fs = new FileStream(strSelectedFile, FileMode.Open, FileAccess.Read);
 											DeflateStream zipStream = new DeflateStream(fs, CompressionMode.Decompress, false);
-
-											bookSet.Clear();
-											bookSet.ReadXml(zipStream);
-											zipStream.Close();
-											fs.Close();
+											try
+											{
+												bookSet.Clear();
+												bookSet.ReadXml(zipStream);
+											}
+											finally
+											{
+												zipStream.Close();
+												fs.Close();
+											}
 
 											// The opened book's ID is recorded in the common
 											// application-data ini file as the last book used.
@@ -479,11 +493,16 @@ namespace SupHandBook
 
 											FileStream fs = new FileStream(strSelectedFile, FileMode.Open, FileAccess.Read);
 											DeflateStream zipStream = new DeflateStream(fs, CompressionMode.Decompress, false);
-
-											bookSet.Clear();
-											bookSet.ReadXml(zipStream);
-											zipStream.Close();
-											fs.Close();
+											try
+											{
+												bookSet.Clear();
+												bookSet.ReadXml(zipStream);
+											}
+											finally
+											{
+												zipStream.Close();
+												fs.Close();
+											}
 
 											nLastBookID = Convert.ToInt16(bookSet.Tables["Book"].Rows[0]["BookID"]);
 

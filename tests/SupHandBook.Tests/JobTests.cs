@@ -73,13 +73,19 @@ namespace SupHandBook.Tests
 			using (App app = new App())
 			{
 				File.WriteAllText(Path.Combine(app.Docs, "notes.HBK"), "not a handbook");
-				foreach (string file in new[] { Path.Combine(app.Docs, "notes.HBK"), Path.Combine(App.Bin, "Data/Sample.HBK") })
+				DataSet empty = App.ReadManual(Path.Combine(App.Bin, "Data/Sample.HBK")); // a handbook with no profile is refused
+				DataRow emptyBook = empty.Tables["Book"].Rows[0];
+				emptyBook["BookName"] = emptyBook["CompanyName"] = "";
+				emptyBook["EmpCountID"] = emptyBook["StateID"] = emptyBook["IndustryID"] = 0;
+				new XmlToDataSet().Save(empty, Path.Combine(app.Docs, "empty.HBK"), ".HBK");
+				foreach (string file in new[] { Path.Combine(app.Docs, "notes.HBK"), Path.Combine(app.Docs, "empty.HBK"), Path.Combine(App.Bin, "Data/Sample.HBK") })
 				{
 					app.On<frmStart>(f => App.Click(f, "btnImport"));
 					app.OnFile(file);
 				}
 				app.Start(false);
-				Assert.Equal(2, app.Seen.Count(s => s.StartsWith("frmStart:")));
+				Assert.Equal(3, app.Seen.Count(s => s.StartsWith("frmStart:")));
+				Assert.StartsWith("Error: Could not read file from disk.", app.Messages.Single());
 				DataRow book = app.Book.Tables["Book"].Rows[0];
 				Assert.Equal(new object[] { "import of Employee Handbook", "Harbor Point Logistics, Inc.", 5, 10, true },
 					new[] { "BookName", "CompanyName", "StateID", "IndustryID", "Import" }.Select(c => book[c]));
@@ -109,6 +115,14 @@ namespace SupHandBook.Tests
 				app.OnEditor("Vacation is granted by seniority.");
 				app.Click("btnEditPolicyStep3");
 				Assert.Contains("Vacation is granted by seniority.", Util.EncodingtoString((byte[])app.Policy(6)["ENPolicy"]));
+
+				// a category selected, then no node at all: reload and edit act on no policy
+				app.Select("treeViewEditPolicies", "Time Off and Leave");
+				app.Click("reloadPolicyFromOrig");
+				Assert.Equal("This option is only valid for Policies.", app.Messages.Last());
+				app.Do(() => app.F<TreeView>("treeViewEditPolicies").SelectedNode = null);
+				app.Click("btnEditPolicyStep3");
+				Assert.Equal(1, app.Seen.Count(s => s.StartsWith("frmPolicyEditor"))); // the editor of Vacation only
 			}
 		}
 
@@ -151,6 +165,14 @@ namespace SupHandBook.Tests
 				app.On<frmInputQuery>(f => { App.Get<TextBox>(f, "edtName").Text = "Sick Days"; App.Click(f, "btnOK"); });
 				app.Click("createNewPolicy");
 				Assert.Equal(app.Policy(6)["CategorySort"], app.Policy(50001)["CategorySort"]);
+
+				// no node selected: each menu says what it needs
+				app.Do(() => app.F<TreeView>("treeViewEditPolicies").SelectedNode = null);
+				int shown = app.Messages.Count;
+				foreach (string item in new[] { "renamePolicy", "deletePolicy", "assignCategoriestoPolicy", "renameCategories", "deleteCategories" })
+					app.Click(item);
+				Assert.Equal(new[] { "A policy is not selected to rename.", "This option is only valid for Policies.", "This option is only valid for Policies.",
+					"Errors encountered while trying to get category record.", "Before deleting, the Category cannot have Policies assigned to it." }, app.Messages.Skip(shown));
 			}
 		}
 
@@ -276,6 +298,14 @@ namespace SupHandBook.Tests
 		{
 			using (App app = new App().Start().Step2())
 			{
+				// Select: Yes to saving, then the Save As cancelled: the manual stays open
+				app.On<frmCustomMessageBox>(f => App.Click(f, "btnYes"));
+				app.On(f => f.GetType().Name == "DialogForm", f => ((Button)App.Get(App.Get(f, "owner"), "cancelButton")).PerformClick());
+				app.On<frmStart>(f => App.Click(f, "btnNew"));
+				app.Click("selectToolStripMenuItem");
+				Assert.Equal("Shop Rules", app.Book.Tables["Book"].Rows[0]["BookName"]);
+				Assert.Equal("tsStep2", app.Tab);
+
 				string file = Path.Combine(app.Docs, "closed.sbk");
 				app.On<frmCustomMessageBox>(f => App.Click(f, "btnYes"));
 				app.OnFile(file);

@@ -9,7 +9,10 @@ using Xunit;
 
 namespace SupHandBook.Tests
 {
-	/// <summary>The old handbook of Data/Sample.HBK, imported once for the import tests.</summary>
+	/// <summary>
+	/// The old handbook of Data/Sample.HBK, with Jury Duty left out and the work hours not filled in, imported
+	/// once for the import tests.
+	/// </summary>
 	public class ImportedHandbook
 	{
 		public readonly DataTable Policies;
@@ -18,8 +21,12 @@ namespace SupHandBook.Tests
 		{
 			using (App app = new App())
 			{
+				DataSet old = App.ReadManual(Path.Combine(App.Bin, "Data/Sample.HBK"));
+				old.Tables["bookPolicies"].Select("PolicyID=8")[0]["Include"] = false;
+				old.Tables["paramValue"].Select("paramValueID=2")[0]["ENParamValue"] = DBNull.Value;
+				new XmlToDataSet().Save(old, Path.Combine(app.Docs, "Sample.HBK"), ".HBK");
 				app.On<frmStart>(f => App.Click(f, "btnImport"));
-				app.OnFile(Path.Combine(App.Bin, "Data/Sample.HBK"));
+				app.OnFile(Path.Combine(app.Docs, "Sample.HBK"));
 				app.Start(false);
 				Policies = app.Book.Tables["bookPolicies"].Copy();
 			}
@@ -118,17 +125,18 @@ namespace SupHandBook.Tests
 		[InlineData("2030-01-01", false, "Vacation is earned by seniority.")] // a newer template merges
 		[InlineData("2020-01-01", false, "Full-time employees earn")]         // an older one does not
 		[InlineData("2030-01-01", true, "Our own vacation rules.")]           // a customised policy keeps its text
-		public void UpdateAllbooksOnOpen(string templateTime, bool customised, string expected)
+		[InlineData("2030-01-01", false, "Welcome to the supervisory team", 1)] // a policy with no English text takes the template's
+		public void UpdateAllbooksOnOpen(string templateTime, bool customised, string expected, int policyID = 6)
 		{
 			using (App app = new App())
 			{
 				string file = app.SavedManual();
-				if (customised)
+				if (customised || policyID != 6)
 				{
 					DataSet manual = App.ReadManual(file);
-					manual.Tables["bookPolicies"].Select("PolicyID=6")[0]["ENPolicy"] = Util.EncodingtoByte(Rtf("Our own vacation rules."));
+					manual.Tables["bookPolicies"].Select("PolicyID=" + policyID)[0]["ENPolicy"] = customised ? (object)Util.EncodingtoByte(Rtf("Our own vacation rules.")) : DBNull.Value;
 					new XmlToDataSet().Save(manual, file, ".sbk");
-					app.On<frmPolicyAlertChange>(f => App.Click(f, "btnCancel")); // the update offered for it is declined
+					if (customised) app.On<frmPolicyAlertChange>(f => App.Click(f, "btnCancel")); // the update offered for it is declined
 				}
 				string path = Path.Combine(app.Templates, "Sup_Handbook.xml");
 				DataSet template = new DataSet();
@@ -138,7 +146,7 @@ namespace SupHandBook.Tests
 				template.WriteXml(path, XmlWriteMode.WriteSchema);
 
 				app.Start(false, file);
-				Assert.Contains(expected, Util.EncodingtoString((byte[])app.Policy(6)["ENPolicy"]));
+				Assert.Contains(expected, Util.EncodingtoString((byte[])app.Policy(policyID)["ENPolicy"]));
 				Assert.Equal(customised, app.Seen.Any(s => s.StartsWith("frmPolicyAlertChange")));
 			}
 		}
@@ -167,6 +175,8 @@ namespace SupHandBook.Tests
 		[InlineData(6, "earn ten (10) days of paid vacation each year. Please request vacation at least two weeks in advance.")] // two inserts
 		[InlineData(7, "up to 12 weeks of unpaid family or medical leave")]          // found through its policy: the content differs
 		[InlineData(5, null)]                                                        // a policy the old handbook lacks
+		[InlineData(8, null)]                                                        // one it left out
+		[InlineData(4, "Our normal workday is \\{workhours")]                        // an insert it left empty stays as it is
 		public void ImportReplacesInserts(int policyID, string expected)
 		{
 			object text = imported.Policies.Select("PolicyID=" + policyID).Single()["ENEMPPolicy"];
