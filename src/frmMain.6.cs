@@ -1143,9 +1143,9 @@ namespace SupHandBook
                 {
                     bookPolicyDataRow = bookPolicyDataRows[0];
                                        
-                    // Only the English text is compared; a policy whose Spanish text alone differs
-                    // is not counted as updated.
-                    if (!ArraysIdentical((Byte[]) bookPolicyDataRow1["ENPolicy"], (Byte[]) bookPolicyDataRow["ENPolicy"]))
+                    // Only the English text is compared; a policy whose Spanish text alone differs,
+                    // or that has no English text, is not counted as updated.
+                    if (bookPolicyDataRow1["ENPolicy"] != DBNull.Value && (bookPolicyDataRow["ENPolicy"] == DBNull.Value || !ArraysIdentical((Byte[]) bookPolicyDataRow1["ENPolicy"], (Byte[]) bookPolicyDataRow["ENPolicy"])))
                     {
                          updatedBookPolicyID.Add(Convert.ToInt32(bookPolicyDataRow1["BookPolicyID"]));                                                                                       
                     }
