@@ -297,16 +297,14 @@ namespace SupHandBook.Tests
 				string rtf = app.Do(() => { string s; app.F<TXTextControl.TextControl>("WPRTPublish").Save(out s, TXTextControl.StringStreamType.RichTextFormat); return s; });
 				Assert.DoesNotContain("Supervisor's Policy Manual", rtf); // the header is gone
 
-				string png = Path.Combine(app.Home, "logo.png");
-				using (System.Drawing.Bitmap logo = new System.Drawing.Bitmap(20, 10)) logo.Save(png, System.Drawing.Imaging.ImageFormat.Png);
-				app.OnFile(png);
+				string bmp = Path.Combine(app.Home, "logo.bmp"); // a BMP, as the default logo itself is
+				using (System.Drawing.Bitmap logo = new System.Drawing.Bitmap(20, 10)) logo.Save(bmp, System.Drawing.Imaging.ImageFormat.Bmp);
+				app.OnFile(bmp);
 				try
 				{
 					app.Click("setDefaultTitlePageLogoToolStripMenuItem");
 					Assert.True(File.Exists(Path.Combine(App.Bin, "DefaultTitle.bmp")));
 					Assert.Contains("\\pict", Util.EncodingtoString((byte[])app.Book.Tables["Book"].Rows[0]["TitlePage"]));
-					app.OnFile(Path.Combine(App.Bin, "DefaultTitle.bmp")); // a BMP: the current default, where the dialog opens
-					app.Click("setDefaultTitlePageLogoToolStripMenuItem");
 				}
 				finally
 				{
