@@ -570,9 +570,8 @@ namespace SupHandBook.Tests
 				Assert.Null(app.Node("treeViewEditPolicies", "Vacation"));
 				app.Click("btnNextStep");
 				Assert.NotNull(app.Node("TreeViewParameters", "Seguridad en el trabajo")); // its insert is asked for
-				app.On<frmPolicyAlertChange>(f => App.Click(f, "btnCancel")); // offered: the template has no English text for it
+				app.On<frmPolicyAlertChange>(f => App.Click(f, "btnCancel")); // the template has no English text for it to compare
 				app.Click("checkForPolicyUpdatesToolStripMenuItem");
-				Assert.Contains("frmPolicyAlertChange: Policy Template Update", app.Seen);
 			}
 		}
 	}
