@@ -46,6 +46,9 @@ namespace SupHandBook
 
         private void editEmpPolicy(bool isButtonClicked)
         {
+            // A category node, or no node, has no employee policy to save.
+            if (treeViewEditPolicies.SelectedNode == null || treeViewEditPolicies.SelectedNode.Tag.ToString().Substring(0, 1).Equals("C"))
+                return;
             if (!app.CheckPublished(bookSet, strSelectedFile)) return;
 
             if (isButtonClicked)
@@ -95,7 +98,7 @@ namespace SupHandBook
         private void btnEditEmpPolicy_Click(object sender, EventArgs e)
         {
             TreeNode tn = treeViewEditPolicies.SelectedNode;
-            if (tn == null || tn.Tag.ToString().Substring(0, 1).Equals("C"))
+            if (tn != null && tn.Tag.ToString().Substring(0, 1).Equals("C"))
             {
                 return;
             }
@@ -365,9 +368,6 @@ namespace SupHandBook
 
         private void empPolicyDisplay_Click(object sender, EventArgs e)
         {
-            TreeNode tn = treeViewEditPolicies.SelectedNode;
-            if (tn == null || tn.Tag.ToString().Substring(0, 1).Equals("C"))
-                return;
             editEmpPolicy(false);
 
         }
