@@ -1,4 +1,4 @@
-// Namespaces that the first commit names only in using lines.
+// Namespaces that the program names only in using lines.
 namespace SupHandBook.Interface { }
 namespace SupHandBook.Interface.Wizard { }
 namespace SupHandBook.Dataset { }

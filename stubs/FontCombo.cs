@@ -1,2 +1,2 @@
-// Stand-in for the FontCombo control library: the first commit's using line names this namespace; no type of it is called.
+// Stand-in for the FontCombo control library: the program's using line names this namespace; no type of it is called.
 namespace FontCombo { }

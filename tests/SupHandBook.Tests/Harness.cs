@@ -328,7 +328,7 @@ namespace SupHandBook.Tests
 			return null;
 		}
 
-		/// <summary>Jobs behind the demo licence start behind it: the test lifts it, as a full licence would.</summary>
+		/// <summary>Features behind the demo licence start behind it: the test lifts it, as a full licence would.</summary>
 		public void Licensed() { Do(() => Set(Form, "bInDemoOrExpired", false)); }
 
 		/// <summary>The plain text of one of the main form's text controls.</summary>

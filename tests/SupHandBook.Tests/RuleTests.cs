@@ -33,7 +33,7 @@ namespace SupHandBook.Tests
 		}
 	}
 
-	/// <summary>The rules the jobs rest on.</summary>
+	/// <summary>The rules the features rest on.</summary>
 	public class RuleTests : IClassFixture<ImportedHandbook>
 	{
 		readonly ImportedHandbook imported;

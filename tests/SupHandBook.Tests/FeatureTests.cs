@@ -8,11 +8,11 @@ using Xunit;
 
 namespace SupHandBook.Tests
 {
-	/// <summary>One test for each job of PLAN.md, run as a user runs the program.</summary>
-	public class JobTests
+	/// <summary>One test for each feature of the program, run as a user runs it.</summary>
+	public class FeatureTests
 	{
 		[Theory, InlineData(true), InlineData(false)]
-		public void J01_StartShowsNoticeDisclaimerAndStartDialog(bool accept)
+		public void StartShowsNoticeDisclaimerAndStartDialog(bool accept)
 		{
 			using (App app = new App())
 			{
@@ -25,7 +25,7 @@ namespace SupHandBook.Tests
 		}
 
 		[Fact]
-		public void J02_NewManualAndStep1()
+		public void NewManualAndStep1()
 		{
 			using (App app = new App().Start())
 			{
@@ -39,7 +39,7 @@ namespace SupHandBook.Tests
 		}
 
 		[Theory, InlineData("open"), InlineData("copy"), InlineData("command line"), InlineData("damaged")]
-		public void J03_OpenCopyOrCommandLine(string how)
+		public void OpenCopyOrCommandLine(string how)
 		{
 			using (App app = new App())
 			{
@@ -76,7 +76,7 @@ namespace SupHandBook.Tests
 		}
 
 		[Fact]
-		public void J04_ImportOlderHandbook()
+		public void ImportOlderHandbook()
 		{
 			using (App app = new App())
 			{
@@ -103,7 +103,7 @@ namespace SupHandBook.Tests
 		}
 
 		[Fact]
-		public void J05_Step2Policies()
+		public void Step2Policies()
 		{
 			using (App app = new App().Start().Step2())
 			{
@@ -145,7 +145,7 @@ namespace SupHandBook.Tests
 		}
 
 		[Fact]
-		public void J06_CustomCategoryAndPolicy()
+		public void CustomCategoryAndPolicy()
 		{
 			using (App app = new App().Start().Step2())
 			{
@@ -202,7 +202,7 @@ namespace SupHandBook.Tests
 		}
 
 		[Fact]
-		public void J07_Step3Inserts()
+		public void Step3Inserts()
 		{
 			using (App app = new App().Start().Step2())
 			{
@@ -251,7 +251,7 @@ namespace SupHandBook.Tests
 		[InlineData(null, "Value 7")]
 		// an insert of over 97 characters used twice and the policy insert; then the company name insert in its own format, as a manual may hold it
 		[InlineData("Ask " + LongInsert + " about this <****Policy****>, then tell " + LongInsert + ".", "Ask Value 7 about this Policy, then tell Value 7.")]
-		public void J08_Step4BuildsTheManual(string safety, string expected)
+		public void Step4BuildsTheManual(string safety, string expected)
 		{
 			Action<App> edit = a => { a.Licensed(); a.Select("treeViewEditPolicies", "Workplace Safety"); a.OnEditor(safety); a.Click("btnEditPolicyStep3"); };
 			using (App app = Step4(step2: safety == null ? null : edit))
@@ -279,7 +279,7 @@ namespace SupHandBook.Tests
 		}
 
 		[Fact]
-		public void J09_PageSettingsFontsAndLogo()
+		public void PageSettingsFontsAndLogo()
 		{
 			using (App app = Step4())
 			{
@@ -314,7 +314,7 @@ namespace SupHandBook.Tests
 		}
 
 		[Fact]
-		public void J10_PublishAndHistory()
+		public void PublishAndHistory()
 		{
 			using (App app = Step4())
 			{
@@ -331,7 +331,7 @@ namespace SupHandBook.Tests
 		}
 
 		[Fact]
-		public void J11_PrintPdfAndRtf()
+		public void PrintPdfAndRtf()
 		{
 			using (App app = Step4())
 			{
@@ -351,7 +351,7 @@ namespace SupHandBook.Tests
 		}
 
 		[Fact]
-		public void J12_CloseAsksToSave()
+		public void CloseAsksToSave()
 		{
 			using (App app = new App().Start().Step2())
 			{
@@ -375,7 +375,7 @@ namespace SupHandBook.Tests
 		}
 
 		[Theory, InlineData(false), InlineData(true)]
-		public void J12_NewAfterSavingOrDeletingTheOpenManual(bool delete)
+		public void NewAfterSavingOrDeletingTheOpenManual(bool delete)
 		{
 			using (App app = new App())
 			{
@@ -392,7 +392,7 @@ namespace SupHandBook.Tests
 		}
 
 		[Fact]
-		public void J13_PolicyListReport()
+		public void PolicyListReport()
 		{
 			using (App app = new App())
 			{
@@ -408,7 +408,7 @@ namespace SupHandBook.Tests
 		}
 
 		[Fact]
-		public void J14_PolicyUpdates()
+		public void PolicyUpdates()
 		{
 			using (App app = new App())
 			{
@@ -437,7 +437,7 @@ namespace SupHandBook.Tests
 		}
 
 		[Fact]
-		public void J15_AWrongProductKeyIsRefused()
+		public void AWrongProductKeyIsRefused()
 		{
 			using (App app = new App().Start())
 			{
@@ -458,7 +458,7 @@ namespace SupHandBook.Tests
 		}
 
 		[Theory, InlineData("s3cret#1", true), InlineData("wrong", false)]
-		public void J16_PasswordAndLogin(string typed, bool opens)
+		public void PasswordAndLogin(string typed, bool opens)
 		{
 			string ini;
 			using (App app = new App().Start())
@@ -478,7 +478,7 @@ namespace SupHandBook.Tests
 		}
 
 		[Fact]
-		public void J17_HintsAndShowHintsAgain()
+		public void HintsAndShowHintsAgain()
 		{
 			using (App app = new App())
 			{
@@ -494,14 +494,14 @@ namespace SupHandBook.Tests
 		}
 
 		[Fact]
-		public void J17_Step4HintIsNotStep3s()
+		public void Step4HintIsNotStep3s()
 		{
 			using (App app = Step4("[Program]\nShowHintStepFour=false\n"))
 				Assert.Contains("frmDisplayMessage: Step 4 - View / Publish", app.Seen);
 		}
 
 		[Fact]
-		public void J18_UpdateChecks()
+		public void UpdateChecks()
 		{
 			using (UpdateServer server = new UpdateServer())
 			using (App app = new App("[SUP_HANDBOOK]\nAutoupdates=true\nUpdateURL=" + server.Url + "\n"))
@@ -517,7 +517,7 @@ namespace SupHandBook.Tests
 		}
 
 		[Fact]
-		public void J19_ViewDataAboutHelpExit()
+		public void ViewDataAboutHelpExit()
 		{
 			using (App app = new App("[Support]\nViewData=true\n").Start())
 			{
@@ -552,7 +552,7 @@ namespace SupHandBook.Tests
 		}
 
 		[Fact]
-		public void J20_SpanishPolicyNames()
+		public void SpanishPolicyNames()
 		{
 			using (App app = new App())
 			{
