@@ -45,7 +45,7 @@ namespace SupHandBook
 			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
 			this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.StepEdit = new System.Windows.Forms.ToolStripMenuItem();
-			this.e = new System.Windows.Forms.ToolStripMenuItem();
+			this.expandList = new System.Windows.Forms.ToolStripMenuItem();
 			this.collapseList = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
 			this.reloadPolicyFromOriginalTemplateToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -54,9 +54,9 @@ namespace SupHandBook
 			this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
 			this.nextInsertToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.StepViewPublish = new System.Windows.Forms.ToolStripMenuItem();
-			this.N1001 = new System.Windows.Forms.ToolStripMenuItem();
-			this.N2001 = new System.Windows.Forms.ToolStripMenuItem();
-			this.PageWidth1 = new System.Windows.Forms.ToolStripMenuItem();
+			this.zoom100ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.zoom200ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.pageWidthToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
 			this.pageSettingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.publishToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -159,7 +159,7 @@ namespace SupHandBook
 			this.treeViewEditPolicies = new System.Windows.Forms.TreeView();
 			this.chkShowEditOnlySelected = new System.Windows.Forms.CheckBox();
 			this.panelStep2Header = new System.Windows.Forms.Panel();
-			this.groupLanuage = new System.Windows.Forms.GroupBox();
+			this.groupLanguage = new System.Windows.Forms.GroupBox();
 			this.radioEnglish = new System.Windows.Forms.RadioButton();
 			this.radioSpanish = new System.Windows.Forms.RadioButton();
 			this.tsStep3 = new System.Windows.Forms.TabPage();
@@ -230,7 +230,7 @@ namespace SupHandBook
 			this.panelName.SuspendLayout();
 			this.panelStep2Tree.SuspendLayout();
 			this.panelStep2Header.SuspendLayout();
-			this.groupLanuage.SuspendLayout();
+			this.groupLanguage.SuspendLayout();
 			this.tsStep3.SuspendLayout();
 			this.pnlEditParameters.SuspendLayout();
 			this.panelParamValue.SuspendLayout();
@@ -356,7 +356,7 @@ namespace SupHandBook
 			// StepEdit
 			// 
 			this.StepEdit.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-			this.e,
+			this.expandList,
 			this.collapseList,
 			this.toolStripSeparator4,
 			this.reloadPolicyFromOriginalTemplateToolStripMenuItem});
@@ -364,11 +364,11 @@ namespace SupHandBook
 			this.StepEdit.Text = "&Edit";
 			this.StepEdit.Visible = false;
 			// 
-			// e
+			// expandList
 			// 
-			this.e.Name = "e";
-			this.e.Text = "&Expand All";
-			this.e.Click += new System.EventHandler(this.e_Click);
+			this.expandList.Name = "expandList";
+			this.expandList.Text = "&Expand All";
+			this.expandList.Click += new System.EventHandler(this.expandList_Click);
 			// 
 			// collapseList
 			// 
@@ -417,9 +417,9 @@ namespace SupHandBook
 			// StepViewPublish
 			// 
 			this.StepViewPublish.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-			this.N1001,
-			this.N2001,
-			this.PageWidth1,
+			this.zoom100ToolStripMenuItem,
+			this.zoom200ToolStripMenuItem,
+			this.pageWidthToolStripMenuItem,
 			this.toolStripSeparator5,
 			this.pageSettingToolStripMenuItem,
 			this.publishToolStripMenuItem});
@@ -427,25 +427,25 @@ namespace SupHandBook
 			this.StepViewPublish.Text = "&View / Publish";
 			this.StepViewPublish.Visible = false;
 			// 
-			// N1001
+			// zoom100ToolStripMenuItem
 			// 
-			this.N1001.Checked = true;
-			this.N1001.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.N1001.Name = "N1001";
-			this.N1001.Text = "&100%";
-			this.N1001.Click += new System.EventHandler(this.N1001_Click);
+			this.zoom100ToolStripMenuItem.Checked = true;
+			this.zoom100ToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.zoom100ToolStripMenuItem.Name = "zoom100ToolStripMenuItem";
+			this.zoom100ToolStripMenuItem.Text = "&100%";
+			this.zoom100ToolStripMenuItem.Click += new System.EventHandler(this.zoom100ToolStripMenuItem_Click);
 			// 
-			// N2001
+			// zoom200ToolStripMenuItem
 			// 
-			this.N2001.Name = "N2001";
-			this.N2001.Text = "&200%";
-			this.N2001.Click += new System.EventHandler(this.N2001_Click);
+			this.zoom200ToolStripMenuItem.Name = "zoom200ToolStripMenuItem";
+			this.zoom200ToolStripMenuItem.Text = "&200%";
+			this.zoom200ToolStripMenuItem.Click += new System.EventHandler(this.zoom200ToolStripMenuItem_Click);
 			// 
-			// PageWidth1
+			// pageWidthToolStripMenuItem
 			// 
-			this.PageWidth1.Name = "PageWidth1";
-			this.PageWidth1.Text = "Page &Width";
-			this.PageWidth1.Click += new System.EventHandler(this.PageWidth1_Click);
+			this.pageWidthToolStripMenuItem.Name = "pageWidthToolStripMenuItem";
+			this.pageWidthToolStripMenuItem.Text = "Page &Width";
+			this.pageWidthToolStripMenuItem.Click += new System.EventHandler(this.pageWidthToolStripMenuItem_Click);
 			// 
 			// toolStripSeparator5
 			// 
@@ -1371,23 +1371,23 @@ namespace SupHandBook
 			// 
 			// panelStep2Header
 			// 
-			this.panelStep2Header.Controls.Add(this.groupLanuage);
+			this.panelStep2Header.Controls.Add(this.groupLanguage);
 			this.panelStep2Header.Dock = System.Windows.Forms.DockStyle.Top;
 			this.panelStep2Header.Name = "panelStep2Header";
 			this.panelStep2Header.Size = new System.Drawing.Size(992, 25);
 			this.panelStep2Header.TabIndex = 0;
 			// 
-			// groupLanuage
+			// groupLanguage
 			// 
-			this.groupLanuage.Controls.Add(this.radioEnglish);
-			this.groupLanuage.Controls.Add(this.radioSpanish);
-			this.groupLanuage.Location = new System.Drawing.Point(6, 24);
-			this.groupLanuage.Name = "groupLanuage";
-			this.groupLanuage.Size = new System.Drawing.Size(240, 38);
-			this.groupLanuage.TabIndex = 1;
-			this.groupLanuage.TabStop = false;
-			this.groupLanuage.Text = "Language";
-			this.groupLanuage.Visible = false;
+			this.groupLanguage.Controls.Add(this.radioEnglish);
+			this.groupLanguage.Controls.Add(this.radioSpanish);
+			this.groupLanguage.Location = new System.Drawing.Point(6, 24);
+			this.groupLanguage.Name = "groupLanguage";
+			this.groupLanguage.Size = new System.Drawing.Size(240, 38);
+			this.groupLanguage.TabIndex = 1;
+			this.groupLanguage.TabStop = false;
+			this.groupLanguage.Text = "Language";
+			this.groupLanguage.Visible = false;
 			// 
 			// radioEnglish
 			// 
@@ -1592,10 +1592,10 @@ namespace SupHandBook
 			this.TreeViewParameters.SelectedImageIndex = 0;
 			this.TreeViewParameters.Size = new System.Drawing.Size(300, 478);
 			this.TreeViewParameters.TabIndex = 0;
-			this.TreeViewParameters.DrawNode += new System.Windows.Forms.DrawTreeNodeEventHandler(this.myTreeView_DrawNode);
+			this.TreeViewParameters.DrawNode += new System.Windows.Forms.DrawTreeNodeEventHandler(this.TreeViewParameters_DrawNode);
 			this.TreeViewParameters.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.TreeViewParameters_AfterSelect);
 			this.TreeViewParameters.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TreeViewParameters_KeyDown);
-			this.TreeViewParameters.MouseDown += new System.Windows.Forms.MouseEventHandler(this.myTreeView_MouseDown);
+			this.TreeViewParameters.MouseDown += new System.Windows.Forms.MouseEventHandler(this.TreeViewParameters_MouseDown);
 			// 
 			// panelStep3Top
 			// 
@@ -1880,8 +1880,8 @@ namespace SupHandBook
 			this.panelStep2Tree.ResumeLayout(false);
 			this.panelStep2Header.ResumeLayout(false);
 			this.panelStep2Header.PerformLayout();
-			this.groupLanuage.ResumeLayout(false);
-			this.groupLanuage.PerformLayout();
+			this.groupLanguage.ResumeLayout(false);
+			this.groupLanguage.PerformLayout();
 			this.tsStep3.ResumeLayout(false);
 			this.pnlEditParameters.ResumeLayout(false);
 			this.panelParamValue.ResumeLayout(false);
@@ -1924,7 +1924,7 @@ namespace SupHandBook
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
 		private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem StepEdit;
-		private System.Windows.Forms.ToolStripMenuItem e;
+		private System.Windows.Forms.ToolStripMenuItem expandList;
 		private System.Windows.Forms.ToolStripMenuItem collapseList;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
 		private System.Windows.Forms.ToolStripMenuItem reloadPolicyFromOriginalTemplateToolStripMenuItem;
@@ -1933,9 +1933,9 @@ namespace SupHandBook
 		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
 		private System.Windows.Forms.ToolStripMenuItem nextInsertToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem StepViewPublish;
-		private System.Windows.Forms.ToolStripMenuItem N1001;
-		private System.Windows.Forms.ToolStripMenuItem N2001;
-		private System.Windows.Forms.ToolStripMenuItem PageWidth1;
+		private System.Windows.Forms.ToolStripMenuItem zoom100ToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem zoom200ToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem pageWidthToolStripMenuItem;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
 		private System.Windows.Forms.ToolStripMenuItem pageSettingToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem publishToolStripMenuItem;
@@ -2038,7 +2038,7 @@ namespace SupHandBook
 		private System.Windows.Forms.TreeView treeViewEditPolicies;
 		private System.Windows.Forms.CheckBox chkShowEditOnlySelected;
 		private System.Windows.Forms.Panel panelStep2Header;
-		private System.Windows.Forms.GroupBox groupLanuage;
+		private System.Windows.Forms.GroupBox groupLanguage;
 		private System.Windows.Forms.RadioButton radioEnglish;
 		private System.Windows.Forms.RadioButton radioSpanish;
 		private System.Windows.Forms.TabPage tsStep3;
@@ -2087,7 +2087,7 @@ namespace SupHandBook
 		private bool bChanged;
 		private string filePath = null;
 		private bool bInDemoOrExpired;
-		private int bIfcopy;
+		private int nStartResult;
 		private bool bBuilding;
 		private int nLastBookID;
 		private System.Windows.Forms.Keys pKeys;

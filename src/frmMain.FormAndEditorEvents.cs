@@ -376,7 +376,7 @@ namespace SupHandBook
         {
             lblBuild.Left = this.Width / 2 - lblBuild.Width / 2;
             lblWait.Left = this.Width / 2 - lblWait.Width / 2;
-            if (PageWidth1.Checked)
+            if (pageWidthToolStripMenuItem.Checked)
             {
                 WPRTPublish.ScrollBars = ScrollBars.Both;
                 // Zoom is the percentage that fits the page's printable width into the free wizard
@@ -669,7 +669,7 @@ namespace SupHandBook
             // English.
             if (Util.License.License == Util.KeyCodeType.EmpHbkBiLing)
             {
-                groupLanuage.Visible = true;
+                groupLanguage.Visible = true;
                 groupStep3Language.Visible = true;
                 groupStep4Language.Visible = true;
 
@@ -688,7 +688,7 @@ namespace SupHandBook
             }
             else if (Util.License.License == Util.KeyCodeType.EmpHbkEngLish)
             {
-                groupLanuage.Visible = false;
+                groupLanguage.Visible = false;
                 groupStep3Language.Visible = false;
                 groupStep4Language.Visible = false;
                 SupHandBook.ShareLib.Language.type = SupHandBook.ShareLib.Language.language.English;
@@ -707,7 +707,7 @@ namespace SupHandBook
             else 
             {
                 // thsi works for billing and safety license
-                groupLanuage.Visible = false;
+                groupLanguage.Visible = false;
                 groupStep3Language.Visible = false;
                 groupStep4Language.Visible = false;
                 SupHandBook.ShareLib.Language.type = SupHandBook.ShareLib.Language.language.English;
@@ -977,7 +977,7 @@ namespace SupHandBook
 
         }
 
-        private void myTreeView_DrawNode(object sender, DrawTreeNodeEventArgs e)
+        private void TreeViewParameters_DrawNode(object sender, DrawTreeNodeEventArgs e)
         {
             // Only the selected node is owner-drawn: red when its image index is 0 (not yet done),
             // green otherwise. White text is drawn 6 pixels in.
@@ -1013,7 +1013,7 @@ namespace SupHandBook
             }
         }
 
-        private void myTreeView_MouseDown(object sender, MouseEventArgs e)
+        private void TreeViewParameters_MouseDown(object sender, MouseEventArgs e)
         {
         }
 
@@ -1083,10 +1083,10 @@ namespace SupHandBook
 
         private void WPRTPublish_Resize(object sender, EventArgs e)
         {
-            if (PageWidth1.Checked)
+            if (pageWidthToolStripMenuItem.Checked)
             {
                 // Resizing the preview recomputes the zoom while page-width mode is checked.
-                PageWidth1_Click(sender, e);
+                pageWidthToolStripMenuItem_Click(sender, e);
             }
         }
 

@@ -112,7 +112,7 @@ namespace SupHandBook
         /// row has ValidValue true. A null or false ValidValue gives red. Book and TOC nodes are
         /// reset to green first, so a later pass can turn them red.
         /// </summary>
-        private void ScanNodesForTreeViewParametersAfterSelect1(TreeNodeCollection ANodes)
+        private void ScanNodesColorByValidValue(TreeNodeCollection ANodes)
         {
             if (ANodes == null) return;
             foreach (TreeNode TreeNodeCurrent in ANodes)
@@ -138,15 +138,15 @@ namespace SupHandBook
                     TreeNodeCurrent.SelectedImageIndex = TreeNodeCurrent.ImageIndex;
                 }
 
-                ScanNodesForTreeViewParametersAfterSelect1(TreeNodeCurrent.Nodes);
+                ScanNodesColorByValidValue(TreeNodeCurrent.Nodes);
             }
         }
         /// <summary>
         /// Second pass, run after the first one. Every red value node turns its parent and
-        /// grandparent red, so an incomplete policy shows at each level. bAllEntered is set to true
+        /// grandparent red, so an incomplete policy shows at each level. bMissingFound is set to true
         /// as soon as any red value node is found.
         /// </summary>
-        private void ScanNodesForTreeViewParametersAfterSelect2(TreeNodeCollection ANodes, ref bool bAllEntered)
+        private void ScanNodesMarkIncompleteParents(TreeNodeCollection ANodes, ref bool bMissingFound)
         {
             if (ANodes == null) return;
             foreach (TreeNode TreeNodeCurrent in ANodes)
@@ -159,17 +159,17 @@ namespace SupHandBook
                     TreeNodeCurrent.Parent.SelectedImageIndex = (int)TreeImages.imgOpenRed;
                     TreeNodeCurrent.Parent.Parent.ImageIndex = (int)TreeImages.imgOpenRed;
                     TreeNodeCurrent.Parent.Parent.SelectedImageIndex = (int)TreeImages.imgOpenRed;
-                    bAllEntered = true;
+                    bMissingFound = true;
 
                 }
-                ScanNodesForTreeViewParametersAfterSelect2(TreeNodeCurrent.Nodes, ref bAllEntered);
+                ScanNodesMarkIncompleteParents(TreeNodeCurrent.Nodes, ref bMissingFound);
             }
         }
         /// <summary>
         /// Recursive search for the value node whose numeric suffix equals nParamValueID.
         /// Convert.ToInt32 throws if a "PP" node name has a non-numeric suffix.
         /// </summary>
-        private TreeNode ScanNodesForTreeViewParametersAfterSelect3(TreeNodeCollection ANodes, int nParamValueID)
+        private TreeNode ScanNodesFindValueNode(TreeNodeCollection ANodes, int nParamValueID)
         {
             TreeNode tnValueNode = null;
             if (ANodes == null) return tnValueNode;
@@ -180,7 +180,7 @@ namespace SupHandBook
                     tnValueNode = TreeNodeCurrent;
                     break;
                 }
-                tnValueNode = ScanNodesForTreeViewParametersAfterSelect3(TreeNodeCurrent.Nodes, nParamValueID);
+                tnValueNode = ScanNodesFindValueNode(TreeNodeCurrent.Nodes, nParamValueID);
                 if (tnValueNode != null)
                 {
                     break;
@@ -703,29 +703,29 @@ namespace SupHandBook
             WPRTPublish.Save(TXTextControl.StreamType.RichTextFormat);
         }
 
-        private void N1001_Click(object sender, System.EventArgs e)
+        private void zoom100ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            N1001.Checked = true;
-            N2001.Checked = false;
-            PageWidth1.Checked = false;
+            zoom100ToolStripMenuItem.Checked = true;
+            zoom200ToolStripMenuItem.Checked = false;
+            pageWidthToolStripMenuItem.Checked = false;
             WPRTPublish.ScrollBars = System.Windows.Forms.ScrollBars.Both;
             WPRTPublish.ZoomFactor = 100;
         }
 
-        private void N2001_Click(object sender, System.EventArgs e)
+        private void zoom200ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            N2001.Checked = true;
-            N1001.Checked = false;
-            PageWidth1.Checked = false;
+            zoom200ToolStripMenuItem.Checked = true;
+            zoom100ToolStripMenuItem.Checked = false;
+            pageWidthToolStripMenuItem.Checked = false;
             WPRTPublish.ScrollBars = System.Windows.Forms.ScrollBars.Both;
             WPRTPublish.ZoomFactor = 200;
         }
 
-        private void PageWidth1_Click(object sender, System.EventArgs e)
+        private void pageWidthToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            PageWidth1.Checked = true;
-            N2001.Checked = false;
-            N1001.Checked = false;
+            pageWidthToolStripMenuItem.Checked = true;
+            zoom200ToolStripMenuItem.Checked = false;
+            zoom100ToolStripMenuItem.Checked = false;
             WPRTPublish.ScrollBars = System.Windows.Forms.ScrollBars.Both;
             // The zoom scales the available width against a fixed base of 545. For example, a
             // width of 1200 with a 25-pixel ruler gives 100*(1200-25-300)/545 = 160, using integer

@@ -160,7 +160,7 @@ namespace SupHandBook
 
 					if (Util.License.License == Util.KeyCodeType.EmpHbkBiLing)
 					{
-						this.groupLanuage.Visible = true;
+						this.groupLanguage.Visible = true;
 						this.groupStep3Language.Visible = true;
 						this.groupStep4Language.Visible = true;
 						Language.type = Language.language.English;
@@ -171,7 +171,7 @@ namespace SupHandBook
 					}
 					else if (Util.License.License == Util.KeyCodeType.EmpHbkEngLish)
 					{
-						this.groupLanuage.Visible = false;
+						this.groupLanguage.Visible = false;
 						this.groupStep3Language.Visible = false;
 						this.groupStep4Language.Visible = false;
 						Language.type = Language.language.English;
@@ -182,7 +182,7 @@ namespace SupHandBook
 					}
 					else
 					{
-						this.groupLanuage.Visible = false;
+						this.groupLanguage.Visible = false;
 						this.groupStep3Language.Visible = false;
 						this.groupStep4Language.Visible = false;
 						Language.type = Language.language.English;

@@ -672,8 +672,8 @@ namespace SupHandBook
 		}
 		#endregion
 
-		#region private void e_Click(object sender, System.EventArgs e)
-		private void e_Click(object sender, System.EventArgs e)
+		#region private void expandList_Click(object sender, System.EventArgs e)
+		private void expandList_Click(object sender, System.EventArgs e)
 		{
 			this.treeViewEditPolicies.ExpandAll();
 		}
@@ -1043,10 +1043,10 @@ namespace SupHandBook
             // rebuilding fails.
             if (chkShowAllParameters.Checked == true)
             {
-                ScanNodesForTreeViewParametersAfterSelect1(TreeViewParameters.Nodes);
+                ScanNodesColorByValidValue(TreeViewParameters.Nodes);
 
                 ShowAllParametersFlag = true;
-                ScanNodesForTreeViewParametersAfterSelect2(TreeViewParameters.Nodes, ref ShowAllParametersFlag);
+                ScanNodesMarkIncompleteParents(TreeViewParameters.Nodes, ref ShowAllParametersFlag);
             }
             else
             {
@@ -1058,7 +1058,7 @@ namespace SupHandBook
                 {
                     this.app.FillParameterTree(this.bookSet, TreeViewParameters, chkShowAllParameters, pnlParamTree, pnlEditParameters, splitterStep3, ParametersDoneMessage);
                     CurrentNode = null;
-                    CurrentNode = ScanNodesForTreeViewParametersAfterSelect3(TreeViewParameters.Nodes, ParameterID);
+                    CurrentNode = ScanNodesFindValueNode(TreeViewParameters.Nodes, ParameterID);
 
                     // If the parameter is no longer listed after the rebuild, the code falls back
                     // to the first parameter of the first policy under the first root node.

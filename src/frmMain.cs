@@ -365,9 +365,8 @@ namespace SupHandBook
 
 					FrmStart.ShowDialog(this);
 					nResult = FrmStart.FormResult;
-					// The raw start-form result is kept in bIfcopy so later code can tell which
-					// start option was chosen.
-					this.bIfcopy = FrmStart.FormResult;
+					// The raw start-form result is kept in nStartResult.
+					this.nStartResult = FrmStart.FormResult;
 					switch (nResult)
 					{
 						case 1: // import

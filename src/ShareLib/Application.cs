@@ -3683,7 +3683,7 @@ namespace SupHandBook.ShareLib
                     F.ShowDialog();
                     if (F.dialogOK == true)
                     {
-                        if (F.ShowAgain == true)
+                        if (F.DontShowAgain == true)
                         {
                             ShowAgain(sIniName, false);
                         }

@@ -904,7 +904,7 @@ namespace SupHandBook.ShareLib
 		{
 			string tmpPath="";
 
-			tmpPath=ftpToFolder(path);
+			tmpPath=folderToFtp(path);
 			tmpPath=tmpPath.Replace(ConstantValue.cUpdates+"/","");
 			
 			if(tmpPath.IndexOf("/")>0)
@@ -918,7 +918,7 @@ namespace SupHandBook.ShareLib
 		/// </summary>
 		/// <param name="s">Localfolder</param>
 		/// <returns>target Folder</returns>
-		public string ftpToFolder(string s)
+		public string folderToFtp(string s)
 		{
 			string folder="";
 			for( int i=0;i< s.Length;i++)

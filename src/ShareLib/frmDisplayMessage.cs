@@ -5,7 +5,7 @@ namespace SupHandBook.ShareLib
 {
 	/// <summary>
 	/// Hint and disclaimer popup (Application.ShowForm). Shows Hint\&lt;strHintFile&gt;.RTF beside
-	/// the exe. ShowAgain is true when "Don't show this again" is ticked; dialogOK is true when
+	/// the exe. DontShowAgain is true when "Don't show this again" is ticked; dialogOK is true when
 	/// the user confirmed.
 	/// </summary>
 	public partial class frmDisplayMessage : Form
@@ -13,7 +13,7 @@ namespace SupHandBook.ShareLib
 		public string strHintFile = "";
 		public bool chkDontShowTemp = true;
 		public bool dialogOK = false;
-		public bool ShowAgain = false;
+		public bool DontShowAgain = false;
 
 		public frmDisplayMessage()
 		{
@@ -40,7 +40,7 @@ namespace SupHandBook.ShareLib
 		private void btnOK_Click(object sender, EventArgs e)
 		{
 			dialogOK = true;
-			ShowAgain = chkDontShow.Checked;
+			DontShowAgain = chkDontShow.Checked;
 			Close();
 		}
 

@@ -273,7 +273,7 @@ namespace SupHandBook.Tests
 				Assert.DoesNotContain("****>", text);
 				Assert.DoesNotContain("{\\rtf", text);
 				Assert.True(text.IndexOf("Time Off and Leave") < text.IndexOf("Full-time employees earn"));
-				app.Click("N2001");
+				app.Click("zoom200ToolStripMenuItem");
 				Assert.Equal(200, app.Do(() => app.F<TXTextControl.TextControl>("WPRTPublish").ZoomFactor));
 			}
 		}
@@ -562,7 +562,7 @@ namespace SupHandBook.Tests
 				template.Tables["Sup_Content"].Select("Sup_ContentID=901")[0]["ENPolicy"] = DBNull.Value;
 				template.WriteXml(path, XmlWriteMode.WriteSchema);
 				app.Start().Step2();
-				app.Do(() => app.F<Control>("groupLanuage").Visible = true); // as the bilingual licence shows it
+				app.Do(() => app.F<Control>("groupLanguage").Visible = true); // as the bilingual licence shows it
 				app.Click("radioSpanish");
 				Assert.Equal(Language.language.Spanish, Language.type);
 				Assert.NotNull(app.Node("treeViewEditPolicies", "Tiempo libre y permisos"));
