@@ -47,7 +47,6 @@ namespace SupHandBook.ShareLib
 		public static string cVersion = "Version";
 		public static string cCurrent = "Current";
 		public static string cGadience = "Lorvirel";
-		public static string cEvmerio = "Lorvirel";
 		public static string cDownloader = "Downloader";
 		public static string cProductInfo = "ProductInfo";
 		public static string cKey = "Key";

@@ -133,12 +133,12 @@ namespace SupHandBook.ShareLib
 			}
 			public string UserAppData
 			{
-				get{return userAppData=Util.GetSpecialFolderPath(IntPtr.Zero, Util.ShellSpecialFolders.LOCAL_APPDATA) + "\\" + ConstantValue.cEvmerio;}
+				get{return userAppData=Util.GetSpecialFolderPath(IntPtr.Zero, Util.ShellSpecialFolders.LOCAL_APPDATA) + "\\" + ConstantValue.cGadience;}
 				set{userAppData=value;}
 			}
 			public string CommonAppData
 			{
-				get{return commonAppData=Util.GetSpecialFolderPath(IntPtr.Zero, Util.ShellSpecialFolders.COMMON_APPDATA) + "\\" + ConstantValue.cEvmerio;}
+				get{return commonAppData=Util.GetSpecialFolderPath(IntPtr.Zero, Util.ShellSpecialFolders.COMMON_APPDATA) + "\\" + ConstantValue.cGadience;}
 				set{commonAppData=value;}
 			}
 
