@@ -6,13 +6,13 @@ namespace SupHandBook
 {
 	/// <summary>
 	/// Chooses the category of a custom policy. The categories are listed in the current language
-	/// with the policy's present category selected; after OK pCateGoryID holds the chosen one.
+	/// with the policy's present category selected; after OK pCategoryID holds the chosen one.
 	/// </summary>
 	public partial class frmAssignPolicy : Form
 	{
 		public DataSet pbookSet;
 		public int pPolicyID;
-		public int pCateGoryID;
+		public int pCategoryID;
 
 		public frmAssignPolicy()
 		{
@@ -47,7 +47,7 @@ namespace SupHandBook
 				this.DialogResult = DialogResult.None;
 				return;
 			}
-			pCateGoryID = Convert.ToInt32(cboCategory.SelectedValue);
+			pCategoryID = Convert.ToInt32(cboCategory.SelectedValue);
 		}
 	}
 }

@@ -18,17 +18,17 @@ public partial class frmMain : System.Windows.Forms.Form
 private void createNewPolicy_Click(object sender, EventArgs e)
 {
     //Create a 'Custom' Policy
-    DataTable tblMain = bookSet.Tables["Policies"];
+    DataTable dtPolicies = bookSet.Tables["Policies"];
     DataTable supTable = bookSet.Tables["Sup_Content"];
-    DataTable policyTable = bookSet.Tables["bookPolicies"];
+    DataTable dtBookPolicies = bookSet.Tables["bookPolicies"];
     DataTable CategoryTable = bookSet.Tables["Categories"];
     TreeView _tv = null;
 
-    int newPolicy = 0;
+    int newPolicyID = 0;
     DataRow[] selectResult = null;
     string strName = null;
     int newSupID = 0;
-    TreeNode cateGoryNode = null;
+    TreeNode categoryNode = null;
     TreeNode newNode = null;
     if (pcWizard.SelectedIndex < 1 || pcWizard.SelectedIndex > 2)
     {
@@ -50,14 +50,14 @@ private void createNewPolicy_Click(object sender, EventArgs e)
     }
     if (_tv.SelectedNode.Tag.ToString().Substring(0, 1).Equals("P"))
     {
-        cateGoryNode = _tv.SelectedNode.Parent;
+        categoryNode = _tv.SelectedNode.Parent;
     }
     else
     {
-        cateGoryNode = _tv.SelectedNode;
+        categoryNode = _tv.SelectedNode;
     }
 
-    if (cateGoryNode == null || !cateGoryNode.Tag.ToString().Substring(0, 1).Equals("C"))
+    if (categoryNode == null || !categoryNode.Tag.ToString().Substring(0, 1).Equals("C"))
     {
         MessageBox.Show("Errors encountered while trying to assign a category to the new policy");
         return;
@@ -68,7 +68,7 @@ private void createNewPolicy_Click(object sender, EventArgs e)
     {
         f = new frmInputQuery();
         f.setPrompt("New Policy", "New Policy Name", "");
-        DialogResult query = f.ShowDialog();
+        f.ShowDialog();
         if (f.SNewName!=null && f.SNewName.Length>0)
         {
             strName = f.SNewName;
@@ -89,20 +89,20 @@ private void createNewPolicy_Click(object sender, EventArgs e)
     }
 
     //Get Next policy and support
-    foreach (DataRow rowtemp in tblMain.Rows)
+    foreach (DataRow policyRow in dtPolicies.Rows)
     {
-        if (newPolicy < Convert.ToInt32(rowtemp["PolicyID"]))
-            newPolicy = Convert.ToInt32(rowtemp["PolicyID"]);
+        if (newPolicyID < Convert.ToInt32(policyRow["PolicyID"]))
+            newPolicyID = Convert.ToInt32(policyRow["PolicyID"]);
     }
 
     // Custom policy IDs start above 50000 so they never collide with generated ones;
     // reloadPolicyFromOrig_Click treats any PolicyID over 50000 as custom. With an empty table or
     // a highest ID of 120, the new ID is 50001; with a highest ID of 50007 it is 50008.
-    if (newPolicy < 50000)
+    if (newPolicyID < 50000)
     {
-        newPolicy = 50000;
+        newPolicyID = 50000;
     }
-    newPolicy = newPolicy + 1;
+    newPolicyID = newPolicyID + 1;
 
     foreach (DataRow supRow in supTable.Rows)
     {
@@ -116,12 +116,12 @@ private void createNewPolicy_Click(object sender, EventArgs e)
         newSupID = 50000;
     }
     newSupID = newSupID + 1;
-    DataView v = new DataView(tblMain);
-    // The name check matches the policy names of the current language, only the exact text or its
-    // upper-case form, so "Leave" blocks "Leave" and "LEAVE" but not "leave". Single quotes are
+    DataView v = new DataView(dtPolicies);
+    // The name check matches the policy names of the current language. The filter ignores case (the
+    // DataSet is not CaseSensitive), so "Leave" also blocks "leave" and "LEAVE". Single quotes are
     // doubled so that a name such as O'Neil does not break the filter expression.
     string nameColumn = SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.Spanish ? "ESPolicyName" : "ENPolicyName";
-    v.RowFilter = nameColumn + "='" + strName.ToString().Replace("'", "''") + "' or " + nameColumn + "='" + strName.ToString().ToUpper().Replace("'", "''") + "'";
+    v.RowFilter = nameColumn + "='" + strName.Replace("'", "''") + "' or " + nameColumn + "='" + strName.ToUpper().Replace("'", "''") + "'";
     if (v.Count > 0)
     {
         MessageBox.Show("Policy " + strName + " already exists.");
@@ -129,13 +129,13 @@ private void createNewPolicy_Click(object sender, EventArgs e)
     }
     // BookPolicyID has no 50000 floor; it is simply the highest existing value plus one, or 1 when
     // bookPolicies is empty.
-    int temp = 0;
-    foreach (DataRow rowtemp in policyTable.Rows)
+    int newBookPolicyID = 0;
+    foreach (DataRow bookPolicyRow in dtBookPolicies.Rows)
     {
-        if (temp < Convert.ToInt32(rowtemp["BookPolicyID"]))
-            temp = Convert.ToInt32(rowtemp["BookPolicyID"]);
+        if (newBookPolicyID < Convert.ToInt32(bookPolicyRow["BookPolicyID"]))
+            newBookPolicyID = Convert.ToInt32(bookPolicyRow["BookPolicyID"]);
     }
-    temp = temp + 1;
+    newBookPolicyID = newBookPolicyID + 1;
     this.policyEditDisplay.Text = "";
     this.CommentDisplay.Text = "";
 
@@ -144,11 +144,11 @@ private void createNewPolicy_Click(object sender, EventArgs e)
     // AfterSelect is detached while the node is added and selected, so the handler does not load
     // content for a policy whose rows are not created yet; it is attached again right after.
     treeViewEditPolicies.AfterSelect -= treeViewEditPolicies_AfterSelect;
-    newNode = cateGoryNode.Nodes.Add(strName);
+    newNode = categoryNode.Nodes.Add(strName);
     // The tree tag is "P" followed by the BookPolicyID, for example "P42". Other handlers take
     // character 0 as the node kind and parse the rest as the ID.
     newNode.Tag = "P";
-    newNode.Tag = newNode.Tag + temp.ToString();
+    newNode.Tag = newNode.Tag + newBookPolicyID.ToString();
     newNode.Checked = true;
     _tv.SelectedNode = newNode;
     _tv.TopNode = newNode;
@@ -156,92 +156,89 @@ private void createNewPolicy_Click(object sender, EventArgs e)
 
 
     //Setup bookPolicies Row
-    DataRow selectPolicies;
-    selectPolicies = policyTable.NewRow();
-    selectPolicies["BookPolicyID"] = temp;
-    selectPolicies["BookID"] = 1;
-    selectPolicies["PolicyID"] = newPolicy;
-    selectPolicies["ContentID"] = newSupID;
-    selectPolicies["LastUpdated"] = DateTime.Now;
-    selectPolicies["TemplateChanged"] = true;
-    selectPolicies["Viewed"] = true;
-    selectPolicies["Include"] = true;
-    selectPolicies["Recommended"] = false;
-    selectPolicies["StateSpecific"] = false;
+    DataRow newBookPolicyRow;
+    newBookPolicyRow = dtBookPolicies.NewRow();
+    newBookPolicyRow["BookPolicyID"] = newBookPolicyID;
+    newBookPolicyRow["BookID"] = 1;
+    newBookPolicyRow["PolicyID"] = newPolicyID;
+    newBookPolicyRow["ContentID"] = newSupID;
+    newBookPolicyRow["LastUpdated"] = DateTime.Now;
+    newBookPolicyRow["TemplateChanged"] = true;
+    newBookPolicyRow["Viewed"] = true;
+    newBookPolicyRow["Include"] = true;
+    newBookPolicyRow["Recommended"] = false;
+    newBookPolicyRow["StateSpecific"] = false;
     // PolicySort is the 1-based position of the node among its siblings. A category that already
     // has three policies gives the new one PolicySort 4.
-    selectPolicies["PolicySort"] = newNode.Index + 1;
+    newBookPolicyRow["PolicySort"] = newNode.Index + 1;
     // The parent tag is "C" followed by the CategoryID, so "C50003" yields 50003.
-    selectPolicies["CategoryID"] = Convert.ToInt32(newNode.Parent.Tag.ToString().Substring(1, newNode.Parent.Tag.ToString().Length - 1));
+    newBookPolicyRow["CategoryID"] = Convert.ToInt32(newNode.Parent.Tag.ToString().Substring(1, newNode.Parent.Tag.ToString().Length - 1));
 
     selectResult = CategoryTable.Select("categoryID=" + newNode.Parent.Tag.ToString().Substring(1, newNode.Parent.Tag.ToString().Length - 1));
-    int tempSort;
-    // Select returns an empty array, not null, when nothing matches. Indexing [0] therefore
-    // requires the category row to exist in Categories.
+    // Select returns an empty array, not null, when nothing matches, so the CategorySort is always set.
     if (selectResult != null)
     {
-        tempSort = CategorySort(Convert.ToInt32(selectPolicies["CategoryID"]));
-        selectPolicies["CategorySort"] = tempSort;
+        newBookPolicyRow["CategorySort"] = CategorySort(Convert.ToInt32(newBookPolicyRow["CategoryID"]));
     }
     //Setup Policy Row
-    DataRow selectRow;
-    selectRow = tblMain.NewRow();
-    selectRow["PolicyID"] = newPolicy;
-    selectRow["CategoryID"] = Convert.ToInt32(newNode.Parent.Tag.ToString().Substring(1, newNode.Parent.Tag.ToString().Length - 1));
+    DataRow newPolicyRow;
+    newPolicyRow = dtPolicies.NewRow();
+    newPolicyRow["PolicyID"] = newPolicyID;
+    newPolicyRow["CategoryID"] = Convert.ToInt32(newNode.Parent.Tag.ToString().Substring(1, newNode.Parent.Tag.ToString().Length - 1));
     // Custom policies and categories get SortOrder 2000, which places them after generated ones
     // that use lower sort values.
-    selectRow["SortOrder"] = 2000;
+    newPolicyRow["SortOrder"] = 2000;
     if (SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.English)
     {
-        selectRow["ENPolicyName"] = strName;
+        newPolicyRow["ENPolicyName"] = strName;
         // A fresh row has DBNull in this column, which prints as "". The name is therefore copied
         // into the other language, so both names are filled until one is renamed.
-        if (selectRow["ESPolicyName"] == null || selectRow["ESPolicyName"].ToString().Equals(""))
+        if (newPolicyRow["ESPolicyName"] == null || newPolicyRow["ESPolicyName"].ToString().Equals(""))
         {
-            selectRow["ESPolicyName"] = strName;
+            newPolicyRow["ESPolicyName"] = strName;
         }
     }
     if (SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.Spanish)
     {
-        selectRow["ESPolicyName"] = strName;
-        if (selectRow["ENPolicyName"] == null || selectRow["ENPolicyName"].ToString().Equals(""))
+        newPolicyRow["ESPolicyName"] = strName;
+        if (newPolicyRow["ENPolicyName"] == null || newPolicyRow["ENPolicyName"].ToString().Equals(""))
         {
-            selectRow["ENPolicyName"] = strName;
+            newPolicyRow["ENPolicyName"] = strName;
         }
     }
-    selectRow["LastUpdated"] = DateTime.Now;
+    newPolicyRow["LastUpdated"] = DateTime.Now;
 
-    selectRow["Template"] = false;
-    tblMain.Rows.Add(selectRow);
+    newPolicyRow["Template"] = false;
+    dtPolicies.Rows.Add(newPolicyRow);
     // AcceptChanges marks the new rows as unchanged. Row states therefore cannot be used to detect
     // these edits, and saving must write the whole table.
-    tblMain.AcceptChanges();
+    dtPolicies.AcceptChanges();
     //Setup Sup_Content
 
-    DataRow selectSupRow;
-    selectSupRow = supTable.NewRow();
-    selectSupRow["PolicyID"] = newPolicy;
-    selectSupRow["Sup_ContentID"] = newSupID; ;
+    DataRow newContentRow;
+    newContentRow = supTable.NewRow();
+    newContentRow["PolicyID"] = newPolicyID;
+    newContentRow["Sup_ContentID"] = newSupID; ;
     // The new policy gets a single default content row that applies to every state and industry.
     // "A" and "N" are the flag values used throughout this table.
-    selectSupRow["PolicyDisplay"] = "_Default";
-    selectSupRow["StateID"] = 0;
-    selectSupRow["IndustryID"] = 0;
-    selectSupRow["MinEmpCount"] = 0;
-    selectSupRow["MaxEmpCount"] = 0;
-    selectSupRow["ManualLabor"] = "A";
-    selectSupRow["UnionLabor"] = "A";
-    selectSupRow["PrivateCompany"] = "A";
-    selectSupRow["Telecommute"] = "A";
-    selectSupRow["Recommended"] = "A";
-    selectSupRow["Exclude"] = "N";
-    selectSupRow["Min75"] = 0;
-    selectSupRow["Max75"] = 0;
-    selectSupRow["LastUpdated"] = DateTime.Now;
-    selectSupRow["ManualLabor"] = "A";
-    selectSupRow["UnionLabor"] = "A";
-    selectSupRow["PrivateCompany"] = "A";
-    selectSupRow["Telecommute"] = "A";
+    newContentRow["PolicyDisplay"] = "_Default";
+    newContentRow["StateID"] = 0;
+    newContentRow["IndustryID"] = 0;
+    newContentRow["MinEmpCount"] = 0;
+    newContentRow["MaxEmpCount"] = 0;
+    newContentRow["ManualLabor"] = "A";
+    newContentRow["UnionLabor"] = "A";
+    newContentRow["PrivateCompany"] = "A";
+    newContentRow["Telecommute"] = "A";
+    newContentRow["Recommended"] = "A";
+    newContentRow["Exclude"] = "N";
+    newContentRow["Min75"] = 0;
+    newContentRow["Max75"] = 0;
+    newContentRow["LastUpdated"] = DateTime.Now;
+    newContentRow["ManualLabor"] = "A";
+    newContentRow["UnionLabor"] = "A";
+    newContentRow["PrivateCompany"] = "A";
+    newContentRow["Telecommute"] = "A";
     policyEditDisplay.Text = "";
     string strTemp = null;
     // The editor is cleared and given the policy name as its text, and that document is saved in
@@ -254,36 +251,36 @@ private void createNewPolicy_Click(object sender, EventArgs e)
         // Both the English and the Spanish book text start from the same document. The content row
         // gets the other language here and the current language further down, so both are set
         // before the row is added.
-        selectPolicies["ENPolicy"] = SupHandBook.ShareLib.Util.EncodingtoByte(strTemp);
-        selectPolicies["ESPolicy"] = SupHandBook.ShareLib.Util.EncodingtoByte(strTemp);
-        selectSupRow["ESPolicy"] = SupHandBook.ShareLib.Util.EncodingtoByte(strTemp);
+        newBookPolicyRow["ENPolicy"] = SupHandBook.ShareLib.Util.EncodingtoByte(strTemp);
+        newBookPolicyRow["ESPolicy"] = SupHandBook.ShareLib.Util.EncodingtoByte(strTemp);
+        newContentRow["ESPolicy"] = SupHandBook.ShareLib.Util.EncodingtoByte(strTemp);
     }
     if (SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.Spanish)
     {
-        selectPolicies["ESPolicy"] = SupHandBook.ShareLib.Util.EncodingtoByte(strTemp);
-        selectPolicies["ENPolicy"] = SupHandBook.ShareLib.Util.EncodingtoByte(strTemp);
-        selectSupRow["ENPolicy"] = SupHandBook.ShareLib.Util.EncodingtoByte(strTemp);
+        newBookPolicyRow["ESPolicy"] = SupHandBook.ShareLib.Util.EncodingtoByte(strTemp);
+        newBookPolicyRow["ENPolicy"] = SupHandBook.ShareLib.Util.EncodingtoByte(strTemp);
+        newContentRow["ENPolicy"] = SupHandBook.ShareLib.Util.EncodingtoByte(strTemp);
     }
-    policyTable.Rows.Add(selectPolicies);
-    policyTable.AcceptChanges();
+    dtBookPolicies.Rows.Add(newBookPolicyRow);
+    dtBookPolicies.AcceptChanges();
     if (SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.English)
     {
-        selectSupRow["ENPolicy"] = SupHandBook.ShareLib.Util.EncodingtoByte(strTemp);
+        newContentRow["ENPolicy"] = SupHandBook.ShareLib.Util.EncodingtoByte(strTemp);
     }
     if (SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.Spanish)
     {
-        selectSupRow["ESPolicy"] = SupHandBook.ShareLib.Util.EncodingtoByte(strTemp);
+        newContentRow["ESPolicy"] = SupHandBook.ShareLib.Util.EncodingtoByte(strTemp);
     }
-    supTable.Rows.Add(selectSupRow);
+    supTable.Rows.Add(newContentRow);
     supTable.AcceptChanges();
     // Records the new BookPolicyID, not the PolicyID, as the current policy.
-    app.nCurrentPolicyID = temp;
+    app.nCurrentPolicyID = newBookPolicyID;
 
 }
 private void createCategories_Click(object sender, EventArgs e)
 {
     int iMaxID = 0;
-    string iNewID = "";
+    string strNewName = "";
     DataTable dtCategories = bookSet.Tables["Categories"];
     DataRow[] checkCategories = null;
     if (pcWizard.SelectedIndex < 1 || pcWizard.SelectedIndex > 2)
@@ -301,10 +298,10 @@ private void createCategories_Click(object sender, EventArgs e)
     {
         f = new frmInputQuery();
         f.setPrompt("New Category", "Enter New Name", "");
-        DialogResult query = f.ShowDialog();
+        f.ShowDialog();
         if (f.SNewName != null && f.SNewName.Length > 0)
         {
-            iNewID = f.SNewName;
+            strNewName = f.SNewName;
         }
         else
         {
@@ -321,17 +318,16 @@ private void createCategories_Click(object sender, EventArgs e)
         f.Dispose();
     }
 
-    DataView v = new DataView(dtCategories);
 
     if (SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.English)
     {
-        // Duplicate checks use the same exact-or-uppercase match as policy names, and doubled
+        // Duplicate checks ignore case, as for policy names, and doubled
         // quotes keep the filter valid.
-        checkCategories = dtCategories.Select("ENCategoryName = '" + iNewID.Replace("'", "''") + "'" +
-                        "or ENCategoryName='" + iNewID.ToUpper().Replace("'", "''") + "'");
+        checkCategories = dtCategories.Select("ENCategoryName = '" + strNewName.Replace("'", "''") + "'" +
+                        "or ENCategoryName='" + strNewName.ToUpper().Replace("'", "''") + "'");
         if (checkCategories.Length > 0)
         {
-            MessageBox.Show("Category " + iNewID + "already exists.");
+            MessageBox.Show("Category " + strNewName + "already exists.");
             return;
         }
 
@@ -339,21 +335,21 @@ private void createCategories_Click(object sender, EventArgs e)
     // In Spanish mode the name is checked against the Spanish names in the same way.
     if (SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.Spanish)
     {
-        checkCategories = dtCategories.Select("ESCategoryName = '" + iNewID.Replace("'", "''") + "'" +
-                        "or ESCategoryName='" + iNewID.ToUpper().Replace("'", "''") + "'");
+        checkCategories = dtCategories.Select("ESCategoryName = '" + strNewName.Replace("'", "''") + "'" +
+                        "or ESCategoryName='" + strNewName.ToUpper().Replace("'", "''") + "'");
         if (checkCategories.Length > 0)
         {
-            MessageBox.Show("Category " + iNewID + "already exists.");
+            MessageBox.Show("Category " + strNewName + "already exists.");
             return;
         }
     }
 
 
-    foreach (DataRow temp in dtCategories.Rows)
+    foreach (DataRow categoryRow in dtCategories.Rows)
     {
 
-        if (iMaxID < Convert.ToInt32(temp["CategoryID"]))
-            iMaxID = Convert.ToInt32(temp["CategoryID"]);
+        if (iMaxID < Convert.ToInt32(categoryRow["CategoryID"]))
+            iMaxID = Convert.ToInt32(categoryRow["CategoryID"]);
     }
     // Custom category IDs also begin at 50001. The rename and delete handlers refuse IDs below
     // 5000 as restricted.
@@ -364,32 +360,32 @@ private void createCategories_Click(object sender, EventArgs e)
     iMaxID = iMaxID + 1;
 
 
-    DataRow selectRow;
-    selectRow = dtCategories.NewRow();
-    selectRow.BeginEdit();
-    selectRow["CategoryID"] = iMaxID;
-    selectRow["SortOrder"] = 2000;
+    DataRow newCategoryRow;
+    newCategoryRow = dtCategories.NewRow();
+    newCategoryRow.BeginEdit();
+    newCategoryRow["CategoryID"] = iMaxID;
+    newCategoryRow["SortOrder"] = 2000;
 
     if (SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.English)
     {
-        selectRow["ENCategoryName"] = iNewID;
-        if (selectRow["ESCategoryName"] == null || selectRow["ESCategoryName"].ToString().Equals(""))
+        newCategoryRow["ENCategoryName"] = strNewName;
+        if (newCategoryRow["ESCategoryName"] == null || newCategoryRow["ESCategoryName"].ToString().Equals(""))
         {
-            selectRow["ESCategoryName"] = iNewID;
+            newCategoryRow["ESCategoryName"] = strNewName;
         }
     }
     if (SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.Spanish)
     {
-        selectRow["ESCategoryName"] = iNewID;
-        if (selectRow["ENCategoryName"] == null || selectRow["ENCategoryName"].ToString().Equals(""))
+        newCategoryRow["ESCategoryName"] = strNewName;
+        if (newCategoryRow["ENCategoryName"] == null || newCategoryRow["ENCategoryName"].ToString().Equals(""))
         {
-            selectRow["ENCategoryName"] = iNewID;
+            newCategoryRow["ENCategoryName"] = strNewName;
         }
     }
-    selectRow["LastUpdated"] = DateTime.Now;
-    selectRow["Template"] = 0;
-    selectRow.EndEdit();
-    dtCategories.Rows.Add(selectRow);
+    newCategoryRow["LastUpdated"] = DateTime.Now;
+    newCategoryRow["Template"] = 0;
+    newCategoryRow.EndEdit();
+    dtCategories.Rows.Add(newCategoryRow);
     dtCategories.AcceptChanges();
 
     //1.  Add Treenode
@@ -397,7 +393,7 @@ private void createCategories_Click(object sender, EventArgs e)
 
     // The tag "C" + ID is how other handlers recognise a category node and recover its CategoryID.
     newNode.Tag = "C" + iMaxID.ToString();
-    newNode.Text = iNewID;
+    newNode.Text = strNewName;
     newNode.ImageIndex = 0;
     treeViewEditPolicies.Nodes.Add(newNode);
     //Hide the check box of the category node
@@ -429,11 +425,10 @@ private void renameCategories_Click(object sender, EventArgs e)
 {
     TreeView _tv = null;
     DataTable dtCategories = bookSet.Tables["Categories"];
-    TreeNode cateGoryNode;
-    TreeNode voidNode = null;
+    TreeNode categoryNode;
 
     int iOldCategoryID = 0;
-    string iNewText = null;
+    string strNewName = null;
 
     DataRow[] checkCategories = null;
     if (pcWizard.SelectedIndex < 1 || pcWizard.SelectedIndex > 2)
@@ -449,28 +444,16 @@ private void renameCategories_Click(object sender, EventArgs e)
     _tv = this.treeViewEditPolicies;
     if (_tv.SelectedNode != null && _tv.SelectedNode.Tag.ToString().Substring(0, 1).Equals("P"))
     {
-        cateGoryNode = _tv.SelectedNode.Parent;
-        voidNode = _tv.SelectedNode;
+        categoryNode = _tv.SelectedNode.Parent;
     }
     else
     {
-        cateGoryNode = _tv.SelectedNode;
+        categoryNode = _tv.SelectedNode;
     }
     TreeNode save = _tv.TopNode;
-    int iCategoryID = 0;
-    // The selected policy's own ID is parsed only when a policy node was selected. Otherwise
-    // voidNode is null and the exception is swallowed, leaving 0.
     try
     {
-        iCategoryID = Convert.ToInt32(voidNode.Tag.ToString().Substring(1, voidNode.Tag.ToString().Length - 1));
-    }
-    catch (Exception ex)
-    {
-    }
-
-    try
-    {
-        iOldCategoryID = Convert.ToInt32(cateGoryNode.Tag.ToString().Substring(1, cateGoryNode.Tag.ToString().Length - 1));
+        iOldCategoryID = Convert.ToInt32(categoryNode.Tag.ToString().Substring(1, categoryNode.Tag.ToString().Length - 1));
     }catch(Exception ex)
     {
         iOldCategoryID=0;
@@ -485,7 +468,7 @@ private void renameCategories_Click(object sender, EventArgs e)
     // they always pass this check.
     if (iOldCategoryID < 5000)
     {
-        MessageBox.Show("Category " + cateGoryNode.Text + " is a restricted category and cannot be renamed.");
+        MessageBox.Show("Category " + categoryNode.Text + " is a restricted category and cannot be renamed.");
         return;
     }
 
@@ -493,11 +476,11 @@ private void renameCategories_Click(object sender, EventArgs e)
     try
     {
         f = new frmInputQuery();
-        f.setPrompt("Rename Category", "Enter New Name", cateGoryNode.Text);
-        DialogResult query = f.ShowDialog();
+        f.setPrompt("Rename Category", "Enter New Name", categoryNode.Text);
+        f.ShowDialog();
         if (f.SNewName != null && f.SNewName.Length > 0)
         {
-            iNewText = f.SNewName;
+            strNewName = f.SNewName;
         }
         else
         {
@@ -516,7 +499,7 @@ private void renameCategories_Click(object sender, EventArgs e)
 
     // Only the name for the current language is updated; the other language keeps its earlier
     // name.
-    cateGoryNode.Text = iNewText;
+    categoryNode.Text = strNewName;
     checkCategories = dtCategories.Select("CategoryID =" + iOldCategoryID.ToString());
     if (checkCategories.Length > 0)
     {
@@ -525,11 +508,11 @@ private void renameCategories_Click(object sender, EventArgs e)
         selectRow.BeginEdit();
         if (SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.English)
         {
-            selectRow["ENCategoryName"] = iNewText;
+            selectRow["ENCategoryName"] = strNewName;
         }
         if (SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.Spanish)
         {
-            selectRow["ESCategoryName"] = iNewText;
+            selectRow["ESCategoryName"] = strNewName;
         }
         selectRow.EndEdit();
         dtCategories.AcceptChanges();
@@ -542,10 +525,8 @@ private void renameCategories_Click(object sender, EventArgs e)
 private void reloadPolicyFromOrig_Click(object sender, EventArgs e)
 {
     TreeView _tv = null;
-    DataTable dtPolicies = bookSet.Tables["Policies"];
     DataTable dtSupContent = bookSet.Tables["Sup_Content"];
     DataTable dtBookPolicies = bookSet.Tables["bookPolicies"];
-    DataTable dtCategories = bookSet.Tables["Categories"];
     _tv = this.treeViewEditPolicies;
     if (pcWizard.SelectedIndex < 1 || pcWizard.SelectedIndex > 2)
     {
@@ -570,17 +551,17 @@ private void reloadPolicyFromOrig_Click(object sender, EventArgs e)
 
     // The tag after "P" is the BookPolicyID. It is used to find the bookPolicies row, which
     // supplies the PolicyID and ContentID.
-    string iBookPolicyID = _tv.SelectedNode.Tag.ToString().Substring(1, _tv.SelectedNode.Tag.ToString().Length - 1);
+    string strBookPolicyID = _tv.SelectedNode.Tag.ToString().Substring(1, _tv.SelectedNode.Tag.ToString().Length - 1);
 
-    DataRow[] tempResult = dtBookPolicies.Select("BookPolicyID=" + iBookPolicyID);
-    string iPolicyID = "0";
-    if (tempResult.Length > 0)
+    DataRow[] bookPolicyRows = dtBookPolicies.Select("BookPolicyID=" + strBookPolicyID);
+    string strPolicyID = "0";
+    if (bookPolicyRows.Length > 0)
     {
-        iPolicyID = tempResult[0]["PolicyID"].ToString();
+        strPolicyID = bookPolicyRows[0]["PolicyID"].ToString();
     }
     // Only generated policies, with a PolicyID of 50000 or less, have original text in Sup_Content
     // worth restoring.
-    if (Convert.ToInt32(iPolicyID) > 50000)
+    if (Convert.ToInt32(strPolicyID) > 50000)
     {
         MessageBox.Show("This option is only valid with generated policies, the selected policy is a custom policy.");
         return;
@@ -593,12 +574,12 @@ private void reloadPolicyFromOrig_Click(object sender, EventArgs e)
         return;
     }
     DataRow selectSupContent = null;
-    DataRow bookPolicies = null;
+    DataRow bookPolicyRow = null;
     DataRow[] selectResult = null;
-    if (tempResult.Length > 0)
+    if (bookPolicyRows.Length > 0)
     {
-        bookPolicies = tempResult[0];
-        selectResult = dtSupContent.Select("Sup_ContentID=" + bookPolicies["ContentID"].ToString());
+        bookPolicyRow = bookPolicyRows[0];
+        selectResult = dtSupContent.Select("Sup_ContentID=" + bookPolicyRow["ContentID"].ToString());
         if (selectResult.Length == 0)
         {
             MessageBox.Show("Unable to locate original policy content.");
@@ -611,25 +592,25 @@ private void reloadPolicyFromOrig_Click(object sender, EventArgs e)
         {
             // Only the current language's book text is overwritten from the original content; the
             // other language keeps its edits.
-            bookPolicies["ENPolicy"] = (byte[])selectSupContent["ENPolicy"];
-            if (bookPolicies["ENPolicy"].ToString().Length > 0)
+            bookPolicyRow["ENPolicy"] = (byte[])selectSupContent["ENPolicy"];
+            if (bookPolicyRow["ENPolicy"].ToString().Length > 0)
             {
-                policyEditDisplay.Load(SupHandBook.ShareLib.Util.EncodingtoString((byte[])bookPolicies["ENPolicy"]), StringStreamType.XMLFormat);
+                policyEditDisplay.Load(SupHandBook.ShareLib.Util.EncodingtoString((byte[])bookPolicyRow["ENPolicy"]), StringStreamType.XMLFormat);
             }
         }
         if (SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.Spanish)
         {
-            bookPolicies["ESPolicy"] = (byte[])selectSupContent["ESPolicy"];
-            if (bookPolicies["ESPolicy"].ToString().Length > 0)
+            bookPolicyRow["ESPolicy"] = (byte[])selectSupContent["ESPolicy"];
+            if (bookPolicyRow["ESPolicy"].ToString().Length > 0)
             {
-                policyEditDisplay.Load(SupHandBook.ShareLib.Util.EncodingtoString((byte[])bookPolicies["ESPolicy"]), StringStreamType.XMLFormat);
+                policyEditDisplay.Load(SupHandBook.ShareLib.Util.EncodingtoString((byte[])bookPolicyRow["ESPolicy"]), StringStreamType.XMLFormat);
             }
         }
         // The notes are reloaded into the comment editor as they are, not reset. An empty Notes
         // array leaves the editor's current text.
-        if (((Byte[])(bookPolicies["Notes"])).Length > 0)
+        if (((Byte[])(bookPolicyRow["Notes"])).Length > 0)
         {
-            CommentDisplay.Load(SupHandBook.ShareLib.Util.EncodingtoString((byte[])bookPolicies["Notes"]), StringStreamType.XMLFormat);
+            CommentDisplay.Load(SupHandBook.ShareLib.Util.EncodingtoString((byte[])bookPolicyRow["Notes"]), StringStreamType.XMLFormat);
         }
 
 
@@ -642,12 +623,10 @@ private void reloadPolicyFromOrig_Click(object sender, EventArgs e)
 }
 private void renamePolicy_Click(object sender, EventArgs e)
 {
-    string iNewText = null;
+    string strNewName = null;
     TreeView _tv = null;
     DataTable dtPolicies = bookSet.Tables["Policies"];
-    DataTable dtSupContent = bookSet.Tables["Sup_Content"];
     DataTable dtBookPolicies = bookSet.Tables["bookPolicies"];
-    DataTable dtCategories = bookSet.Tables["Categories"];
     int iOriginalPolicyID = 0;
     TreeNode save;
     DataRow[] selectResult = null;
@@ -670,16 +649,15 @@ private void renamePolicy_Click(object sender, EventArgs e)
     save = _tv.TopNode;
     string bookPolicyID = selectedNode.Tag.ToString().Substring(1, selectedNode.Tag.ToString().Length - 1);
     selectResult = dtBookPolicies.Select("BookPolicyID=" + bookPolicyID);
-    DataRow tempRow;
+    DataRow bookPolicyRow;
     if (selectResult.Length > 0)
     {
-        tempRow = selectResult[0];
-        iOriginalPolicyID = Convert.ToInt32(tempRow["PolicyID"]);
+        bookPolicyRow = selectResult[0];
+        iOriginalPolicyID = Convert.ToInt32(bookPolicyRow["PolicyID"]);
         // BeginEdit, EndEdit and AcceptChanges here make no change to the row; the lookup only
         // supplies the PolicyID.
-        int iBookID = Convert.ToInt32(tempRow["BookPolicyID"]);
-        tempRow.BeginEdit();
-        tempRow.EndEdit();
+        bookPolicyRow.BeginEdit();
+        bookPolicyRow.EndEdit();
         dtBookPolicies.AcceptChanges();
     }
     // A missing bookPolicies row leaves the ID at 0, which is then refused as restricted.
@@ -694,10 +672,10 @@ private void renamePolicy_Click(object sender, EventArgs e)
     {
         f = new frmInputQuery();
         f.setPrompt("Rename Policy", "Enter New Name", selectedNode.Text);
-        DialogResult query = f.ShowDialog();
+        f.ShowDialog();
         if (f.SNewName != null && f.SNewName.Length > 0)
         {
-            iNewText = f.SNewName;
+            strNewName = f.SNewName;
         }
         else
         {
@@ -714,7 +692,7 @@ private void renamePolicy_Click(object sender, EventArgs e)
         f.Dispose();
     }
 
-    selectedNode.Text = iNewText;
+    selectedNode.Text = strNewName;
     // The rename goes to the shared Policies row, keyed by PolicyID, in the current language only,
     // so every book row that points at it shows the new name.
     selectResult = dtPolicies.Select("PolicyID=" + iOriginalPolicyID.ToString());
@@ -724,11 +702,11 @@ private void renamePolicy_Click(object sender, EventArgs e)
         selectPolicyRow.BeginEdit();
         if (SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.English)
         {
-            selectPolicyRow["ENPolicyName"] = iNewText;
+            selectPolicyRow["ENPolicyName"] = strNewName;
         }
         if (SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.Spanish)
         {
-            selectPolicyRow["ESPolicyName"] = iNewText;
+            selectPolicyRow["ESPolicyName"] = strNewName;
         }
         selectPolicyRow.EndEdit();
         dtPolicies.AcceptChanges();
@@ -741,7 +719,7 @@ private void deleteCategories_Click(object sender, EventArgs e)
     DataTable dtCategories = bookSet.Tables["Categories"];
     DataTable dtPolicies = bookSet.Tables["Policies"];
     DataRow[] selectResult = null;
-    int iOriginalPolicyID = 0;
+    int iCategoryID = 0;
     if (pcWizard.SelectedIndex < 1 || pcWizard.SelectedIndex > 2)
     {
 
@@ -763,44 +741,44 @@ private void deleteCategories_Click(object sender, EventArgs e)
         }
         try
         {
-            iOriginalPolicyID = Convert.ToInt32(_tv.SelectedNode.Tag.ToString().Substring(1, _tv.SelectedNode.Tag.ToString().Length - 1));
+            iCategoryID = Convert.ToInt32(_tv.SelectedNode.Tag.ToString().Substring(1, _tv.SelectedNode.Tag.ToString().Length - 1));
         }
         catch (Exception ex)
         {
-            iOriginalPolicyID = 0;
+            iCategoryID = 0;
         }
-        if (iOriginalPolicyID == 0)
+        if (iCategoryID == 0)
         {
             MessageBox.Show("Unable to extract Category ID from Treeview.");
             return;
         }
-        if (iOriginalPolicyID < 5000)
+        if (iCategoryID < 5000)
         {
             MessageBox.Show("Category " + _tv.SelectedNode.Text + " is a restricted category and can not be deleted.");
             return;
         }
         // Only the first matching policy is named in the message, even if several still use the
         // category.
-        selectResult = dtPolicies.Select("CategoryID=" + iOriginalPolicyID.ToString());
+        selectResult = dtPolicies.Select("CategoryID=" + iCategoryID.ToString());
         if (selectResult.Length > 0)
         {
-            DataRow deletePolicyRow = selectResult[0];
+            DataRow policyRow = selectResult[0];
             string strMsg = null;
             if (SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.English)
             {
 
                 // The doubled quote stays in the text as shown, because this string is not a
                 // filter expression.
-                strMsg = "Policy " + deletePolicyRow["ENPolicyName"].ToString() + " has " + _tv.SelectedNode.Text +
-                    " assigned as it''s default Category.  Policy " + deletePolicyRow["ENPolicyName"].ToString() +
+                strMsg = "Policy " + policyRow["ENPolicyName"].ToString() + " has " + _tv.SelectedNode.Text +
+                    " assigned as it''s default Category.  Policy " + policyRow["ENPolicyName"].ToString() +
                                     " must be assigned to a different category before deleting " + _tv.SelectedNode.Text + ".";
 
             }
             if (SupHandBook.ShareLib.Language.type == SupHandBook.ShareLib.Language.language.Spanish)
             {
 
-                strMsg = "Policy " + deletePolicyRow["ESPolicyName"].ToString() + " has " + _tv.SelectedNode.Text +
-                    " assigned as it''s default Category.  Policy " + deletePolicyRow["ESPolicyName"].ToString() +
+                strMsg = "Policy " + policyRow["ESPolicyName"].ToString() + " has " + _tv.SelectedNode.Text +
+                    " assigned as it''s default Category.  Policy " + policyRow["ESPolicyName"].ToString() +
                 " must be assigned to a different category before deleting " + _tv.SelectedNode.Text + ".";
 
             }
@@ -808,13 +786,13 @@ private void deleteCategories_Click(object sender, EventArgs e)
             MessageBox.Show(strMsg);
             return;
         }
-        selectResult = dtCategories.Select("CategoryID=" + iOriginalPolicyID.ToString());
+        selectResult = dtCategories.Select("CategoryID=" + iCategoryID.ToString());
         if (selectResult.Length > 0)
         {
-            DataRow cateGoryRow = selectResult[0];
+            DataRow categoryRow = selectResult[0];
             // Deleting and then accepting removes the row from the table at once, so no
             // deleted-state row is left for saving to find.
-            cateGoryRow.Delete();
+            categoryRow.Delete();
             dtCategories.AcceptChanges();
         }
 
@@ -832,9 +810,7 @@ private void deletePolicy_Click(object sender, EventArgs e)
 {
     TreeView _tv = null;
     DataTable dtPolicies = bookSet.Tables["Policies"];
-    DataTable dtSupContent = bookSet.Tables["Sup_Content"];
     DataTable dtBookPolicies = bookSet.Tables["bookPolicies"];
-    DataTable dtCategories = bookSet.Tables["Categories"];
     DataRow[] selectResult = null;
     int iOriginalPolicyID = 0;
     if (pcWizard.SelectedIndex < 1 || pcWizard.SelectedIndex > 2)
@@ -883,8 +859,8 @@ private void deletePolicy_Click(object sender, EventArgs e)
     selectResult = dtBookPolicies.Select("PolicyID=" + iOriginalPolicyID.ToString());
     if (selectResult.Length > 0)
     {
-        DataRow tempRow = selectResult[0];
-        tempRow.Delete();
+        DataRow bookPolicyRow = selectResult[0];
+        bookPolicyRow.Delete();
         dtBookPolicies.AcceptChanges();
 
     }
@@ -896,11 +872,7 @@ private void deletePolicy_Click(object sender, EventArgs e)
 private void assignCategoriestoPolicy_Click(object sender, EventArgs e)
 {
     TreeView _tv = null;
-    DataTable dtPolicies = bookSet.Tables["Policies"];
-    DataTable dtSupContent = bookSet.Tables["Sup_Content"];
-    DataTable dtBookPolicies = bookSet.Tables["bookPolicies"];
-    DataTable dtCategories = bookSet.Tables["Categories"];
-    DataRow[] tempResult = null;
+    DataRow[] bookPolicyRows = null;
     if (pcWizard.SelectedIndex < 1 || pcWizard.SelectedIndex > 2)
     {
 
@@ -920,12 +892,12 @@ private void assignCategoriestoPolicy_Click(object sender, EventArgs e)
     int iBookPolicyID = Convert.ToInt32(_tv.SelectedNode.Tag.ToString().Substring(1, _tv.SelectedNode.Tag.ToString().Length - 1));
     // This lookup uses "BookPolicies" while the other handlers use "bookPolicies". DataSet table
     // lookup ignores case when there is only one such name.
-    tempResult = bookSet.Tables["BookPolicies"].Select("BookPolicyID=" + iBookPolicyID);
+    bookPolicyRows = bookSet.Tables["BookPolicies"].Select("BookPolicyID=" + iBookPolicyID);
 
     Int32 iOriginalPolicyID = 0;
-    if (tempResult.Length > 0)
+    if (bookPolicyRows.Length > 0)
     {
-        iOriginalPolicyID = (int)tempResult[0]["PolicyID"];
+        iOriginalPolicyID = (int)bookPolicyRows[0]["PolicyID"];
     }
     if (iOriginalPolicyID < 5000)
     {
@@ -940,17 +912,17 @@ private void assignCategoriestoPolicy_Click(object sender, EventArgs e)
         f.pPolicyID = iOriginalPolicyID;
         if (f.ShowDialog(this) == DialogResult.OK)
         {
-            int iCateGoryID = f.pCateGoryID;
-            DataRow[] tablePolicy = bookSet.Tables["Policies"].Select("PolicyID = " + iOriginalPolicyID);
-            if (tablePolicy.Length > 0)
+            int iCategoryID = f.pCategoryID;
+            DataRow[] policyRows = bookSet.Tables["Policies"].Select("PolicyID = " + iOriginalPolicyID);
+            if (policyRows.Length > 0)
             {
-                tablePolicy[0].BeginEdit();
+                policyRows[0].BeginEdit();
                 // The policy's default category is changed, and so are the CategoryID and
                 // CategorySort of its book policy, which the tree and the manual are built from.
-                tablePolicy[0]["CateGoryID"] = iCateGoryID;
-                tablePolicy[0].EndEdit();
-                tempResult[0]["CategorySort"] = CategorySort(iCateGoryID);
-                tempResult[0]["CategoryID"] = iCateGoryID;
+                policyRows[0]["CateGoryID"] = iCategoryID;
+                policyRows[0].EndEdit();
+                bookPolicyRows[0]["CategorySort"] = CategorySort(iCategoryID);
+                bookPolicyRows[0]["CategoryID"] = iCategoryID;
                 bookSet.AcceptChanges();
                 app.fillTreeViewStep3(_tv, app.checkFlag, bookSet, _tv.SelectedNode);
             }
@@ -1029,8 +1001,7 @@ private void saveToolStripMenuItem_Click(object sender, EventArgs e)
 {
     // When checkForSave is true the book is saved through Save As first; otherwise it is written
     // straight to the current file.
-    bool value = this.checkForSave();
-    if (value == true)
+    if (this.checkForSave())
     {
         if (this.saveAs() == true)
         {

@@ -42,7 +42,7 @@ namespace SupHandBook
 		{
 			if ((args != null) && (args.Length > 0))
 			{
-				this.filePath = args[0].ToString();
+				this.filePath = args[0];
 			}
 
 			//
@@ -108,16 +108,14 @@ namespace SupHandBook
 		public bool importHandbook()
 		{
 			int srcPolicyID = 0;
-			int srcContentID = 0;
+			int bookContentID = 0;
 			int policyContentID;
 
 			Import hbImport = new Import();
 
-			String strENPolicy = null, strParam = null, strReplace = null, strExisting;
+			String strPolicy = null, strParam = null, strReplace = null, strExisting;
 
 			DataRow[] drsc;
-
-			DataSet src = new DataSet();
 
 			OpenFileDialog openDlg = new OpenFileDialog();
 			openDlg.InitialDirectory = Util.GetHandbookFilePath();
@@ -199,20 +197,20 @@ namespace SupHandBook
 				frmprogress.initializeProgress(bookSet.Tables["bookPolicies"].Rows.Count, "importing  " + bookSet.Tables["Book"].Rows[0]["BookName"].ToString(), "");
 				frmprogress.Show();
 
-				int x = 0;
+				int nProgress = 0;
 
-				DataTable Ps = hbImport.Tables["bookPolicies"];
+				DataTable importPolicies = hbImport.Tables["bookPolicies"];
 				// for each policies in the book
-				foreach (DataRow dr2 in bookSet.Tables["bookPolicies"].Rows)
+				foreach (DataRow bookPolicyRow in bookSet.Tables["bookPolicies"].Rows)
 				{
-					x++;
-					frmprogress.setProgress(x);
+					nProgress++;
+					frmprogress.setProgress(nProgress);
 
 					// find content ID associated with policy
-					srcContentID = Convert.ToInt32(dr2["ContentID"]);
+					bookContentID = Convert.ToInt32(bookPolicyRow["ContentID"]);
 					// The Sup_content lookup only checks that the content ID exists in this book.
 					// Its row yields the same ID back.
-					drsc = bookSet.Tables["Sup_content"].Select("Sup_ContentID=" + srcContentID);
+					drsc = bookSet.Tables["Sup_content"].Select("Sup_ContentID=" + bookContentID);
 					if ((drsc != null) && (drsc.Length >0))
 					{
 						// now match policy in original book to imported book
@@ -222,20 +220,20 @@ namespace SupHandBook
 						bool bFound = false;
 						// A match by ContentID counts only when exactly one source policy has that
 						// ID. Zero or several matches fall back to the PolicyID lookup.
-						drsc = Ps.Select("ContentID=" + policyContentID);
-						DataRow dr1 = null;
+						drsc = importPolicies.Select("ContentID=" + policyContentID);
+						DataRow importPolicyRow = null;
 						if ((drsc != null) && (drsc.Length == 1))
 						{
-							dr1 = drsc[0];
+							importPolicyRow = drsc[0];
 							bFound = true;
 						}
 						// if not found, use policyID
 						else if (hbImport.getPolicyID(policyContentID.ToString(), ref srcPolicyID))
 						{
-							drsc = Ps.Select("PolicyID=" + srcPolicyID);
+							drsc = importPolicies.Select("PolicyID=" + srcPolicyID);
 							if ((drsc != null) && (drsc.Length == 1))
 							{
-								dr1 = drsc[0];
+								importPolicyRow = drsc[0];
 								bFound = true;
 
 							}
@@ -244,10 +242,10 @@ namespace SupHandBook
 						if (bFound)
 						{
 							// if this policy in the original match manual was included
-							if ((dr1["Include"] != System.DBNull.Value) && (Convert.ToBoolean(dr1["Include"])))
+							if ((importPolicyRow["Include"] != System.DBNull.Value) && (Convert.ToBoolean(importPolicyRow["Include"])))
 							{
 								// for each params of this match policy
-								string matchBookPolicyID = dr1["BookPolicyID"].ToString();
+								string matchBookPolicyID = importPolicyRow["BookPolicyID"].ToString();
 
 								drsc = hbImport.Tables["Parameters"].Select("bookPolicyID=" + matchBookPolicyID);
 
@@ -255,20 +253,20 @@ namespace SupHandBook
 								//Decided to go with Sups policy rather than try to synch with content id's
 								if (Language.type == Language.language.English)
 								{
-									strENPolicy = Util.EncodingtoString((byte[])dr1["ENPolicy"]); // just take policy rtcontents
+									strPolicy = Util.EncodingtoString((byte[])importPolicyRow["ENPolicy"]); // just take policy rtcontents
 								}
 								else
 								{
-									strENPolicy = Util.EncodingtoString((byte[])dr1["ESPolicy"]); // just take policy rtcontents
+									strPolicy = Util.EncodingtoString((byte[])importPolicyRow["ESPolicy"]); // just take policy rtcontents
 								}
 
 								richEditScratch3.Text = "";
 								//Get the policy into the text box
-								richEditScratch3.Load(strENPolicy, TXTextControl.StringStreamType.RichTextFormat);
+								richEditScratch3.Load(strPolicy, TXTextControl.StringStreamType.RichTextFormat);
 
-								foreach (DataRow dr3 in drsc)
+								foreach (DataRow parameterRow in drsc)
 								{
-									if (hbImport.getParamValue(dr3["parameterID"].ToString(), ref strParam, ref strReplace))
+									if (hbImport.getParamValue(parameterRow["parameterID"].ToString(), ref strParam, ref strReplace))
 									{
 										richEditScratch2.Text = "";
 										//Sups sometimes have extra returns
@@ -279,7 +277,7 @@ namespace SupHandBook
 
 										int nFindPos = 0;
 										//some policies redefine same param like "{definedterm | includes | type }".
-										strExisting = strParam.Substring(0, Math.Min(strParam.Length, 99)); //get the first part at most 99 char of the policy for doing scanning
+										strExisting = strParam.Substring(0, Math.Min(strParam.Length, 99)); //get the first part, at most 99 chars, of the insert name for doing scanning
 										while (richEditScratch3.Find(strExisting, nFindPos, TXTextControl.FindOptions.MatchCase) >= 0)
 										{
 											int nPos = richEditScratch3.Find(strParam, nFindPos, TXTextControl.FindOptions.MatchCase);
@@ -304,7 +302,7 @@ namespace SupHandBook
 							}
 
 							// put policy back in target handbook
-							dr2.BeginEdit();
+							bookPolicyRow.BeginEdit();
 							// The scratch control's current contents, the matched policy with its
 							// inserts filled in, are saved into the employee-policy column for the
 							// current language.
@@ -312,14 +310,14 @@ namespace SupHandBook
 							richEditScratch3.Save(out strEmp, TXTextControl.StringStreamType.RichTextFormat);
 							if (Language.type == Language.language.English)
 							{
-								dr2["ENEMPPolicy"] = Util.EncodingtoByte(strEmp);
+								bookPolicyRow["ENEMPPolicy"] = Util.EncodingtoByte(strEmp);
 							}
 							else
 							{
-								dr2["ESEMPPolicy"] = Util.EncodingtoByte(strEmp);
+								bookPolicyRow["ESEMPPolicy"] = Util.EncodingtoByte(strEmp);
 							}
 
-							dr2.EndEdit();
+							bookPolicyRow.EndEdit();
 							// Accepting after each row keeps the imported text from showing as a
 							// pending change.
 							bookSet.Tables["bookPolicies"].AcceptChanges();
@@ -732,8 +730,7 @@ namespace SupHandBook
 					break;
 				}
 			}
-			String sTempname = fileName.Substring(nLen + 1, fileName.Length - nLen - 5);
-			return sTempname;
+			return fileName.Substring(nLen + 1, fileName.Length - nLen - 5);
 		}
 
 		private void ShowStep()
