@@ -21,16 +21,14 @@ namespace SupHandBook
 	public partial class frmMain : Form
 	{
 
-        private void GetCurrentParameterValue(TreeNode CurrentNode)
+        private void GetCurrentParameterValue(TreeNode treeValueNode)
         {
-            string strStr = "";
+            string strParamName = "";
             int nStart = 0;
-            TreeNode treeValueNode = null;
-            if (CurrentNode == null)
+            if (treeValueNode == null)
             {
                 return;
             }
-            treeValueNode = CurrentNode;
             // The parent of a value node is its policy node, and both node names carry a
             // two-letter prefix followed by a numeric ID. Substring(2) strips the prefix so the ID
             // can go straight into the Select filter.
@@ -48,7 +46,7 @@ namespace SupHandBook
                 System.Windows.Forms.MessageBox.Show("Errors finding Parameter record for" + treeValueNode.Text, ConstantValue.C_AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            DataRow[] rv = bookSet.Tables["ParamValue"].Select("ParamValueID = " + treeValueNode.Name.Substring(2).ToString());
+            DataRow[] rv = bookSet.Tables["ParamValue"].Select("ParamValueID = " + treeValueNode.Name.Substring(2));
             if (rv.Length == 0)
             {
                 System.Windows.Forms.MessageBox.Show("Errors finding Parameter record for" + treeValueNode.Text, ConstantValue.C_AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -72,18 +70,17 @@ namespace SupHandBook
                 this.txPolicyControlParameterValue.SelectAll();
             }
 
-            strStr = rv[0]["ParamName"].ToString();
-            if (strStr.Length > 97)
+            strParamName = rv[0]["ParamName"].ToString();
+            if (strParamName.Length > 97)
             {
-                strStr = strStr.Substring(0, 97);
+                strParamName = strParamName.Substring(0, 97);
             }
             // The search is case-sensitive and starts from the top, so it highlights the first
             // occurrence of this parameter in the policy preview.
-            nStart = this.txPolicyControlParameterPolicy.Find(strStr, 0, FindOptions.MatchCase);
+            nStart = this.txPolicyControlParameterPolicy.Find(strParamName, 0, FindOptions.MatchCase);
             if (nStart > -1)
             {
-                this.txPolicyControlParameterPolicy.Select(nStart, strStr.Length);
-                int myTop = this.txPolicyControlParameterPolicy.Location.Y - 1;
+                this.txPolicyControlParameterPolicy.Select(nStart, strParamName.Length);
                 this.txPolicyControlParameterPolicy.Refresh();
             }
             if (treeValueNode!=null)
@@ -94,8 +91,8 @@ namespace SupHandBook
                 TreeViewParameters.SelectedNode = treeValueNode;
                 this.TreeViewParameters.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.TreeViewParameters_AfterSelect);
 
-                // For a value node, the grandparent is scrolled to the top so the surrounding book
-                // or TOC heading stays visible. Any other node is put at the top itself.
+                // For a value node, the grandparent is scrolled to the top so the surrounding category
+                // heading stays visible. Any other node is put at the top itself.
                 if (treeValueNode.Name.Substring(0, 2) == "PP")
                     TreeViewParameters.TopNode = treeValueNode.Parent.Parent;
                 else
@@ -109,7 +106,7 @@ namespace SupHandBook
 
         /// <summary>
         /// Walks the whole tree recursively and colours each value node green when its ParamValue
-        /// row has ValidValue true. A null or false ValidValue gives red. Book and TOC nodes are
+        /// row has ValidValue true. A null or false ValidValue gives red. Category and policy nodes are
         /// reset to green first, so a later pass can turn them red.
         /// </summary>
         private void ScanNodesColorByValidValue(TreeNodeCollection ANodes)
@@ -119,7 +116,7 @@ namespace SupHandBook
             {
                 if (TreeNodeCurrent.Name.Substring(0, 2) == "PP") //i.e. a value node
                 {
-                    DataRow[] rv = bookSet.Tables["ParamValue"].Select("ParamValueID = " + TreeNodeCurrent.Name.Substring(2).ToString());
+                    DataRow[] rv = bookSet.Tables["ParamValue"].Select("ParamValueID = " + TreeNodeCurrent.Name.Substring(2));
                     // A value node with no ParamValue row keeps whatever icon it already had.
                     if (rv.Length > 0)
                     {
@@ -133,7 +130,7 @@ namespace SupHandBook
                     }
                 }
                 else
-                {//this is either Book or TOC level
+                {//this is either category or policy level
                     TreeNodeCurrent.ImageIndex = (int)TreeImages.imgOpenGreen;
                     TreeNodeCurrent.SelectedImageIndex = TreeNodeCurrent.ImageIndex;
                 }
@@ -225,15 +222,15 @@ namespace SupHandBook
             strPrePopText = strPrePopText.Replace("****>", "");
 
             TreeNode treeValueNode = null;
-            string strStr = "";
+            string strValueRtf = "";
 
             treeValueNode = TreeViewParameters.SelectedNode;
             if (treeValueNode != null)
             {
-                DataRow[] rvsave = bookSet.Tables["ParamValue"].Select("ParamValueID = " + treeValueNode.Name.Substring(2).ToString());
+                DataRow[] rvsave = bookSet.Tables["ParamValue"].Select("ParamValueID = " + treeValueNode.Name.Substring(2));
                 // The editor contents are captured as RTF once, here. Every branch below stores
                 // this same string.
-                txPolicyControlParameterValue.Save(out strStr, StringStreamType.RichTextFormat);
+                txPolicyControlParameterValue.Save(out strValueRtf, StringStreamType.RichTextFormat);
 
                 // An empty value, or one left equal to the prompt, counts as not entered.
                 // ValidValue is not set in this branch. The stored value only takes the other
@@ -255,7 +252,7 @@ namespace SupHandBook
                         // A null, empty, or still-prompt Spanish value means there is nothing
                         // worth copying, so the current editor RTF is kept for English.
                         if (rvsave[0]["ESParamValue"] == System.DBNull.Value || ((byte[])rvsave[0]["ESParamValue"]).Length == 0 || tcLoad.Text.Trim() == strPrePopText)
-                            rvsave[0]["ENParamValue"] = Util.EncodingtoByte(strStr);
+                            rvsave[0]["ENParamValue"] = Util.EncodingtoByte(strValueRtf);
                         else
                             rvsave[0]["ENParamValue"] = rvsave[0]["ESParamValue"];
                         tcLoad.Dispose();
@@ -270,7 +267,7 @@ namespace SupHandBook
                                 tcLoad.Load(Util.EncodingtoString((byte[])rvsave[0]["ENParamValue"]), StringStreamType.RichTextFormat);
                         }
                         if (rvsave[0]["ENParamValue"] == System.DBNull.Value || ((byte[])rvsave[0]["ENParamValue"]).Length == 0 || tcLoad.Text.Trim() == strPrePopText)
-                            rvsave[0]["ESParamValue"] = Util.EncodingtoByte(strStr);
+                            rvsave[0]["ESParamValue"] = Util.EncodingtoByte(strValueRtf);
                         else
                             rvsave[0]["ESParamValue"] = rvsave[0]["ENParamValue"];
                         tcLoad.Dispose();
@@ -286,7 +283,7 @@ namespace SupHandBook
                 // never shows a bare prompt in either language.
                 if (Language.type == Language.language.English)
                 {
-                    rvsave[0]["ENParamValue"] = Util.EncodingtoByte(strStr);
+                    rvsave[0]["ENParamValue"] = Util.EncodingtoByte(strValueRtf);
                     TextControl tcLoad = new TextControl();
                     tcLoad.CreateControl();
                     if (rvsave[0]["ESParamValue"] != System.DBNull.Value)
@@ -295,12 +292,12 @@ namespace SupHandBook
                             tcLoad.Load(Util.EncodingtoString((byte[])rvsave[0]["ESParamValue"]), StringStreamType.RichTextFormat);
                     }
                     if (rvsave[0]["ESParamValue"] == System.DBNull.Value || ((byte[])rvsave[0]["ESParamValue"]).Length == 0 || tcLoad.Text.Trim() == strPrePopText)
-                        rvsave[0]["ESParamValue"] = Util.EncodingtoByte(strStr);
+                        rvsave[0]["ESParamValue"] = Util.EncodingtoByte(strValueRtf);
                     tcLoad.Dispose();
                 }
                 else
                 {
-                    rvsave[0]["ESParamValue"] = Util.EncodingtoByte(strStr);
+                    rvsave[0]["ESParamValue"] = Util.EncodingtoByte(strValueRtf);
                     TextControl tcLoad = new TextControl();
                     tcLoad.CreateControl();
                     if (rvsave[0]["ENParamValue"] != System.DBNull.Value)
@@ -309,7 +306,7 @@ namespace SupHandBook
                             tcLoad.Load(Util.EncodingtoString((byte[])rvsave[0]["ENParamValue"]), StringStreamType.RichTextFormat);
                     }
                     if (rvsave[0]["ENParamValue"] == System.DBNull.Value || ((byte[])rvsave[0]["ENParamValue"]).Length == 0 || tcLoad.Text.Trim() == strPrePopText)
-                        rvsave[0]["ENParamValue"] = Util.EncodingtoByte(strStr);
+                        rvsave[0]["ENParamValue"] = Util.EncodingtoByte(strValueRtf);
                     tcLoad.Dispose();
                 }
 
@@ -332,31 +329,31 @@ namespace SupHandBook
         private void btnParamPrevious_Click(object sender, System.EventArgs e)
         {
             TreeNode tnCurrentNode = null;
-            TreeNode bookNode = null;
-            TreeNode tocNode = null;
+            TreeNode categoryNode = null;
+            TreeNode policyNode = null;
 
-            // SelectedNode is assumed to be a value node, with a TOC parent and a book
+            // SelectedNode is assumed to be a value node, with a policy parent and a category
             // grandparent. Selecting a node from code fires AfterSelect, which refreshes the
             // editor.
             tnCurrentNode = TreeViewParameters.SelectedNode.PrevNode;
             if (tnCurrentNode == null)
             {
-                // At the first value of a TOC, the previous TOC's last value is the step back.
-                tocNode = TreeViewParameters.SelectedNode.Parent.PrevNode;
-                if (tocNode != null)
+                // At the first value of a policy, the previous policy's last value is the step back.
+                policyNode = TreeViewParameters.SelectedNode.Parent.PrevNode;
+                if (policyNode != null)
                 {
-                    tnCurrentNode = tocNode.LastNode;
+                    tnCurrentNode = policyNode.LastNode;
                 }
             }
             if (tnCurrentNode == null)
             {
-                // At the first TOC of a book, the step back is the last value of the previous
-                // book's last TOC. That TOC is assumed to have at least one value node.
-                bookNode = TreeViewParameters.SelectedNode.Parent.Parent.PrevNode;
-                if (bookNode != null)
+                // At the first policy of a category, the step back is the last value of the previous
+                // category's last policy. That policy is assumed to have at least one value node.
+                categoryNode = TreeViewParameters.SelectedNode.Parent.Parent.PrevNode;
+                if (categoryNode != null)
                 {
-                    tocNode = bookNode.LastNode;
-                    tnCurrentNode = tocNode.LastNode;
+                    policyNode = categoryNode.LastNode;
+                    tnCurrentNode = policyNode.LastNode;
                 }
 
             }
@@ -382,7 +379,7 @@ namespace SupHandBook
             {
                 sParam = sParam.Substring(0, 97);
             }
-            string strStr = "";
+            string strFound = "";
             string strPolicy = "";
 
             int nStart = 0;
@@ -410,15 +407,15 @@ namespace SupHandBook
                         RichEditScratch.Text = "";
                     else
                         RichEditScratch.Load(strPolicy, StringStreamType.RichTextFormat);
-                    // This is a sentinel so the loop runs at least once. An empty strStr ends the
+                    // This is a sentinel so the loop runs at least once. An empty strFound ends the
                     // loop.
-                    strStr = "First Check";
+                    strFound = "First Check";
                     nStart = 0;
 
-                    while (strStr != "")
+                    while (strFound != "")
                     {
                         nStart = RichEditScratch.Find(sParam, nStart, FindOptions.MatchCase);
-                        strStr = "";
+                        strFound = "";
                         if (nStart > -1)
                         {
                             // "***>" is four characters, so +4 puts nEnd just past the closing
@@ -428,11 +425,11 @@ namespace SupHandBook
                             if (nStart >= nEnd)
                                 break;
                             RichEditScratch.Select(nStart, nEnd - nStart);
-                            strStr = RichEditScratch.Selection.Text;
+                            strFound = RichEditScratch.Selection.Text;
 
                             // Writing the selection back over itself keeps the text the same, so
                             // the colour can be set on the whole span.
-                            this.RichEditScratch.Selection.Text = strStr;
+                            this.RichEditScratch.Selection.Text = strFound;
                             this.RichEditScratch.Selection.ForeColor = RichEditScratch.ForeColor;
                             // The next search starts after this marker, so each occurrence is
                             // handled once and the loop always moves forward.
@@ -635,7 +632,7 @@ namespace SupHandBook
             DataRow drPublished = bookSet.Tables["Published"].NewRow();
             drPublished.BeginEdit();
             drPublished["BookID"] = (int)bookSet.Tables["Book"].Rows[0]["BookID"];
-            drPublished["PublishedID"] = (int)(nPublishedID + 1);
+            drPublished["PublishedID"] = nPublishedID + 1;
             drPublished["Version"] =bookSet.Tables["Book"].Rows[0]["Version"].ToString();
             string strPublishedFile = "";
             // The record stores a snapshot of the preview as RTF, so later edits to the book do
@@ -828,10 +825,10 @@ namespace SupHandBook
                 g.Dispose();
                 orig.Dispose();
 
-                string DefFile = System.Windows.Forms.Application.StartupPath;
+                string strStartupPath = System.Windows.Forms.Application.StartupPath;
 
                 // Choosing the current default file itself does nothing.
-                if (dlgOpenFile.FileName == (DefFile + "\\" + "DefaultTitle.bmp"))
+                if (dlgOpenFile.FileName == (strStartupPath + "\\" + "DefaultTitle.bmp"))
                 {
                     bit.Dispose();
                     dlgOpenFile.Dispose();
@@ -840,7 +837,7 @@ namespace SupHandBook
 
                 // The logo is always saved as a BMP, whatever the source format. The title page is
                 // then rebuilt from it.
-                bit.Save(Path.Combine(DefFile, "DefaultTitle.bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
+                bit.Save(Path.Combine(strStartupPath, "DefaultTitle.bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
                 bit.Dispose();
                 handbook.CreateTitlePage(bookSet, WPRTPublishTemp);
                 //

@@ -120,7 +120,7 @@ namespace SupHandBook
             // Tables updated before the failure keep their new text.
             try
             {
-                // if there is sup content copy over, save it
+                // save into the book's own policy row
                 drs = bookPoliciesTable.Select("bookPolicyID=" + nodeStr);
                 if (drs != null)
                 {
@@ -129,16 +129,16 @@ namespace SupHandBook
                         policyRow = drs[0];
                         policyRow.BeginEdit();
 
-                        string imgEntryOTHER;
-                        policyEditDisplay.Save(out imgEntryOTHER, StringStreamType.RichTextFormat);
+                        string policyRtf;
+                        policyEditDisplay.Save(out policyRtf, StringStreamType.RichTextFormat);
 
                         if (Language.type == Language.language.English)
                         {
-                            policyRow["ENPolicy"] = Util.EncodingtoByte(imgEntryOTHER);
+                            policyRow["ENPolicy"] = Util.EncodingtoByte(policyRtf);
                         }
                         if (Language.type == Language.language.Spanish)
                         {
-                            policyRow["ESPolicy"] = Util.EncodingtoByte(imgEntryOTHER);
+                            policyRow["ESPolicy"] = Util.EncodingtoByte(policyRtf);
                         }
 
                         policyRow.EndEdit();
@@ -159,16 +159,16 @@ namespace SupHandBook
                         if (isTemplate == true)
                         {
                             myPolicyRow.BeginEdit();
-                            string imgEntryOTHER;
-                            policyEditDisplay.Save(out imgEntryOTHER, StringStreamType.RichTextFormat);
+                            string policyRtf;
+                            policyEditDisplay.Save(out policyRtf, StringStreamType.RichTextFormat);
 
                             if (Language.type == Language.language.English)
                             {
-                                myPolicyRow["ENPolicy"] = Util.EncodingtoByte(imgEntryOTHER);
+                                myPolicyRow["ENPolicy"] = Util.EncodingtoByte(policyRtf);
                             }
                             if (Language.type == Language.language.Spanish)
                             {
-                                myPolicyRow["ESPolicy"] = Util.EncodingtoByte(imgEntryOTHER);
+                                myPolicyRow["ESPolicy"] = Util.EncodingtoByte(policyRtf);
                             }
 
                             myPolicyRow.EndEdit();
@@ -186,16 +186,16 @@ namespace SupHandBook
                         DataRow mySup_ContentRow = drs[0];
                         mySup_ContentRow.BeginEdit();
 
-                        string imgEntryOTHER;
-                        policyEditDisplay.Save(out imgEntryOTHER, StringStreamType.RichTextFormat);
+                        string policyRtf;
+                        policyEditDisplay.Save(out policyRtf, StringStreamType.RichTextFormat);
 
                         if (Language.type == Language.language.English)
                         {
-                            mySup_ContentRow["ENPolicy"] = Util.EncodingtoByte(imgEntryOTHER);
+                            mySup_ContentRow["ENPolicy"] = Util.EncodingtoByte(policyRtf);
                         }
                         if (Language.type == Language.language.Spanish)
                         {
-                            mySup_ContentRow["ESPolicy"] = Util.EncodingtoByte(imgEntryOTHER);
+                            mySup_ContentRow["ESPolicy"] = Util.EncodingtoByte(policyRtf);
                         }
 
                         mySup_ContentRow.EndEdit();
@@ -490,24 +490,24 @@ namespace SupHandBook
 			DataTable t_Categories = targetDS.Tables["Categories"];
 
 			// update the policies
-			DataRow[] upRows = null;
+			DataRow[] contentRows = null;
 			// Policies the user has customised are collected before Sup_Content is replaced.
 			// Comparing each bookPolicies text with its current Sup_Content text only works
 			// against the old content. Moving this after the copy would flag every changed
 			// template policy as customised.
 			List<int> IDsNotNeedUpdate = new List<int>();
-			foreach(DataRow uprow in t_bookPolicies.Rows)
+			foreach(DataRow bookPolicyRow in t_bookPolicies.Rows)
 			{
-				upRows = t_Sup_Content.Select("Sup_ContentID=" + uprow["ContentID"].ToString());
-				if (upRows != null && upRows.Length > 0)
+				contentRows = t_Sup_Content.Select("Sup_ContentID=" + bookPolicyRow["ContentID"].ToString());
+				if (contentRows != null && contentRows.Length > 0)
 				{
-					DataRow upcRow = upRows[0];
+					DataRow contentRow = contentRows[0];
 					// Only the English text is compared. A book policy without one has none of the
 					// user's to keep, so it takes the template's; a policy edited only in Spanish is
 					// still overwritten below.
-					if(uprow["ENPolicy"] != DBNull.Value && (upcRow["ENPolicy"] == DBNull.Value || ArraysIdentical((byte[])uprow["ENPolicy"], (byte[])upcRow["ENPolicy"]) == false))
+					if(bookPolicyRow["ENPolicy"] != DBNull.Value && (contentRow["ENPolicy"] == DBNull.Value || ArraysIdentical((byte[])bookPolicyRow["ENPolicy"], (byte[])contentRow["ENPolicy"]) == false))
 					{
-						IDsNotNeedUpdate.Add(Convert.ToInt32(uprow["BookPolicyID"]));
+						IDsNotNeedUpdate.Add(Convert.ToInt32(bookPolicyRow["BookPolicyID"]));
 					}
 				}
 			}
@@ -522,20 +522,20 @@ namespace SupHandBook
 				// Policies not in the customised list take the new template text.
 				if (IDsNotNeedUpdate.Contains(Convert.ToInt32(row["BookPolicyID"])) == false)
 				{
-					upRows = t_Sup_Content.Select("Sup_ContentID=" + row["ContentID"].ToString());
-					if (upRows != null && upRows.Length > 0)
+					contentRows = t_Sup_Content.Select("Sup_ContentID=" + row["ContentID"].ToString());
+					if (contentRows != null && contentRows.Length > 0)
 					{
-						DataRow upcRow = upRows[0];
+						DataRow contentRow = contentRows[0];
 
 						row.BeginEdit();
 						// Null template columns leave the book's existing value in place rather
 						// than blanking it.
-						if (upcRow["ENPolicy"] != null && upcRow["ENPolicy"] != System.DBNull.Value)
-							row["ENPolicy"] = (byte[])upcRow["ENPolicy"];
-						if (upcRow["ESPolicy"] != null && upcRow["ESPolicy"] != System.DBNull.Value)
-							row["ESPolicy"] = (byte[])upcRow["ESPolicy"];
-						if (upcRow["Notes"] != null && upcRow["Notes"] != System.DBNull.Value)
-							row["Notes"] = (byte[])upcRow["Notes"];
+						if (contentRow["ENPolicy"] != null && contentRow["ENPolicy"] != System.DBNull.Value)
+							row["ENPolicy"] = (byte[])contentRow["ENPolicy"];
+						if (contentRow["ESPolicy"] != null && contentRow["ESPolicy"] != System.DBNull.Value)
+							row["ESPolicy"] = (byte[])contentRow["ESPolicy"];
+						if (contentRow["Notes"] != null && contentRow["Notes"] != System.DBNull.Value)
+							row["Notes"] = (byte[])contentRow["Notes"];
 						row.EndEdit();
 					}
 				}
@@ -558,13 +558,13 @@ namespace SupHandBook
 			if (File.Exists(myTempletePath + fileName) == false)
 				return;
 
-			DataSet png = new DataSet();
-			png.ReadXml(myTempletePath + fileName);
+			DataSet templateSet = new DataSet();
+			templateSet.ReadXml(myTempletePath + fileName);
 
 			// Makes sure the book has an UpdateTime row first, because updateAllbooks reads
 			// Rows[0] of that table in both datasets.
 			app.EnsureUpdateTimeExists(this.bookSet);
-			updateAllbooks(png, this.bookSet);
+			updateAllbooks(templateSet, this.bookSet);
 		}
 		#endregion
 
@@ -768,8 +768,7 @@ namespace SupHandBook
 
 				if ((DBNull.Value != dr0["Notes"]) && (((byte[])dr0["Notes"]).Length > 0))
 				{
-					string tmpText = Util.EncodingtoString((byte[])dr0["Notes"]);
-                    CommentDisplay.Load(tmpText, StringStreamType.RichTextFormat);
+					CommentDisplay.Load(Util.EncodingtoString((byte[])dr0["Notes"]), StringStreamType.RichTextFormat);
 				}
 				else
 				{
@@ -955,7 +954,7 @@ namespace SupHandBook
                 }
             }
 
-            DataRow[] DrParamValue = bookSet.Tables["ParamValue"].Select("ParamValueID = " + CurrentNode.Name.Substring(2).ToString());
+            DataRow[] DrParamValue = bookSet.Tables["ParamValue"].Select("ParamValueID = " + CurrentNode.Name.Substring(2));
             if (DrParamValue.Length > 0)
             {
                 Parameter = DrParamValue[0]["ParamName"].ToString();
@@ -1034,8 +1033,8 @@ namespace SupHandBook
                 txPolicyControlParameterNotes.Text = "";
             }
 
-            // DrParamValue[0] is used without a length check, so a node whose parameter row is
-            // missing fails here.
+            // DrParamValue[0] is used without a length check; a node whose parameter row is
+            // missing has already failed above, where the empty name is cut.
             UpdatePolicyParameterColors((int)DrParamValue[0]["ParamValueID"], DrParamValue[0]["ParamName"].ToString(), (bool)DrParamValue[0]["ValidValue"]);
             
             // Show-all only rescans the existing tree. Otherwise the tree is rebuilt, so it is
