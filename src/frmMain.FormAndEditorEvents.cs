@@ -72,7 +72,7 @@ namespace SupHandBook
                 {
 
                     {
-                        // update the currest selected policy which have the same content ID
+                        // update the currently selected policy
                         bookPolicyDataRow = bookPolicyDataRows[0];
                         bookPolicyDataRow.BeginEdit();
                         // Only the column for the current display language is written. The other
@@ -224,7 +224,7 @@ namespace SupHandBook
                     if (bookPolicyDataRows.Length == 1)
                     {
                         {
-                            // update the currest selected policy which have the same content ID
+                            // update the currently selected policy
                             bookPolicyDataRow = bookPolicyDataRows[0];
                             bookPolicyDataRow.BeginEdit();
                             string strContent = null;
@@ -433,8 +433,7 @@ namespace SupHandBook
 
         private void txPolicyControlParameterNotes_Validated(object sender, EventArgs e)
         {
-            TreeNode tn = null;
-            tn = TreeViewParameters.SelectedNode;
+            TreeNode tn = TreeViewParameters.SelectedNode;
             if (tn != null)
             {
                 DataTable bookPolicyTable = bookSet.Tables["bookPolicies"];
@@ -467,8 +466,7 @@ namespace SupHandBook
                 return;
             }
             
-            TreeNode tnSel = treeViewEditPolicies.SelectedNode;
-            string id = tnSel.Tag.ToString().Substring(1, tnSel.Tag.ToString().Length - 1);
+            string id = tn.Tag.ToString().Substring(1, tn.Tag.ToString().Length - 1);
             DataTable bookPolicyTable = bookSet.Tables["bookPolicies"];
             string strEmp = null;
             empPolicyDisplay.Save(out strEmp, StringStreamType.RichTextFormat);
@@ -479,7 +477,7 @@ namespace SupHandBook
                 {
 
                     {
-                        // update the currest selected policy which have the same content ID
+                        // update the currently selected policy
                         bookPolicyDataRow = bookPolicyDataRows[0];
                         bookPolicyDataRow.BeginEdit();
                         if (Language.type == Language.language.English)
@@ -503,7 +501,6 @@ namespace SupHandBook
             // The form stays invisible until login, the disclaimer and licence layout are done;
             // Opacity returns to 1 below only if the form survived.
             Opacity = 0.0;
-            string aPath = Util.GetSpecialFolderPath(this.Handle, Util.ShellSpecialFolders.COMMON_APPDATA) + "\\Lorvirel\\Templates";
             this.Text = ConstantValue.C_AppTitle;
 
 
@@ -538,7 +535,7 @@ namespace SupHandBook
 
                     // Only the literal "true" or "false" (in any case) is passed to
                     // Convert.ToBoolean, so other text turns the login off instead of throwing.
-                    if (myIni.IniReadValue("Program", "UsePW").ToString().ToUpper().Equals("TRUE") || myIni.IniReadValue("Program", "UsePW").ToString().ToUpper().Equals("FALSE"))
+                    if (myIni.IniReadValue("Program", "UsePW").ToUpper().Equals("TRUE") || myIni.IniReadValue("Program", "UsePW").ToUpper().Equals("FALSE"))
                         bLogin = Convert.ToBoolean(myIni.IniReadValue("Program", "UsePW"));
                     else
                         bLogin = false;
@@ -612,7 +609,7 @@ namespace SupHandBook
             }
            
             // If document was not sent on command line, select one
-            // NOTE: filePath will have a value if command line used and it equals that file name or "New File"
+            // NOTE: filePath will have a value if command line used and it equals that file name
             System.Console.Write("step 1");
             // Without a command-line file the user picks a book. Otherwise the file is read as a
             // raw deflate stream holding the DataSet's XML.
@@ -990,7 +987,7 @@ namespace SupHandBook
                     {
                         fnt = ((TreeView)sender).Font;
                     }
-                    int nWidth = (int)(e.Graphics.MeasureString(e.Node.Text.ToString(), fnt).Width);
+                    int nWidth = (int)(e.Graphics.MeasureString(e.Node.Text, fnt).Width);
                     Rectangle selBounds = NodeBounds(e.Node);
                     // The highlight width is reset to the measured text width, replacing the width
                     // from NodeBounds.
@@ -1066,8 +1063,7 @@ namespace SupHandBook
             {
                 // The font is set only while the comment box is empty, so existing text keeps its
                 // formatting.
-                Font f = new Font(@"Arial", (float)10);
-                CommentDisplay.Font = f;
+                CommentDisplay.Font = new Font(@"Arial", 10F);
             }
         }
 
@@ -1125,29 +1121,25 @@ namespace SupHandBook
 
         private void checkForPolicyUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DataTable _bookTable = bookSet.Tables["Book"];
-            DataTable _policyTable = bookSet.Tables["Policies"];
             DataTable _Sup_ContentTable = bookSet.Tables["Sup_Content"];
             DataTable _bookPolicyTable = bookSet.Tables["bookPolicies"];
-            // This is the same Sup_Content table as _Sup_ContentTable. Each book policy is
-            // compared with its source content row.
-            DataTable _updatedBookTable = bookSet.Tables["Sup_Content"];
-            DataRow[] bookPolicyDataRows;
-            DataRow bookPolicyDataRow = null;
+            // Each book policy is compared with its source content row.
+            DataRow[] contentDataRows;
+            DataRow contentDataRow = null;
             
             List<int> updatedBookPolicyID = new List<int>();
-            foreach (DataRow bookPolicyDataRow1 in _bookPolicyTable.Rows)
+            foreach (DataRow bookPolicyDataRow in _bookPolicyTable.Rows)
             {
-                bookPolicyDataRows = _updatedBookTable.Select("Sup_ContentID=" + bookPolicyDataRow1["ContentID"].ToString());
-                if (bookPolicyDataRows.Length > 0)
+                contentDataRows = _Sup_ContentTable.Select("Sup_ContentID=" + bookPolicyDataRow["ContentID"].ToString());
+                if (contentDataRows.Length > 0)
                 {
-                    bookPolicyDataRow = bookPolicyDataRows[0];
+                    contentDataRow = contentDataRows[0];
                                        
                     // Only the English text is compared; a policy whose Spanish text alone differs,
                     // or that has no English text, is not counted as updated.
-                    if (bookPolicyDataRow1["ENPolicy"] != DBNull.Value && (bookPolicyDataRow["ENPolicy"] == DBNull.Value || !ArraysIdentical((Byte[]) bookPolicyDataRow1["ENPolicy"], (Byte[]) bookPolicyDataRow["ENPolicy"])))
+                    if (bookPolicyDataRow["ENPolicy"] != DBNull.Value && (contentDataRow["ENPolicy"] == DBNull.Value || !ArraysIdentical((Byte[]) bookPolicyDataRow["ENPolicy"], (Byte[]) contentDataRow["ENPolicy"])))
                     {
-                         updatedBookPolicyID.Add(Convert.ToInt32(bookPolicyDataRow1["BookPolicyID"]));                                                                                       
+                         updatedBookPolicyID.Add(Convert.ToInt32(bookPolicyDataRow["BookPolicyID"]));                                                                                       
                     }
                 }
             }

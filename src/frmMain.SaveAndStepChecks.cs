@@ -58,12 +58,11 @@ namespace SupHandBook
 
 		private void setFormTitle(string sTitle)
 		{
-			string sFormTitle = this.Text;
 			string sTitleAfter;
 			// The title split uses the first "-" in the form text. A dash inside the base caption
 			// would cut the title short there.
-			int nPosLastTermination = sFormTitle.IndexOf("-");
-			int intPos2 = 0;
+			int nPosFirstDash = this.Text.IndexOf("-");
+			int nPosLastSeparator = 0;
 			if (sTitle == "NEW")
 			{
 				if (this.bookSet.Tables["Book"].Rows[0]["BookName"].ToString().Trim().Length > 0)
@@ -84,11 +83,11 @@ namespace SupHandBook
 				// Find Positions of any directory separator in the filename supplied
 				// Take the text after the last one
 
-				intPos2 = sTitle.LastIndexOfAny(new char[] { '\\', Path.DirectorySeparatorChar });
-				if (intPos2 > -1)
+				nPosLastSeparator = sTitle.LastIndexOfAny(new char[] { '\\', Path.DirectorySeparatorChar });
+				if (nPosLastSeparator > -1)
 				{
-					this.strSelectedFileName = sTitle.Substring(intPos2 + 1).Trim();
-					sTitleAfter = "[" + sTitle.Substring(intPos2 + 1) + "]";
+					this.strSelectedFileName = sTitle.Substring(nPosLastSeparator + 1).Trim();
+					sTitleAfter = "[" + sTitle.Substring(nPosLastSeparator + 1) + "]";
 				}
 				else
 				{
@@ -98,11 +97,11 @@ namespace SupHandBook
 				}
 			}
 
-			if (nPosLastTermination > -1)
+			if (nPosFirstDash > -1)
 			{
 				// Everything after the first "-" is replaced, so repeated calls swap the bracketed
 				// name instead of appending again. "App - [a.SBK]" becomes "App - [b.SBK]".
-				this.Text = this.Text.Substring(0, nPosLastTermination + 1) + " " + sTitleAfter;
+				this.Text = this.Text.Substring(0, nPosFirstDash + 1) + " " + sTitleAfter;
 			}
 			else
 			{
@@ -116,16 +115,15 @@ namespace SupHandBook
 		/// </summary>
 		private bool checkForSave()
 		{
-			string sFormTitle = this.Text;
-			int nPosLastTermination = sFormTitle.IndexOf("-");
+			int nPosFirstDash = this.Text.IndexOf("-");
 
 			// Check for new handbook. 
 			
-			if (nPosLastTermination > -1)
+			if (nPosFirstDash > -1)
 			{
 				// This must match the literal that setFormTitle writes for new books; changing
 				// either string alone breaks the check.
-				string sTitle = this.Text.Substring(nPosLastTermination + 1).Trim();
+				string sTitle = this.Text.Substring(nPosFirstDash + 1).Trim();
 				if (sTitle == "[New Handbook]")
 				{
 					return true;
@@ -212,7 +210,7 @@ namespace SupHandBook
 		{
 			Form f = new Form();
 			f.CreateControl();
-			Help.ShowHelp(f, "SupHandbook.chm");
+			Help.ShowHelp(f, ConstantValue.helpFileName);
 		}
 
 
@@ -248,8 +246,7 @@ namespace SupHandBook
 		public void copyDataFile(String myFile)
 		{
 			string strRunPath = null, sBackupPath = null, m_sBackupFilename = null;
-			OperatingSystem os = System.Environment.OSVersion;
-			if (os.Version.Major >= 6)
+			if (System.Environment.OSVersion.Version.Major >= 6)
 			{
 				isWVista = true;
 			}
@@ -276,16 +273,14 @@ namespace SupHandBook
 
 		public string getDataFolder()
 		{
-			OperatingSystem os = System.Environment.OSVersion;
-			if (os.Version.Major >= 6)
+			if (System.Environment.OSVersion.Version.Major >= 6)
 			{
 				isWVista = true;
 			}
 
 			if (isWVista)
 			{
-				string sFolder = SupHandBook.ShareLib.Util.GetSpecialFolderPath(Handle, SupHandBook.ShareLib.Util.ShellSpecialFolders.COMMON_APPDATA) + "\\Gradience\\handbook Manager\\";
-				return sFolder;
+				return SupHandBook.ShareLib.Util.GetSpecialFolderPath(Handle, SupHandBook.ShareLib.Util.ShellSpecialFolders.COMMON_APPDATA) + "\\Gradience\\handbook Manager\\";
 			}
 			else
 			{
@@ -315,9 +310,8 @@ namespace SupHandBook
             getDataFolder();
 			copyDataFile(Util.ChangeFileExt(strFileName, ".ini"));
 
-            string sIniFile = Util.GetSpecialFolderPath(Handle, Util.ShellSpecialFolders.COMMON_APPDATA) + @"\Lorvirel\Templates";
-            IniFile MyIni = null;
-            MyIni = new IniFile(sIniFile + "\\" + ConstantValue.C_IniName);
+            string sIniFolder = Util.GetSpecialFolderPath(Handle, Util.ShellSpecialFolders.COMMON_APPDATA) + @"\Lorvirel\Templates";
+            IniFile MyIni = new IniFile(sIniFolder + "\\" + ConstantValue.C_IniName);
 
             // Autoupdates is on only for "T" or "TRUE", case-insensitive with spaces trimmed. A
             // missing, empty or other value leaves it off.
@@ -370,7 +364,7 @@ namespace SupHandBook
 		/// </summary>
 		private void CommentDisplay_Leave(object sender, EventArgs e)
 		{
-			TreeNode treeNode = (TreeNode)this.treeViewEditPolicies.SelectedNode;
+			TreeNode treeNode = this.treeViewEditPolicies.SelectedNode;
 			if (treeNode != null && treeNode.Tag.ToString().Substring(0, 1).Equals("C"))
 			{
 				return;
@@ -400,10 +394,10 @@ namespace SupHandBook
         private void treeViewEditPolicies_DragDrop(object sender, DragEventArgs e)
         {
             DataTable bookPolicies = this.bookSet.Tables["bookPolicies"];
-            DataRow[] RowPlocies = null;
+            DataRow[] RowPolicies = null;
             if (e.Data.GetDataPresent("System.Windows.Forms.TreeNode", false))
             {
-                TreeNode newNode;
+                TreeNode draggedNode;
 
                 // Retrieve the client coordinates of the drop location.
                 Point targetPoint = treeViewEditPolicies.PointToClient(new Point(e.X, e.Y));
@@ -415,52 +409,52 @@ namespace SupHandBook
                 // branch relies on.
                 if (targetNode == null)
                     return;
-                TreeNode nodeParent = (TreeNode)targetNode.Parent; //目的地的parent
+                TreeNode nodeParent = targetNode.Parent; //目的地的parent
 
                 // Retrieve the node that was dragged.
-                newNode = (TreeNode)e.Data.GetData("System.Windows.Forms.TreeNode");
+                draggedNode = (TreeNode)e.Data.GetData("System.Windows.Forms.TreeNode");
 
                 //如果我拉出來的是category而且我放到的地方也是category
-                if (newNode.Tag.ToString().Substring(0, 1).Equals("C") && targetNode.Tag.ToString().Substring(0, 1).Equals("C")
+                if (draggedNode.Tag.ToString().Substring(0, 1).Equals("C") && targetNode.Tag.ToString().Substring(0, 1).Equals("C")
                     && nodeParent == null)
                 {
-                    TreeNode tmp = newNode;
-                    newNode.Remove();
+                    TreeNode tmp = draggedNode;
+                    draggedNode.Remove();
                     // The dragged node is removed before the insert, so targetNode.Index is read
                     // after the removal. Dragging a category down the list therefore lands it one
                     // position earlier than the target's original slot.
                     treeViewEditPolicies.Nodes.Insert(targetNode.Index, tmp);
-                    treeViewEditPolicies.SelectedNode = newNode;
+                    treeViewEditPolicies.SelectedNode = draggedNode;
                 }
                 //我要把policy搬到另一個policy的地點       
-                if (newNode.Tag.ToString().Substring(0, 1).Equals("P") && targetNode.Tag.ToString().Substring(0, 1).Equals("P"))
+                if (draggedNode.Tag.ToString().Substring(0, 1).Equals("P") && targetNode.Tag.ToString().Substring(0, 1).Equals("P"))
                 {
-                    TreeNode tmp = newNode;
-                    newNode.Remove();
-                    //把newNode加到targetNode的parent下面
+                    TreeNode tmp = draggedNode;
+                    draggedNode.Remove();
+                    //把draggedNode加到targetNode的parent下面
                     nodeParent.Nodes.Insert(targetNode.Index, tmp);
                     nodeParent.Expand();
-                    treeViewEditPolicies.SelectedNode = newNode;
+                    treeViewEditPolicies.SelectedNode = draggedNode;
                 }
 
                 //我現在拖的東西是一個policy，而目的地是一個category，代表要把policy放到category下
-                if (newNode.Tag.ToString().Substring(0, 1).Equals("P") && targetNode.Tag.ToString().Substring(0, 1).Equals("C"))
+                if (draggedNode.Tag.ToString().Substring(0, 1).Equals("P") && targetNode.Tag.ToString().Substring(0, 1).Equals("C"))
                 {
-                    TreeNode tmp = newNode;    //必須先把node暫存起來
-                    newNode.Remove();
+                    TreeNode tmp = draggedNode;    //必須先把node暫存起來
+                    draggedNode.Remove();
                     targetNode.Nodes.Add(tmp); //把定存node加到target節點下
                     targetNode.Expand();
-                    treeViewEditPolicies.SelectedNode = newNode;
+                    treeViewEditPolicies.SelectedNode = draggedNode;
                 }
                 //我現在拖的東西是一個Category，而目的地是一個policy，代表要把Category放到policy的Category下
-                if (newNode.Tag.ToString().Substring(0, 1).Equals("C") && targetNode.Tag.ToString().Substring(0, 1).Equals("P"))
+                if (draggedNode.Tag.ToString().Substring(0, 1).Equals("C") && targetNode.Tag.ToString().Substring(0, 1).Equals("P"))
                 {
-                    TreeNode tmp = newNode;
-                    newNode.Remove();
+                    TreeNode tmp = draggedNode;
+                    draggedNode.Remove();
                     // A category dropped on a policy is placed at the index of that policy's
                     // parent category, at root level, never nested under the policy.
                     this.treeViewEditPolicies.Nodes.Insert(targetNode.Parent.Index, tmp);
-                    treeViewEditPolicies.SelectedNode = newNode;
+                    treeViewEditPolicies.SelectedNode = draggedNode;
                 }
             }
             // Every drop renumbers all policies from the tree order. PolicySort is 1-based within
@@ -468,19 +462,19 @@ namespace SupHandBook
             // the third category gets PolicySort 2 and CategorySort 3.
             for (int i = 0; i < treeViewEditPolicies.Nodes.Count; i++)
             {
-                TreeNode tn = (TreeNode)this.treeViewEditPolicies.Nodes[i];
+                TreeNode tn = this.treeViewEditPolicies.Nodes[i];
                 if (tn != null)
                 {
                     for (int j = 0; j < tn.Nodes.Count; j++)
                     {
                         //重新改好db裏面的categorysort跟priplicysort
-                        TreeNode tmpNode = (TreeNode)tn.Nodes[j];
+                        TreeNode tmpNode = tn.Nodes[j];
                         // Tags are one type letter ("C" or "P") followed by the numeric ID, so
                         // Substring(1) strips the letter. "P42" selects BookPolicyID=42.
-                        RowPlocies = bookPolicies.Select("BookPolicyID=" + tmpNode.Tag.ToString().Substring(1, tmpNode.Tag.ToString().Length - 1));
+                        RowPolicies = bookPolicies.Select("BookPolicyID=" + tmpNode.Tag.ToString().Substring(1, tmpNode.Tag.ToString().Length - 1));
                         // Each policy node is expected to have exactly one matching bookPolicies
-                        // row. With no match, RowPlocies[0] throws.
-                        DataRow row = RowPlocies[0];
+                        // row. With no match, RowPolicies[0] throws.
+                        DataRow row = RowPolicies[0];
                         row.BeginEdit();
                         row["PolicySort"] = (j + 1);
                         row["CategorySort"] = (i + 1);
@@ -511,8 +505,6 @@ namespace SupHandBook
 
         private void treeViewEditPolicies_DragEnter(object sender, DragEventArgs e)
         {
-            TreeNode tmpNode = new TreeNode();
-            TreeNode selectedNode = (TreeNode)this.treeViewEditPolicies.SelectedNode;
             e.Effect = DragDropEffects.Move;
         }
 		private void TreeViewParameters_KeyDown(object sender, KeyEventArgs e)
@@ -523,8 +515,8 @@ namespace SupHandBook
 
 		private void btnEditInserts_Click(object sender, System.EventArgs e)
 		{
-			string newText = "", exitText = "";
-			bool bUsePolicyFormatUsePolicyFormat = true, bAction;
+			string sInsertName = "";
+			bool bUsePolicyFormat = true, bCancelled;
 			// Parameter tree node names carry a two-character prefix before the numeric ID. The
 			// parent node holds the BookPolicyID and the selected node holds the ParamValueID.
 			int nBookPolicyId = System.Convert.ToInt32(this.TreeViewParameters.SelectedNode.Parent.Name.Substring(2));
@@ -534,36 +526,36 @@ namespace SupHandBook
 			if (drParameter.Length > 0)
 			{
 				// The cast assumes a non-null boolean. A DBNull here throws.
-				bUsePolicyFormatUsePolicyFormat = (bool)drParameter[0]["UsePolicyFormat"];
+				bUsePolicyFormat = (bool)drParameter[0]["UsePolicyFormat"];
 			}
 			else
 			{
-				bUsePolicyFormatUsePolicyFormat = true;
+				bUsePolicyFormat = true;
 			}
 			using (frmEditInsert Edit = new frmEditInsert())
 			{
-				Edit.bUsePolicyFormat = bUsePolicyFormatUsePolicyFormat;
+				Edit.bUsePolicyFormat = bUsePolicyFormat;
 				if (Edit.ShowDialog(this) == DialogResult.OK)
 				{
-					// Note the inverted flag: OK sets bAction false so the method continues, and
+					// OK sets bCancelled false so the method continues, and
 					// any other result ends it after the format flag is stored.
-					bAction = false;
+					bCancelled = false;
 				}
 				else
 				{
-					bAction = true;
+					bCancelled = true;
 				}
-				bUsePolicyFormatUsePolicyFormat = Edit.bUsePolicyFormat;
+				bUsePolicyFormat = Edit.bUsePolicyFormat;
 				// With no Parameters row matched, the format choice has no row to be stored in.
 				if (drParameter.Length > 0)
 				{
 					drParameter[0].BeginEdit();
-					drParameter[0]["UsePolicyFormat"] = bUsePolicyFormatUsePolicyFormat;
+					drParameter[0]["UsePolicyFormat"] = bUsePolicyFormat;
 					drParameter[0].EndEdit();
 				}
 				this.bookSet.AcceptChanges();
 			}
-			if (bAction)
+			if (bCancelled)
 			{
 				return;
 			}
@@ -577,11 +569,11 @@ namespace SupHandBook
 				// name to compare with the editor text.
 				this.RichEditScratch.Text = this.RichEditScratch.Text.Replace("<****", "");
 				this.RichEditScratch.Text = this.RichEditScratch.Text.Replace("****>", "");
-				exitText = RichEditScratch.Text;
+				sInsertName = RichEditScratch.Text;
 			}
 			// If the editor still shows only the placeholder name, it is cleared so the formatting
 			// pass below starts from empty text.
-			if (exitText == this.txPolicyControlParameterValue.Text)
+			if (sInsertName == this.txPolicyControlParameterValue.Text)
 			{
 				this.txPolicyControlParameterValue.SelectAll();
 				this.txPolicyControlParameterValue.Selection.Text = "";
@@ -603,8 +595,7 @@ namespace SupHandBook
 			this.txPolicyControlParameterValue.Load(store2, BinaryStreamType.InternalUnicodeFormat);
 			//回存沒有格式化的資料
 			this.txPolicyControlParameterValueTemp.Load(store, BinaryStreamType.InternalUnicodeFormat);
-			string getNewText = this.txPolicyControlParameterValue.Text;
-			if (getNewText.Length == 0)
+			if (this.txPolicyControlParameterValue.Text.Length == 0)
 			{
 				this.txPolicyControlParameterValue.Clear();
 				this.txPolicyControlParameterValue.Text = selectedRows[0]["ParamName"].ToString();
@@ -628,7 +619,7 @@ namespace SupHandBook
 		/// </summary>
 		private void policyEditDisplay_Leave(object sender, EventArgs e)
 		{
-            TreeNode treeNode = (TreeNode)this.treeViewEditPolicies.SelectedNode;
+            TreeNode treeNode = this.treeViewEditPolicies.SelectedNode;
             if (treeNode != null && treeNode.Tag.ToString().Substring(0, 1).Equals("C"))
             {
                 return;
@@ -636,20 +627,20 @@ namespace SupHandBook
 			if (this.policyEditDisplay.Text.Length > 0)
 			{
 				DataTable tblPolicies = this.bookSet.Tables["bookPolicies"];
-				DataRow[] nodeEdit = tblPolicies.Select("bookPolicyID=" + app.nCurrentPolicyID.ToString());
-				if (nodeEdit != null && nodeEdit.Length == 1)
+				DataRow[] editRows = tblPolicies.Select("bookPolicyID=" + app.nCurrentPolicyID.ToString());
+				if (editRows != null && editRows.Length == 1)
 				{
-					DataRow drEdit = nodeEdit[0];  // This is the Row being editted
+					DataRow drEdit = editRows[0];  // This is the Row being editted
 					drEdit.BeginEdit();
-					string sFieldName = null;
-					this.policyEditDisplay.Save(out sFieldName, StringStreamType.RichTextFormat);
+					string strContent = null;
+					this.policyEditDisplay.Save(out strContent, StringStreamType.RichTextFormat);
 					if (Language.type == Language.language.English)
 					{
-						drEdit["ENPolicy"] = Util.EncodingtoByte(sFieldName);
+						drEdit["ENPolicy"] = Util.EncodingtoByte(strContent);
 					}
 					if (Language.type == Language.language.Spanish)
 					{
-						drEdit["ESPolicy"] = Util.EncodingtoByte(sFieldName);
+						drEdit["ESPolicy"] = Util.EncodingtoByte(strContent);
 					}
 					drEdit.EndEdit();
 					tblPolicies.AcceptChanges();
@@ -679,8 +670,7 @@ namespace SupHandBook
 		#region "Step3"
 		private bool CheckStep(int nFrom, int nThru)
 		{
-			int nExitCode = this.CheckStepForError(nFrom, nThru);
-			if (nExitCode == 0)
+			if (this.CheckStepForError(nFrom, nThru) == 0)
 			{
 				return true;
 			}
@@ -705,7 +695,7 @@ namespace SupHandBook
 					Debug.WriteLine("CheckStepForError1");
 					MessageBox.Show("Book Name required", ConstantValue.C_AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					nExitCode = 1;
-					if ((pcWizard.SelectedTab as TabPage).Name != "tsStep1")
+					if (pcWizard.SelectedTab.Name != "tsStep1")
 					{
 						pcWizard.SelectTab("tsStep1");
 						this.ShowStep();
@@ -718,7 +708,7 @@ namespace SupHandBook
 					Debug.WriteLine("CheckStepForError2");
 					MessageBox.Show("Company Name required", ConstantValue.C_AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					nExitCode = 1;
-					if ((pcWizard.SelectedTab as TabPage).Name != "tsStep1")
+					if (pcWizard.SelectedTab.Name != "tsStep1")
 					{
 						pcWizard.SelectTab("tsStep1");
 						this.ShowStep();
@@ -731,7 +721,7 @@ namespace SupHandBook
 					Debug.WriteLine("CheckStepForError3");
 					MessageBox.Show("Please select the number of employees for your company before going to next step.", ConstantValue.C_AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					nExitCode = 1;
-					if ((pcWizard.SelectedTab as TabPage).Name != "tsStep1")
+					if (pcWizard.SelectedTab.Name != "tsStep1")
 					{
 						pcWizard.SelectTab("tsStep1");
 						this.ShowStep();
@@ -744,7 +734,7 @@ namespace SupHandBook
 					Debug.WriteLine("CheckStepForError4");
 					MessageBox.Show("A state must be selected before going to next step.", ConstantValue.C_AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					nExitCode = 1;
-					if ((pcWizard.SelectedTab as TabPage).Name != "tsStep1")
+					if (pcWizard.SelectedTab.Name != "tsStep1")
 					{
 						pcWizard.SelectTab("tsStep1");
 						this.ShowStep();
@@ -757,7 +747,7 @@ namespace SupHandBook
 					Debug.WriteLine("CheckStepForError5");
 					MessageBox.Show("Please select an Industry before going to next step.", ConstantValue.C_AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					nExitCode = 1;
-					if ((pcWizard.SelectedTab as TabPage).Name != "tsStep1")
+					if (pcWizard.SelectedTab.Name != "tsStep1")
 					{
 						pcWizard.SelectTab("tsStep1");
 						this.ShowStep();
@@ -770,21 +760,21 @@ namespace SupHandBook
 				// Include counts as not included.
 				if (nThruStep > 2)
 				{
-					bool bRet = false;
+					bool bAnyIncluded = false;
 					foreach (DataRow drTMP in this.bookSet.Tables["BookPolicies"].Rows)
 					{
 						if (drTMP["Include"] != DBNull.Value && (bool)drTMP["Include"])
 						{
-							bRet = true;
+							bAnyIncluded = true;
 							break;
 						}
 					}
-					if (!bRet)
+					if (!bAnyIncluded)
 					{
 						Debug.WriteLine("CheckStepForError6");
 						MessageBox.Show("At least one Policy must be selected before going to next step.", ConstantValue.C_AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						nExitCode = 2;
-						if ((pcWizard.SelectedTab as TabPage).Name != "tsStep2")
+						if (pcWizard.SelectedTab.Name != "tsStep2")
 						{
 							pcWizard.SelectTab("tsStep2");
 							this.ShowStep();
@@ -796,7 +786,7 @@ namespace SupHandBook
 				// step 3. The detail scan below always runs.
 				if (nThruStep > 4)
 				{
-					if ((pcWizard.SelectedTab as TabPage).Name != "tsStep3")
+					if (pcWizard.SelectedTab.Name != "tsStep3")
 					{
 						this.pcWizard.TabPages["tabHints"].Show();
 						app.BuildParameters(this.bookSet, this.textControlTemp1, textControlTemp2);
@@ -807,7 +797,7 @@ namespace SupHandBook
 								Debug.WriteLine("CheckStepForError7");
 								MessageBox.Show("All Inserts must be filled out before proceeding to next step.", ConstantValue.C_AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 								nExitCode = 4;
-								if ((pcWizard.SelectedTab as TabPage).Name != "tsStep3")
+								if (pcWizard.SelectedTab.Name != "tsStep3")
 								{
 									pcWizard.SelectTab("tsStep3");
 									this.ShowStep();
@@ -821,7 +811,7 @@ namespace SupHandBook
 						Debug.WriteLine("CheckStepForError8");
 						MessageBox.Show("All Details must be filled out before proceeding to next step.", ConstantValue.C_AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						nExitCode = 4;
-						if ((pcWizard.SelectedTab as TabPage).Name != "tsStep3")
+						if (pcWizard.SelectedTab.Name != "tsStep3")
 						{
 							pcWizard.SelectTab("tsStep3");
 							this.ShowStep();
@@ -839,26 +829,26 @@ namespace SupHandBook
 		/// </summary>
 		private bool ScanNodesForShowStep3(TreeNodeCollection ANodes)
 		{
-			bool bNotEdited = true;
+			bool bAllEdited = true;
 			if (ANodes == null)
 			{
-				return bNotEdited;
+				return bAllEdited;
 			}
 			foreach (TreeNode node in ANodes)
 			{
 				// Substring(0, 2) throws for node names shorter than two characters.
 				if (node.Name.Substring(0, 2) == "PP" && node.ImageIndex == 0)
 				{
-					bNotEdited = false;
+					bAllEdited = false;
 					break;
 				}
-				bNotEdited = ScanNodesForShowStep3(node.Nodes);
-				if (!bNotEdited)
+				bAllEdited = ScanNodesForShowStep3(node.Nodes);
+				if (!bAllEdited)
 				{
 					break;
 				}
 			}
-			return bNotEdited;
+			return bAllEdited;
 		}
 		#endregion
 
@@ -901,14 +891,14 @@ namespace SupHandBook
 			treeViewEditPolicies.EndUpdate();
         }
 
-        private void changeLanguageNodesStep3(TreeView treeViewEditPolicies)
+        private void changeLanguageNodesStep3(TreeView treeView)
 		{
-			treeViewEditPolicies.BeginUpdate();
+			treeView.BeginUpdate();
 			DataTable tblBookPolicies = this.bookSet.Tables["bookPolicies"];
 			DataRow[] selectedRows = null;
-			for (int i = 0; i < treeViewEditPolicies.Nodes.Count; i++)
+			for (int i = 0; i < treeView.Nodes.Count; i++)
 			{
-				TreeNode tmpNode = treeViewEditPolicies.Nodes[i];
+				TreeNode tmpNode = treeView.Nodes[i];
 				tmpNode.Text = getCategoryName(tmpNode.Name.Substring(2));
 				for (int j = 0; j < tmpNode.Nodes.Count; j++)
 				{
@@ -919,7 +909,7 @@ namespace SupHandBook
 					curTreeNode.Text = getPolicyName(PolicyId);
 				}
 			}
-			treeViewEditPolicies.EndUpdate();
+			treeView.EndUpdate();
         }
 
         private string getPolicyName(string policyID)
@@ -961,7 +951,7 @@ namespace SupHandBook
         private void radioSpanish_Click(object sender, EventArgs e)
         {
             Language.type = Language.language.Spanish;
-            // Changing the language rebuilds the step 3 tree so node labels pick up the new
+            // Changing the language rebuilds the policy tree so node labels pick up the new
             // language names.
             app.fillTreeViewStep3(this.treeViewEditPolicies, this.app.checkFlag, this.bookSet, treeViewEditPolicies.SelectedNode);
 
