@@ -7,16 +7,12 @@ namespace SupHandBook.ShareLib
 	{
 		/*************************************************
 		*Function:得到DataTable中最大的ID
-		*Parameter:Information,the DataTable;ID:compute the ID's max
+		*Parameter:MyTable,the DataTable;sIDName:compute the ID's max
 		*Return:int
 		************************************************/
 		public int GetLastID(DataTable MyTable,string sIDName)
 		{
 			int iLast = 0 ;			//记录最大数
-			System.Data.DataSet Book = new System.Data.DataSet("Book");
-			// A copy of MyTable is added to a new data set here, so the table itself stays free or
-			// in its own data set.
-			Book.Tables.Add(MyTable.Copy());
 			//遍历DataTable，记录最大ID号
 			foreach(DataRow Myrow in MyTable.Rows)
 			{

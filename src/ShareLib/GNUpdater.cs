@@ -279,7 +279,7 @@ namespace SupHandBook.ShareLib
 		XmlNode srcInfoNode;
 		XmlNode srcCRNode;
 
-		private string parameterz="";
+		private string marketingParameter="";
 		private int DBVersion;
 		#endregion
 
@@ -324,7 +324,7 @@ namespace SupHandBook.ShareLib
 				if(nodeList!=null && nodeList.Count==1)
 				{
 					XmlNode current=nodeList[0];
-					folderName=current.Attributes[ConstantValue.cVersion].Value.ToString();
+					folderName=current.Attributes[ConstantValue.cVersion].Value;
 					int i=folderName.IndexOf(".");
 					folderName=folderName.Substring(0,i);
 				}
@@ -333,7 +333,7 @@ namespace SupHandBook.ShareLib
 				if(nodeList!=null && nodeList.Count==1)
 				{
 					XmlNode productInfo=nodeList[0];
-					this.xmlFileDir=productInfo.Attributes[ConstantValue.cDir].Value.ToString();
+					this.xmlFileDir=productInfo.Attributes[ConstantValue.cDir].Value;
 				}
 			}
 
@@ -363,7 +363,7 @@ namespace SupHandBook.ShareLib
 			
 			XmlElement comply = doc.CreateElement(ConstantValue.cLanraNix);
 			XmlElement crActive = doc.CreateElement(ConstantValue.cLanraNix);
-			crActive.SetAttribute("Active",lanraNix.Active.ToString());
+			crActive.SetAttribute(ConstantValue.cActive,lanraNix.Active.ToString());
 			comply.AppendChild(crActive);
 			for(int i=0;i<lanraNix.Memo.Count;i++)
 			{
@@ -392,7 +392,7 @@ namespace SupHandBook.ShareLib
 
 			XmlElement updates = doc.CreateElement(ConstantValue.cUpdates);
 			updates.SetAttribute(ConstantValue.cActive,ConstantValue.cTrue);
-			updates.SetAttribute("LastUpdate","");
+			updates.SetAttribute(ConstantValue.cLastUpdate,"");
 			info.AppendChild(updates);
 
 			if ( !Directory.Exists(DownLoadPath.UserAppData+"\\"+ConstantValue.cUpdates+"\\"+ConstantValue.cDownloader) )
@@ -422,7 +422,7 @@ namespace SupHandBook.ShareLib
 
 		public bool checkLastUpdate()
 		{
-			DateTime d;
+			DateTime lastUpdate;
 			XmlNode nodeLastUpdate=null;
 
 			XmlNodeList nodes=tagInfoNode.SelectNodes(ConstantValue.cUpdates);
@@ -431,21 +431,20 @@ namespace SupHandBook.ShareLib
 				if(nodes!=null && nodes.Count==1)
 					nodeLastUpdate=nodes[0];
 
-				if(nodeLastUpdate.Attributes[ConstantValue.cLastUpdate].Value.ToString().Equals(""))
+				if(nodeLastUpdate.Attributes[ConstantValue.cLastUpdate].Value.Equals(""))
 				{
-					d=Convert.ToDateTime("1/1/2000");
+					lastUpdate=Convert.ToDateTime("1/1/2000");
 				}
 				else
-					d=DateTime.ParseExact(nodeLastUpdate.Attributes[ConstantValue.cLastUpdate].Value.ToString(),"M/d/yyyy",CultureInfo.InvariantCulture);
+					lastUpdate=DateTime.ParseExact(nodeLastUpdate.Attributes[ConstantValue.cLastUpdate].Value,"M/d/yyyy",CultureInfo.InvariantCulture);
 				
 			}
 			catch(Exception ex)
 			{
-				d=Convert.ToDateTime("1/1/2000");
+				lastUpdate=Convert.ToDateTime("1/1/2000");
 			}
 
-			DateTime dt=d.AddDays(this.daysBetweenUpdates);
-			if(dt.Date.CompareTo(DateTime.Now.Date) <0)
+			if(lastUpdate.AddDays(this.daysBetweenUpdates).Date.CompareTo(DateTime.Now.Date) <0)
 				return true;
 			else 
 				return false;
@@ -463,11 +462,11 @@ namespace SupHandBook.ShareLib
 				if(this.xmlFileDir.Substring(i,1).Equals(@"\"))
 						path+="/";
 				else
-					path+=this.xmlFileDir.Substring(i,1).ToString();
+					path+=this.xmlFileDir.Substring(i,1);
 			}
 
 			if(this.xmlFileDir.Substring(this.xmlFileDir.Length-1,1).Equals("/"))
-				path=path.Substring(0,(path.ToString().Length-1));
+				path=path.Substring(0,(path.Length-1));
 			return path;
 		}
 
@@ -487,11 +486,10 @@ namespace SupHandBook.ShareLib
 					xmlFileDir=formatXmlFileDir();
 					string urlFile=xmlFileDir+"/"+Util.ChangeFileExt(exeName,".xml");
 					urlFile=urlFile.Substring(0,urlFile.IndexOf(".xml"))+"Src.xml";
-					string le=this.srcFileName;
-					if(DownLoadFile(urlFile,le))
+					if(DownLoadFile(urlFile,this.srcFileName))
 					{
 						this.xmlSource=new XmlDocument();
-						this.xmlSource.Load(le);
+						this.xmlSource.Load(this.srcFileName);
 						XmlNodeList nodes;
 
 						this.srcMainNode=xmlSource.DocumentElement;
@@ -564,7 +562,7 @@ namespace SupHandBook.ShareLib
 				if(this.xmlFileDir.Substring(i,1).Equals("/"))
 					folder+="\\";
 				else
-					folder+=this.xmlFileDir.Substring(i,1).ToString();
+					folder+=this.xmlFileDir.Substring(i,1);
 			}
 			return folder;
 		}
@@ -633,7 +631,7 @@ namespace SupHandBook.ShareLib
 			string targetVersion="";
 			string targetDate="";
 			string sourceDate="";
-			string tmpExeName=System.Windows.Forms.Application.StartupPath + @"\"+"GNDownload.exe";
+			string tmpExeName=System.Windows.Forms.Application.StartupPath + @"\"+ConstantValue.cDownLoaderName;
 
 			if (!System.IO.File.Exists(tmpExeName))
 			{
@@ -641,7 +639,7 @@ namespace SupHandBook.ShareLib
 				return false;
 			}
 
-			string appDataExeName=DownLoadPath.UserAppData+"\\" +ConstantValue.cUpdates+"\\"+ConstantValue.cDownloader+"\\GNDownload.exe";
+			string appDataExeName=DownLoadPath.UserAppData+"\\" +ConstantValue.cUpdates+"\\"+ConstantValue.cDownloader+"\\"+ConstantValue.cDownLoaderName;
 			if (!System.IO.File.Exists(appDataExeName))
 				System.IO.File.Copy(tmpExeName,appDataExeName);
 
@@ -674,7 +672,7 @@ namespace SupHandBook.ShareLib
 			{
 				tagTarget=nodes[0];
 				if(tagTarget.Attributes[ConstantValue.cDate] !=null)
-					sourceDate=tagTarget.Attributes[ConstantValue.cDate].Value.ToString();
+					sourceDate=tagTarget.Attributes[ConstantValue.cDate].Value;
 				else
 					sourceDate=DateTime.Now.Date.ToString("MM/dd/yyyy",CultureInfo.InvariantCulture);
 
@@ -688,7 +686,7 @@ namespace SupHandBook.ShareLib
 			{
 				tagTarget=nodes[0];
 				if(tagTarget.Attributes[ConstantValue.cDate] !=null)
-					targetDate=tagTarget.Attributes[ConstantValue.cDate].Value.ToString();
+					targetDate=tagTarget.Attributes[ConstantValue.cDate].Value;
 				else
 					targetDate=DateTime.Now.Date.ToString("MM/dd/yyyy",CultureInfo.InvariantCulture);
 
@@ -727,7 +725,7 @@ namespace SupHandBook.ShareLib
 				{
 					tagTarget=nodes[0];
 				}
-				if(tagTarget.Attributes[ConstantValue.cActive] !=null && tagTarget.Attributes[ConstantValue.cActive].Value.ToUpper().Equals( ("True").ToUpper()))
+				if(tagTarget.Attributes[ConstantValue.cActive] !=null && tagTarget.Attributes[ConstantValue.cActive].Value.ToUpper().Equals(ConstantValue.cTrue.ToUpper()))
 				{
 
 					nodes=this.srcCRNode.SelectNodes(ConstantValue.cMemo);
@@ -749,14 +747,14 @@ namespace SupHandBook.ShareLib
 							}
 						}
 
-						return this.createCRUpdate(agreements,exeName,parameterz,ReadMeAddress,mustUpdate);
+						return this.createCRUpdate(agreements,exeName,marketingParameter,ReadMeAddress,mustUpdate);
 				
 				
 					}
 				}
 				else
 				{
-					return this.createAskUpdate(exeName,parameterz,ReadMeAddress,mustUpdate);
+					return this.createAskUpdate(exeName,marketingParameter,ReadMeAddress,mustUpdate);
 				}
 			}
 			else if(displayMessage)
@@ -824,7 +822,7 @@ namespace SupHandBook.ShareLib
 					nodeMarks.Attributes[ConstantValue.cNumber].Value=nodeSrcMarks.Attributes[ConstantValue.cNumber].Value;
 					this.xmlTarget.Save(tgtFileName);
 				}else
-					if(this.parameterz.Equals(nodeSrcMarks.Attributes[ConstantValue.cParameter].Value))
+					if(this.marketingParameter.Equals(nodeSrcMarks.Attributes[ConstantValue.cParameter].Value))
 					{
 						frmBrowser frmBrow=null;
 						try
@@ -950,9 +948,9 @@ namespace SupHandBook.ShareLib
 
 			for( i=0;i< sourceArr.Length;i++)
 			{
-				if(Convert.ToInt32(sourceArr[i].ToString()) > Convert.ToInt32(targetArr[i].ToString()))
+				if(Convert.ToInt32(sourceArr[i]) > Convert.ToInt32(targetArr[i]))
 					return true;
-				if(Convert.ToInt32(sourceArr[i].ToString()) < Convert.ToInt32(targetArr[i].ToString()))
+				if(Convert.ToInt32(sourceArr[i]) < Convert.ToInt32(targetArr[i]))
 					return false;
 			}
 			
@@ -964,9 +962,9 @@ namespace SupHandBook.ShareLib
 		/// </summary>
 		public string getVersion(string fileName)
 		{
-			FileVersionInfo vionInfo = FileVersionInfo.GetVersionInfo(fileName);
-			if(vionInfo.FileVersion.ToString().Length >0)
-				return vionInfo.FileVersion;
+			FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(fileName);
+			if(versionInfo.FileVersion.Length >0)
+				return versionInfo.FileVersion;
 			else
 				return "";
 		}
@@ -976,9 +974,8 @@ namespace SupHandBook.ShareLib
 		/// </summary>
 		public string GetMajorVersion(string fileName)
 		{
-			FileVersionInfo vionInfo = FileVersionInfo.GetVersionInfo(fileName);
-			string splitChar=".";
-			string[] folder=vionInfo.FileVersion.ToString().Split(splitChar.ToCharArray(),3);
+			FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(fileName);
+			string[] folder=versionInfo.FileVersion.Split(".".ToCharArray(),3);
 			if(folder.Length>0) 
 				return folder[0];
 			else
@@ -1027,8 +1024,8 @@ namespace SupHandBook.ShareLib
 		{
 			try
 			{
-				Byte[] cmdBytes = Encoding.ASCII.GetBytes((strCommand + "\r\n").ToCharArray());
-				socketControl.Send(cmdBytes,cmdBytes.Length,0);
+				Byte[] cmdBytes = Encoding.ASCII.GetBytes(strCommand + "\r\n");
+				socketControl.Send(cmdBytes,cmdBytes.Length,SocketFlags.None);
 			}
 			catch(Exception ex)
 			{
@@ -1063,7 +1060,6 @@ namespace SupHandBook.ShareLib
 
 					ftpWebResponse = (FtpWebResponse)ftp.GetResponse();
 					Stream ftpStream = ftpWebResponse.GetResponseStream();
-					long Length = ftpWebResponse.ContentLength;
 					FileStream fs=new FileStream(localFile,FileMode.Create);
 					int bufferSize = 2048;
 					int readCount;

@@ -362,11 +362,11 @@ namespace SupHandBook.ShareLib
 		{
 			// An empty name falls back to the book's current BookName, so the Book table must have
 			// at least one row.
-			if(pstrSelectedFileName.ToString().Length == 0)
+			if(pstrSelectedFileName.Length == 0)
 			{
 				pstrSelectedFileName = pbookSet.Tables["Book"].Rows[0]["BookName"].ToString();
 			}
-			string pstrSelectedFileName1 = pstrSelectedFileName;
+			string lstrUniqueFileName = pstrSelectedFileName;
 			
 
 			string lstrHandbookFilePath = Util.GetHandbookFilePath();			
@@ -384,7 +384,6 @@ namespace SupHandBook.ShareLib
 				if(fileinfo.Name.ToUpper().IndexOf(".SBK") > 0)
 				{
 					filename[start++] = fileinfo.Name.Substring(0, fileinfo.Name.ToUpper().IndexOf(".SBK"));
-					filecount = start;
 				}
 			}
 			
@@ -394,19 +393,18 @@ namespace SupHandBook.ShareLib
 			// For example, if "Manual" and "Manual(1)" exist, the loop tries "Manual(1)" and then
 			// settles on "Manual(2)". The suffix always goes on the base name, so suffixes never
 			// pile up.
-			while(FindSameFile(filename, pstrSelectedFileName1))
+			while(FindSameFile(filename, lstrUniqueFileName))
 			{
-				pstrSelectedFileName1 = pstrSelectedFileName + "(" + Convert.ToString(count) + ")";
+				lstrUniqueFileName = pstrSelectedFileName + "(" + Convert.ToString(count) + ")";
 				count++;
 			}
 				
-			pstrSelectedFileName = pstrSelectedFileName1;	
+			pstrSelectedFileName = lstrUniqueFileName;	
 
 			pstrSelectedFile = lstrHandbookFilePath + pstrSelectedFileName + ".SBK";
 			// The first element is the full path with the ".SBK" extension, and the second is the
 			// bare name chosen.
-			string[] _rtn = {pstrSelectedFile, pstrSelectedFileName}; 
-			return _rtn;
+			return new string[] {pstrSelectedFile, pstrSelectedFileName};
 
 		}
 

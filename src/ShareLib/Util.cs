@@ -118,15 +118,13 @@ namespace SupHandBook.ShareLib
         {
             // GetString keeps a leading UTF-8 byte order mark as U+FEFF in the string.
             Encoding coding = Encoding.GetEncoding("utf-8");
-            string Str = coding.GetString(contentbyte);
-            return Str;
+            return coding.GetString(contentbyte);
         }
         //字符转换
         public static byte[] EncodingtoByte(string contentstring)
         {
             Encoding coding = Encoding.GetEncoding("utf-8");
-            byte[] Str = coding.GetBytes(contentstring);
-            return Str;
+            return coding.GetBytes(contentstring);
         }
         public static string ChangeFileExt(string fileName, string extName)
         {
@@ -138,9 +136,7 @@ namespace SupHandBook.ShareLib
             {
                 i = fileInfo.Name.Length;
             }
-            String NewFileName = fileInfo.Name.Substring(0, i) + extName;
-
-            return NewFileName;
+            return fileInfo.Name.Substring(0, i) + extName;
 
         }
 

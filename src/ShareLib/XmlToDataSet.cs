@@ -116,8 +116,7 @@ namespace SupHandBook.ShareLib
 			{
 				Load();
 			}
-			DataTable DT = bookSet.Tables[tableName];
-			return DT;
+			return bookSet.Tables[tableName];
 		}
 	}
 }
