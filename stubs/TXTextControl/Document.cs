@@ -212,7 +212,7 @@ namespace TXTextControl
 			Changed();
 		}
 
-		/// <summary>Applies a character format change to [a, b), or to the pending format when empty.</summary>
+		/// <summary>Applies a character format change to the selection, or to the pending format when nothing is selected.</summary>
 		public void SetChar(Action<CharFmt> change)
 		{
 			Pull();
@@ -229,7 +229,7 @@ namespace TXTextControl
 				CharFmt o = cf[i], n;
 				if (!done.TryGetValue(o, out n))
 				{
-					n = (CharFmt)o.Clone();
+					n = o.Clone();
 					n.Obj = o.Obj;
 					change(n);
 					done[o] = n;

@@ -221,7 +221,7 @@ namespace TXTextControl
 				for (int k = i; k < j; )
 				{
 					int m = k + 1;
-					while (m < j && d.Fmt(m) == d.Fmt(k) && !(d.Fmt(m).Obj != null)) m++;
+					while (m < j && d.Fmt(m) == d.Fmt(k) && d.Fmt(m).Obj == null) m++;
 					if (d.Fmt(k).Obj is PageNumberField) m = k + 1;
 					line.Frags.Add(new Frag { A = k, B = m, X = x, F = d.Fmt(k) });
 					for (int q = k; q < m; q++) x += d.Fmt(q).Obj is Picture ? w : CharWidth(d, q, page);
@@ -303,7 +303,7 @@ namespace TXTextControl
 			return hf == null ? null : hf.doc;
 		}
 
-		/// <summary>Page geometry in points: width, height, left, right edge of the text, body top and bottom.</summary>
+		/// <summary>The body's top and bottom on a page, in points: the margins, moved inwards by that page's header and footer.</summary>
 		static void Area(TextControl ctl, int page, out float top, out float bottom)
 		{
 			float h = ctl.PageSize.Height * 0.72f, w = TextWidth(ctl);

@@ -150,16 +150,15 @@ namespace SupHandBook.Tests
 					answers.Remove(answer);
 				}
 				Action<Form> act = answer.Value ?? Default;
-				Form target = f;
 				f.BeginInvoke((MethodInvoker)(() =>
 				{
-					if (!target.Enabled || (!IsMessage(target) && System.Windows.Forms.Application.OpenForms.Cast<Form>().Any(m => m.Visible && IsMessage(m))))
+					if (!f.Enabled || (!IsMessage(f) && System.Windows.Forms.Application.OpenForms.Cast<Form>().Any(m => m.Visible && IsMessage(m))))
 					{
-						answered.Remove(target);
+						answered.Remove(f);
 						if (answer.Value != null) lock (answers) answers.Insert(0, answer);
 						return;
 					}
-					try { act(target); } catch (Exception e) { lock (errors) errors.Add(e); }
+					try { act(f); } catch (Exception e) { lock (errors) errors.Add(e); }
 				}));
 			}
 		}
