@@ -992,7 +992,7 @@ namespace SupHandBook
                     // The highlight width is reset to the measured text width, replacing the width
                     // from NodeBounds.
                     selBounds.Size = new Size(nWidth, selBounds.Height);
-                    if (e.Node.ImageIndex == 0)
+                    if (e.Node.ImageIndex == (int)TreeImages.imgOpenRed)
                     {
                         e.Graphics.FillRectangle(Brushes.Red, selBounds);
 

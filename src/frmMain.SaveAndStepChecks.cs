@@ -837,7 +837,7 @@ namespace SupHandBook
 			foreach (TreeNode node in ANodes)
 			{
 				// Substring(0, 2) throws for node names shorter than two characters.
-				if (node.Name.Substring(0, 2) == "PP" && node.ImageIndex == 0)
+				if (node.Name.Substring(0, 2) == "PP" && node.ImageIndex == (int)TreeImages.imgOpenRed)
 				{
 					bAllEdited = false;
 					break;
