@@ -274,7 +274,7 @@ private void createNewPolicy_Click(object sender, EventArgs e)
     supTable.Rows.Add(newContentRow);
     supTable.AcceptChanges();
     // Records the new BookPolicyID, not the PolicyID, as the current policy.
-    app.nCurrentPolicyID = newBookPolicyID;
+    app.nCurrentBookPolicyID = newBookPolicyID;
 
 }
 private void createCategories_Click(object sender, EventArgs e)

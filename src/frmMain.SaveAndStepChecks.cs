@@ -370,9 +370,9 @@ namespace SupHandBook
 				return;
 			}
 			DataTable tblPolicies = this.bookSet.Tables["bookPolicies"];
-			// app.nCurrentPolicyID must name exactly one row. With zero or several matches,
+			// app.nCurrentBookPolicyID must name exactly one row. With zero or several matches,
 			// nothing is saved.
-			DataRow[] dr = tblPolicies.Select("bookPolicyID=" + app.nCurrentPolicyID.ToString());
+			DataRow[] dr = tblPolicies.Select("bookPolicyID=" + app.nCurrentBookPolicyID.ToString());
 			if (dr != null && dr.Length == 1)
 			{
 				DataRow row = dr[0];
@@ -627,7 +627,7 @@ namespace SupHandBook
 			if (this.policyEditDisplay.Text.Length > 0)
 			{
 				DataTable tblPolicies = this.bookSet.Tables["bookPolicies"];
-				DataRow[] editRows = tblPolicies.Select("bookPolicyID=" + app.nCurrentPolicyID.ToString());
+				DataRow[] editRows = tblPolicies.Select("bookPolicyID=" + app.nCurrentBookPolicyID.ToString());
 				if (editRows != null && editRows.Length == 1)
 				{
 					DataRow drEdit = editRows[0];  // This is the Row being editted

@@ -780,7 +780,7 @@ namespace SupHandBook
 			}
 
 			// The ID is stored even when no bookPolicies row matched.
-			this.app.nCurrentPolicyID = Convert.ToInt32( nodeStr );
+			this.app.nCurrentBookPolicyID = Convert.ToInt32( nodeStr );
 
             this.lblPolicyNameDisplay.Text = selNode.Text;
             // Widens the panel to fit the label with a 10-pixel margin.

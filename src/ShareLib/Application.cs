@@ -55,7 +55,7 @@ namespace SupHandBook.ShareLib
 
         private bool bBuilding;
 
-        public int nCurrentPolicyID;
+        public int nCurrentBookPolicyID;
         DataRow currentBookPolicyRow = null;
         public bool bDemoGraphicsChanged = false;
         private int nBookPolicyID = 0;
@@ -97,8 +97,8 @@ namespace SupHandBook.ShareLib
             int Emps = 0;
             int miles = 0;
             DataRow[] drFound;
-            DataRow dr = null;
-            DataRow dr2 = null;
+            DataRow bookPolicyRow = null;
+            DataRow changeRow = null;
             DataTable dtEmps = bookSet.Tables["EmpCount"];
 
 
@@ -193,32 +193,32 @@ namespace SupHandBook.ShareLib
                 drFound = dtBookPolicies.Select("BookPolicyID=" + bookPolicyID.ToString());
                 if (drFound.Length > 0)
                 {
-                    dr = drFound[0];
-                    dr2 = changesTable.NewRow();
-                    dr2["BookID"] = System.Convert.ToInt32(dr["BookID"]);
+                    bookPolicyRow = drFound[0];
+                    changeRow = changesTable.NewRow();
+                    changeRow["BookID"] = System.Convert.ToInt32(bookPolicyRow["BookID"]);
                     // Sorts are offset by 1000 in the change rows, so CategorySort 5 becomes 1005.
-                    dr2["CategorySort"] = System.Convert.ToInt32(dr["CategorySort"]) + 1000;
-                    dr2["CategoryID"] = System.Convert.ToInt32(dr["CategoryID"]);
-                    dr2["PolicyID"] = System.Convert.ToInt32(dr["PolicyID"]);
-                    drFound = dtPolicy.Select("PolicyID=" + dr["PolicyID"].ToString());
+                    changeRow["CategorySort"] = System.Convert.ToInt32(bookPolicyRow["CategorySort"]) + 1000;
+                    changeRow["CategoryID"] = System.Convert.ToInt32(bookPolicyRow["CategoryID"]);
+                    changeRow["PolicyID"] = System.Convert.ToInt32(bookPolicyRow["PolicyID"]);
+                    drFound = dtPolicy.Select("PolicyID=" + bookPolicyRow["PolicyID"].ToString());
                     if (drFound.Length > 0)
                     {
                         dataRow = drFound[0];
-                        dr2["ENPolicyName"] = dataRow["ENPolicyName"].ToString();
-                        dr2["ESPolicyName"] = dataRow["ESPolicyName"].ToString();
+                        changeRow["ENPolicyName"] = dataRow["ENPolicyName"].ToString();
+                        changeRow["ESPolicyName"] = dataRow["ESPolicyName"].ToString();
                     }
 
 
-                    dr2["Recommended"] = dr["Recommended"];
-                    dr2["Include"] = dr["Include"];
-                    dr2["StateSpecific"] = dr["StateSpecific"];
+                    changeRow["Recommended"] = bookPolicyRow["Recommended"];
+                    changeRow["Include"] = bookPolicyRow["Include"];
+                    changeRow["StateSpecific"] = bookPolicyRow["StateSpecific"];
 
-                    dr2["ContentID"] = System.Convert.ToInt32(dr["ContentID"]);
+                    changeRow["ContentID"] = System.Convert.ToInt32(bookPolicyRow["ContentID"]);
                     nContentID = 0;
                     // Sup_Content rows for this policy are tried in PolicyDisplay order. Each row
                     // that passes every filter overwrites nContentID, so the last one that passes
                     // wins. If none passes, nContentID stays 0 and the policy gets no change row.
-                    drFound = dtSupContent.Select("PolicyID=" + dr["PolicyID"], "PolicyID,PolicyDisplay");
+                    drFound = dtSupContent.Select("PolicyID=" + bookPolicyRow["PolicyID"], "PolicyID,PolicyDisplay");
 
                     int i = 0;
                     while (drFound != null && i < drFound.Length)
@@ -328,46 +328,46 @@ namespace SupHandBook.ShareLib
                         drFound = dtSupContent.Select("Sup_ContentID=" + nContentID);
                         if (drFound.Length > 0)
                         {
-                            dr2["ContentID"] = nContentID;
+                            changeRow["ContentID"] = nContentID;
                             supContentRow = drFound[0];
                             if (supContentRow["ENPolicy"] != System.DBNull.Value)
-                                dr2["ENPolicy"] = Util.EncodingtoString((byte[])supContentRow["ENPolicy"]);
+                                changeRow["ENPolicy"] = Util.EncodingtoString((byte[])supContentRow["ENPolicy"]);
                             if (supContentRow["ESPolicy"] != System.DBNull.Value)
-                                dr2["ESPolicy"] = Util.EncodingtoString((byte[])supContentRow["ESPolicy"]);
+                                changeRow["ESPolicy"] = Util.EncodingtoString((byte[])supContentRow["ESPolicy"]);
                             if (supContentRow["Notes"] != System.DBNull.Value)
-                                dr2["Notes"] = Util.EncodingtoString((byte[])supContentRow["Notes"]);
-                            dr2["StateSpecific"] = System.Convert.ToInt32(supContentRow["StateId"]) != 0 ? "T" : "F";
+                                changeRow["Notes"] = Util.EncodingtoString((byte[])supContentRow["Notes"]);
+                            changeRow["StateSpecific"] = System.Convert.ToInt32(supContentRow["StateId"]) != 0 ? "T" : "F";
                         }
-                        dr2["PolicyVersion"] = dr["PolicyVersion"].ToString();
-                        dr2["LastUpdated"] = System.Convert.ToDateTime(dr["LastUpdated"]);
-                        dr2["PolicySort"] = System.Convert.ToInt32(dr["PolicySort"]) + 1000;
+                        changeRow["PolicyVersion"] = bookPolicyRow["PolicyVersion"].ToString();
+                        changeRow["LastUpdated"] = System.Convert.ToDateTime(bookPolicyRow["LastUpdated"]);
+                        changeRow["PolicySort"] = System.Convert.ToInt32(bookPolicyRow["PolicySort"]) + 1000;
 
-                        dr2["TemplateChanged"] = false;
+                        changeRow["TemplateChanged"] = false;
 
                         //Add record to dtCopyBookPolicies which is used to update book policies
                         dataRow = dtCopyBookPolicies.NewRow();
                         dataRow["SortOrder"] = 2;
                         dataRow["Action"] = "Change";
-                        dataRow["ENPolicyName"] = dr2["ENPolicyName"];
-                        dataRow["ESPolicyName"] = dr2["ESPolicyName"];
-                        dataRow["PolicyID"] = dr2["PolicyID"];
-                        dataRow["ContentID"] = dr2["ContentID"];
-                        dataRow["NewENPolicy"] = dr2["ENPolicy"];
-                        dataRow["NewESPolicy"] = dr2["ESPolicy"];
-                        dataRow["OldENPolicy"] = Util.EncodingtoString((byte[])dr["ENPolicy"]);
-                        dataRow["OldESPolicy"] = Util.EncodingtoString((byte[])dr["ESPolicy"]);
-                        dataRow["BookPolicyID"] = dr["BookPolicyID"];
+                        dataRow["ENPolicyName"] = changeRow["ENPolicyName"];
+                        dataRow["ESPolicyName"] = changeRow["ESPolicyName"];
+                        dataRow["PolicyID"] = changeRow["PolicyID"];
+                        dataRow["ContentID"] = changeRow["ContentID"];
+                        dataRow["NewENPolicy"] = changeRow["ENPolicy"];
+                        dataRow["NewESPolicy"] = changeRow["ESPolicy"];
+                        dataRow["OldENPolicy"] = Util.EncodingtoString((byte[])bookPolicyRow["ENPolicy"]);
+                        dataRow["OldESPolicy"] = Util.EncodingtoString((byte[])bookPolicyRow["ESPolicy"]);
+                        dataRow["BookPolicyID"] = bookPolicyRow["BookPolicyID"];
                         dataRow["AcceptChange"] = true;
                         // The old reason comes from the book policy's current content row, the new one
                         // from the newly chosen content row.
-                        drFound = dtSupContent.Select("Sup_ContentID=" + dr["ContentID"]);
+                        drFound = dtSupContent.Select("Sup_ContentID=" + bookPolicyRow["ContentID"]);
                         if (drFound.Length > 0)
                             dataRow["OldReason"] = this.GetReason(drFound[0]["PolicyDisplay"].ToString());
                         dataRow["NewReason"] = this.GetReason(supContentRow["PolicyDisplay"].ToString());
                         dtCopyBookPolicies.Rows.Add(dataRow);
                         dtCopyBookPolicies.AcceptChanges();
 
-                        changesTable.Rows.Add(dr2);
+                        changesTable.Rows.Add(changeRow);
                         changesTable.AcceptChanges();
                     }
                 }
@@ -389,32 +389,32 @@ namespace SupHandBook.ShareLib
             }
 
             //Update the book policies from the content of the dtCopyBookPolicies rows
-            string strPolicy = "";
-            foreach (DataRow dataRow1 in dtCopyBookPolicies.Rows)
+            string strContentID = "";
+            foreach (DataRow copyBookPoliciesRow in dtCopyBookPolicies.Rows)
             {
-                strPolicy = dataRow1["ContentID"].ToString();
+                strContentID = copyBookPoliciesRow["ContentID"].ToString();
                 try
                 {
-                    drFound = dtBookPolicies.Select("BookPolicyID='" + dataRow1["BookPolicyID"].ToString() + "'");
+                    drFound = dtBookPolicies.Select("BookPolicyID='" + copyBookPoliciesRow["BookPolicyID"].ToString() + "'");
                     // A cancelled dialog leaves the book policies as they were.
                     if (dialogResult != DialogResult.Cancel && drFound != null && drFound.Length > 0)
                     {
-                        DataRow[] drFoundContent = dtSupContent.Select("Sup_ContentID='" + strPolicy + "'");
+                        DataRow[] drFoundContent = dtSupContent.Select("Sup_ContentID='" + strContentID + "'");
                         if (drFoundContent != null && drFoundContent.Length > 0)
                         {
                             supContentRow = drFoundContent[0];
 
                             drFound[0].BeginEdit();
-                            drFound[0]["PolicyID"] = System.Convert.ToInt32(dataRow1["PolicyID"]);
+                            drFound[0]["PolicyID"] = System.Convert.ToInt32(copyBookPoliciesRow["PolicyID"]);
 
-                            drFound[0]["ContentID"] = System.Convert.ToInt32(strPolicy);
+                            drFound[0]["ContentID"] = System.Convert.ToInt32(strContentID);
 
 
                             drFound[0]["StateSpecific"] = System.Convert.ToInt32(supContentRow["StateId"]) != 0 ? 'T' : 'F';
                             // Unless the dialog was cancelled, PolicyID, ContentID and StateSpecific
                             // are updated even when the change is not accepted. Only the policy
                             // texts and notes depend on AcceptChange.
-                            if (System.Convert.ToBoolean(dataRow1["AcceptChange"]))
+                            if (System.Convert.ToBoolean(copyBookPoliciesRow["AcceptChange"]))
                             {
 
                                 if (supContentRow["ENPolicy"] != null && supContentRow["ENPolicy"] != System.DBNull.Value)
@@ -435,8 +435,7 @@ namespace SupHandBook.ShareLib
                 }
             }
 
-            // The parameter order is swapped here: the review rows go in as the first argument and
-            // the change rows as the third, matching what UpdateBookPolicise reads from each.
+            // The review rows go in as the first argument and the change rows as the third.
             UpdateBookPolicise(dtCopyBookPolicies, bookSet, changesTable);
             // The silent recompare leaves out the IDs handled above, so they are not turned into
             // "Change" rows a second time.
@@ -552,11 +551,11 @@ namespace SupHandBook.ShareLib
             dtCopyBookPolicies.Columns.Add("NewReason");
             dtCopyBookPolicies.Columns.Add("OldReason");
 
-            DataRow dataRow = null;
+            DataRow changeRow = null;
             DataRow dataRow1 = null;
             DataRow dataRow2 = null;
             DataRow dataRow3 = null;
-            DataRow dataRow4 = null;
+            DataRow policyRow = null;
             DataRow dataRow5 = null;
             DataRow bookPolicyRow = null;
 
@@ -575,7 +574,7 @@ namespace SupHandBook.ShareLib
             }
 
 
-            DataRow dr2 = null;
+            DataRow chosenContentRow = null;
             //Get the Book's 75 Mile Count into a local drow variable
             //Get Bookinfo from 75mile count to find the miles of so I can match it to the policy
             miles = 0;
@@ -707,51 +706,51 @@ namespace SupHandBook.ShareLib
                     drFound = dtSupContent.Select("Sup_ContentID = " + nContentID);
                     if (drFound.Length > 0)
                     {
-                        dr2 = drFound[0];
+                        chosenContentRow = drFound[0];
                         // A winning variant marked Exclude leaves the policy out entirely, so a
                         // book policy that already holds it is reported as a Delete below.
-                        if (dr2["Exclude"].ToString().Equals("Y"))
+                        if (chosenContentRow["Exclude"].ToString().Equals("Y"))
                         {
                             continue;
                         }
-                        dataRow = changesTable.NewRow();
+                        changeRow = changesTable.NewRow();
                         drFound = dtCategory.Select("CategoryID=" + drDisplayPC["CategoryID"]);
                         dataRow1 = drFound[0];
-                        dataRow["BookID"] = System.Convert.ToInt32(drBook["BookID"]);
-                        dataRow["CategorySort"] = System.Convert.ToInt32(dataRow1["SortOrder"]) + 1000;
-                        dataRow["CategoryID"] = System.Convert.ToInt32(drDisplayPC["CategoryID"]);
-                        dataRow["PolicyID"] = System.Convert.ToInt32(drDisplayPC["PolicyID"]);
-                        dataRow["ENPolicyName"] = drDisplayPC["ENPolicyName"].ToString();
-                        dataRow["ESPolicyName"] = drDisplayPC["ESPolicyName"].ToString();
-                        dataRow["ContentID"] = System.Convert.ToInt32(dr2["Sup_ContentID"]);
-                        string recommended = dr2["Recommended"].ToString();
+                        changeRow["BookID"] = System.Convert.ToInt32(drBook["BookID"]);
+                        changeRow["CategorySort"] = System.Convert.ToInt32(dataRow1["SortOrder"]) + 1000;
+                        changeRow["CategoryID"] = System.Convert.ToInt32(drDisplayPC["CategoryID"]);
+                        changeRow["PolicyID"] = System.Convert.ToInt32(drDisplayPC["PolicyID"]);
+                        changeRow["ENPolicyName"] = drDisplayPC["ENPolicyName"].ToString();
+                        changeRow["ESPolicyName"] = drDisplayPC["ESPolicyName"].ToString();
+                        changeRow["ContentID"] = System.Convert.ToInt32(chosenContentRow["Sup_ContentID"]);
+                        string recommended = chosenContentRow["Recommended"].ToString();
                         // New policies are included only when the variant is recommended ("Y").
                         if (recommended.Equals("Y"))
                         {
-                            dataRow["Recommended"] = true;
-                            dataRow["Include"] = true;
+                            changeRow["Recommended"] = true;
+                            changeRow["Include"] = true;
                         }
                         else
                         {
-                            dataRow["Recommended"] = false;
-                            dataRow["Include"] = false;
+                            changeRow["Recommended"] = false;
+                            changeRow["Include"] = false;
                         }
-                        if (dr2["StateID"] != System.DBNull.Value && System.Convert.ToInt32(dr2["StateID"]) > 0)
-                            dataRow["StateSpecific"] = "T";
+                        if (chosenContentRow["StateID"] != System.DBNull.Value && System.Convert.ToInt32(chosenContentRow["StateID"]) > 0)
+                            changeRow["StateSpecific"] = "T";
                         else
-                            dataRow["StateSpecific"] = "F";
-                        if (dr2["ENPolicy"] !=  System.DBNull.Value && dr2["ENPolicy"] != null)
-                            dataRow["ENPolicy"] = Util.EncodingtoString((byte[])dr2["ENPolicy"]);
-                        if (System.DBNull.Value != dr2["ESPolicy"])
-                            dataRow["ESPolicy"] = Util.EncodingtoString((byte[])dr2["ESPolicy"]);
-                        if (System.DBNull.Value != dr2["Notes"])
-                            dataRow["Notes"] = Util.EncodingtoString((byte[])dr2["Notes"]);
-                        dataRow["SubHead"] = dr2["SubHead"].ToString();
-                        dataRow["PolicyVersion"] = dr2["PolicyVersion"].ToString();
-                        dataRow["LastUpdated"] = System.Convert.ToDateTime(dr2["LastUpdated"]);
-                        dataRow["PolicySort"] = System.Convert.ToInt32(drDisplayPC["SortORder"]) + 1000;
-                        dataRow["TemplateChanged"] = false;
-                        changesTable.Rows.Add(dataRow);
+                            changeRow["StateSpecific"] = "F";
+                        if (chosenContentRow["ENPolicy"] !=  System.DBNull.Value && chosenContentRow["ENPolicy"] != null)
+                            changeRow["ENPolicy"] = Util.EncodingtoString((byte[])chosenContentRow["ENPolicy"]);
+                        if (System.DBNull.Value != chosenContentRow["ESPolicy"])
+                            changeRow["ESPolicy"] = Util.EncodingtoString((byte[])chosenContentRow["ESPolicy"]);
+                        if (System.DBNull.Value != chosenContentRow["Notes"])
+                            changeRow["Notes"] = Util.EncodingtoString((byte[])chosenContentRow["Notes"]);
+                        changeRow["SubHead"] = chosenContentRow["SubHead"].ToString();
+                        changeRow["PolicyVersion"] = chosenContentRow["PolicyVersion"].ToString();
+                        changeRow["LastUpdated"] = System.Convert.ToDateTime(chosenContentRow["LastUpdated"]);
+                        changeRow["PolicySort"] = System.Convert.ToInt32(drDisplayPC["SortORder"]) + 1000;
+                        changeRow["TemplateChanged"] = false;
+                        changesTable.Rows.Add(changeRow);
                         changesTable.AcceptChanges();
                     }
                 }
@@ -830,8 +829,8 @@ namespace SupHandBook.ShareLib
                     }
                 }
             }
-            string strPolicyName = null;
-            string strCategoryName = null;
+            string strENPolicyName = null;
+            string strESPolicyName = null;
             foreach (DataRow drBookPolicy in dtBookPolicies.Rows)
             {
                 //Find the Book Policies that are not found in the Book Policy Changes and add them to the table
@@ -855,19 +854,19 @@ namespace SupHandBook.ShareLib
                             drFound = dtPolicy.Select("PolicyID=" + drBookPolicy["PolicyID"]);
                             if (drFound != null && drFound.Length == 1)
                             {
-                                dataRow4 = drFound[0];
+                                policyRow = drFound[0];
                                 // The other-language name column stays null for Delete rows.
                                 if (Language.type == Language.language.English)
                                 {
-                                    strPolicyName = dataRow4["ENPolicyName"].ToString();
+                                    strENPolicyName = policyRow["ENPolicyName"].ToString();
                                 }
                                 if (Language.type == Language.language.Spanish)
                                 {
-                                    strCategoryName = dataRow4["ESPolicyName"].ToString();
+                                    strESPolicyName = policyRow["ESPolicyName"].ToString();
                                 }
                             }
-                            copyBookPoliciesRow["ENPolicyName"] = strPolicyName;
-                            copyBookPoliciesRow["ESPolicyName"] = strCategoryName;
+                            copyBookPoliciesRow["ENPolicyName"] = strENPolicyName;
+                            copyBookPoliciesRow["ESPolicyName"] = strESPolicyName;
                             copyBookPoliciesRow["PolicyID"] = drBookPolicy["PolicyID"].ToString();
                             copyBookPoliciesRow["ContentID"] = drBookPolicy["ContentID"];
                             copyBookPoliciesRow["AcceptChange"] = true;
@@ -912,18 +911,18 @@ namespace SupHandBook.ShareLib
             int i = 0;
             DataTable dtTOCmarks = bookSet.Tables["PublishedMarks"];
 
-            TextField active;
+            TextField textField;
             foreach (DataRow row in dtTOCmarks.Rows)
             {
-                string st = row["BookMarkName"].ToString();
+                string bookMarkName = row["BookMarkName"].ToString();
 
                 i = 0;
                 while (i < publishBook.TextFields.Count)
                 {
-                    active = publishBook.TextFields.GetItem(i);
-                    if (active.Name.Equals(st))
+                    textField = publishBook.TextFields.GetItem(i);
+                    if (textField.Name.Equals(bookMarkName))
                     {
-                        publishBook.Select(active.Start, 0);
+                        publishBook.Select(textField.Start, 0);
 
                         row.BeginEdit();
                         row["pageNumber"] = publishBook.InputPosition.Page;
@@ -960,10 +959,9 @@ namespace SupHandBook.ShareLib
         /// <summary>
         /// Applies the review rows to the bookPolicies table: SortOrder 1 adds a book policy built
         /// from the matching change row, 2 overwrites the content of the existing book policy, and
-        /// 3 removes it. Rows with AcceptChange false are skipped. The first parameter holds the
-        /// review rows and the third holds the change rows, despite their names.
+        /// 3 removes it. Rows with AcceptChange false are skipped.
         /// </summary>
-        public DataTable UpdateBookPolicise(DataTable changesTable, DataSet bookSet, DataTable copyBookPoliciesTable)
+        public DataTable UpdateBookPolicise(DataTable copyBookPoliciesTable, DataSet bookSet, DataTable changesTable)
         {
             //called in:
             //Application.GetChangeBookPolicy,	Application.GetUpdatedBookPolicy
@@ -979,10 +977,10 @@ namespace SupHandBook.ShareLib
             DataTable dtBookPolicy = bookSet.Tables["bookPolicies"];
             string strPolicyName = null;
             int i = 0;
-            while (i < changesTable.Rows.Count)
+            while (i < copyBookPoliciesTable.Rows.Count)
             {
                 //ENPolicyName....
-                copyBookPoliciesRow = changesTable.Rows[i];
+                copyBookPoliciesRow = copyBookPoliciesTable.Rows[i];
                 drFound = dtPolicy.Select("PolicyID=" + copyBookPoliciesRow["PolicyID"].ToString());
                 if (drFound != null && drFound.Length == 1)
                 {
@@ -1000,7 +998,7 @@ namespace SupHandBook.ShareLib
                 // content from. If it is missing, the row is skipped with a message.
                 if (System.Convert.ToInt32(copyBookPoliciesRow["SortOrder"]) < 3)
                 {
-                    drFound = copyBookPoliciesTable.Select("PolicyID=" + copyBookPoliciesRow["PolicyID"].ToString());
+                    drFound = changesTable.Select("PolicyID=" + copyBookPoliciesRow["PolicyID"].ToString());
                     if (drFound.Length == 0)
                     {
                         System.Windows.Forms.MessageBox.Show("Unable to find policy" +
@@ -1157,9 +1155,9 @@ namespace SupHandBook.ShareLib
             DataTable dt = bookSet.Tables["bookPolicies"];
             DataTable dtCategories = bookSet.Tables["categories"];
             DataTable dtPolicyNames = bookSet.Tables["Policies"];
-            DataRow[] drBookPolicies = null;
+            DataRow[] drPolicies = null;
             TreeNode oNode = null;
-            TreeNode oNode2 = null;
+            TreeNode oCategoryNode = null;
             int j = 0;
             DataSet dataSet = new DataSet();
             string nodeName = null;
@@ -1170,7 +1168,7 @@ namespace SupHandBook.ShareLib
             }
 
             List<int> listWithAllCategoriesInDataTable = new List<int>();
-            List<string> listDeleteFromDataTableParameter = new List<string>();
+            List<string> listBookPolicyIDsToDelete = new List<string>();
 
             treeViewEditPolicies.Nodes.Clear();
 
@@ -1196,7 +1194,7 @@ namespace SupHandBook.ShareLib
                     // is being enumerated.
                     if (dvCategory.Count == 0)
                     {
-                        listDeleteFromDataTableParameter.Add(dr["bookpolicyid"].ToString());
+                        listBookPolicyIDsToDelete.Add(dr["bookpolicyid"].ToString());
                         continue;
                     }
 
@@ -1204,24 +1202,24 @@ namespace SupHandBook.ShareLib
                     string esCateName = dvCategory[0]["ESCategoryName"].ToString();
                     //English policy manual shows English category, Spanish policy manual shows Spanish category
                     i = System.Convert.ToInt32(dvCategory[0]["CategoryID"]);
-                    oNode2 = new TreeNode();
+                    oCategoryNode = new TreeNode();
                     if (Language.type == Language.language.English)
                     {
-                        oNode2.Name = enCateName;
-                        oNode2.Text = enCateName;
+                        oCategoryNode.Name = enCateName;
+                        oCategoryNode.Text = enCateName;
                     }
 
                     if (Language.type == Language.language.Spanish)
                     {
-                        oNode2.Name = esCateName;
-                        oNode2.Text = esCateName;
+                        oCategoryNode.Name = esCateName;
+                        oCategoryNode.Text = esCateName;
                     }
-                    if (!oNode2.Name.Equals("") && !oNode2.Text.ToString().Equals(""))
+                    if (!oCategoryNode.Name.Equals("") && !oCategoryNode.Text.ToString().Equals(""))
                     {
-                        treeViewEditPolicies.Nodes.Add(oNode2);
+                        treeViewEditPolicies.Nodes.Add(oCategoryNode);
 
                     }
-                    oNode2.Tag = "C" + i;
+                    oCategoryNode.Tag = "C" + i;
                     listWithAllCategoriesInDataTable.Remove(i);
                 }
 
@@ -1232,10 +1230,10 @@ namespace SupHandBook.ShareLib
                 oNode = new TreeNode();
 
 
-                drBookPolicies = dtPolicyNames.Select("PolicyID =" + dr["PolicyID"].ToString());
-                if (drBookPolicies != null && drBookPolicies.Length == 1)
+                drPolicies = dtPolicyNames.Select("PolicyID =" + dr["PolicyID"].ToString());
+                if (drPolicies != null && drPolicies.Length == 1)
                 {
-                    DataRow drPolicy = drBookPolicies[0];
+                    DataRow drPolicy = drPolicies[0];
                     enPolicyName = drPolicy["ENPolicyName"].ToString();
                     esPolicyName = drPolicy["ESPolicyName"].ToString();
                 }
@@ -1261,7 +1259,7 @@ namespace SupHandBook.ShareLib
                 {
                     if (Convert.ToBoolean(dr["Include"]))
                     {
-                        oNode2.Nodes.Add(oNode);
+                        oCategoryNode.Nodes.Add(oNode);
                         oNode.Tag = "P" + dr["BookPolicyID"].ToString();
 
                         oNode.Checked = Convert.ToBoolean(dr["Include"]);
@@ -1281,7 +1279,7 @@ namespace SupHandBook.ShareLib
                 }
                 else //if checkFlag is false
                 {
-                    oNode2.Nodes.Add(oNode);
+                    oCategoryNode.Nodes.Add(oNode);
                     oNode.Tag = "P" + dr["BookPolicyID"].ToString();
                     oNode.Checked = Convert.ToBoolean(dr["Include"]);
                     if (dr["StateSpecific"].ToString().Trim().Equals("T"))
@@ -1299,18 +1297,18 @@ namespace SupHandBook.ShareLib
                 }
             }
 
-            if (listDeleteFromDataTableParameter.Count > 0)
+            if (listBookPolicyIDsToDelete.Count > 0)
             {
-                DataColumn[] dcl1;
+                DataColumn[] primaryKeyColumns;
 
-                dcl1 = new DataColumn[1];
-                dcl1[0] = dt.Columns["bookpolicyid"];
+                primaryKeyColumns = new DataColumn[1];
+                primaryKeyColumns[0] = dt.Columns["bookpolicyid"];
 
                 // A primary key on bookpolicyid is set only for Rows.Find and is cleared again
                 // afterwards, so the table keeps no key.
-                dt.PrimaryKey = dcl1;
+                dt.PrimaryKey = primaryKeyColumns;
 
-                foreach (string s in listDeleteFromDataTableParameter)
+                foreach (string s in listBookPolicyIDsToDelete)
                 {
                     DataRow dr = dt.Rows.Find(s);
                     if (dr != null)
@@ -1318,8 +1316,8 @@ namespace SupHandBook.ShareLib
                         dt.Rows.Remove(dr);
                     }
                 }
-                dcl1 = new DataColumn[0];
-                dt.PrimaryKey = dcl1;
+                primaryKeyColumns = new DataColumn[0];
+                dt.PrimaryKey = primaryKeyColumns;
             }
 
 
@@ -1331,24 +1329,24 @@ namespace SupHandBook.ShareLib
                 string esCateName = dvCategory[0]["ESCategoryName"].ToString();
 
 
-                oNode2 = new TreeNode();
+                oCategoryNode = new TreeNode();
                 if (Language.type == Language.language.English)
                 {
-                    oNode2.Name = enCateName;
-                    oNode2.Text = enCateName;
+                    oCategoryNode.Name = enCateName;
+                    oCategoryNode.Text = enCateName;
                 }
 
                 if (Language.type == Language.language.Spanish)
                 {
-                    oNode2.Name = esCateName;
-                    oNode2.Text = esCateName;
+                    oCategoryNode.Name = esCateName;
+                    oCategoryNode.Text = esCateName;
                 }
-                if (!oNode2.Name.Equals("") && !oNode2.Text.ToString().Equals(""))
+                if (!oCategoryNode.Name.Equals("") && !oCategoryNode.Text.ToString().Equals(""))
                 {
-                    treeViewEditPolicies.Nodes.Add(oNode2);
+                    treeViewEditPolicies.Nodes.Add(oCategoryNode);
 
                 }
-                oNode2.Tag = "C" + k.ToString();
+                oCategoryNode.Tag = "C" + k.ToString();
 
             }
             // This has to run after the nodes exist, because it works on their native handles.
@@ -1477,7 +1475,7 @@ namespace SupHandBook.ShareLib
             ArrayList arrayListTOCfromPolicies = new ArrayList();
             DataTable dtBook = bookSet.Tables["book"];
             DataTable dtPublishMarks = bookSet.Tables["publishMarks"];
-            DataRow[] drPublishMarks = null;
+            DataRow[] drFound = null;
             DataTable dtPublishedMarks = bookSet.Tables["PublishedMarks"];
             DataTable dtParamValue = bookSet.Tables["paramvalue"];
             DataTable dtParameters = bookSet.Tables["Parameters"];
@@ -1489,22 +1487,22 @@ namespace SupHandBook.ShareLib
             int myValueID = 0;
             string str = "";
             string tempStr = "";
-            int num = 0;
+            int nPageMarkCount = 0;
 
             publishBook.Text = "";
 
             int pageMarkIndex = 0;
 
             // Step4 reads every layout setting from the first Book row. Other rows are not read.
-            DataRow dr1 = dtBook.Rows[0];
+            DataRow drBook = dtBook.Rows[0];
             //if published version exists, display it and return, else publishes
-            if (dr1["Status"] != DBNull.Value && dr1["Status"].ToString().Equals("Published"))
+            if (drBook["Status"] != DBNull.Value && drBook["Status"].ToString().Equals("Published"))
             {
-                drPublishMarks = dtPublished.Select("BookID=" + dr1["BookID"].ToString() + "and Version=" + dr1["Version"].ToString());
+                drFound = dtPublished.Select("BookID=" + drBook["BookID"].ToString() + "and Version=" + drBook["Version"].ToString());
 
-                if (drPublishMarks.Length > 0)
+                if (drFound.Length > 0)
                 {
-                    dataRow = drPublishMarks[0];
+                    dataRow = drFound[0];
                     tempStr = Util.EncodingtoString((byte[])dataRow["Book"]);
 
                     publishBook.Load(tempStr, StringStreamType.RichTextFormat);
@@ -1521,24 +1519,24 @@ namespace SupHandBook.ShareLib
                 return;
             }
 
-            bool existTocMarkTOTAL = false;
+            bool existHeaderTotalPages = false;
 
-            bool existTocMarkTOTAL2 = false;
+            bool existFooterTotalPages = false;
 
-            ArrayList arrayListTocMarks1 = new ArrayList();
-            ArrayList arrayListTocMarks2 = new ArrayList();
+            ArrayList arrayListHeaderTotalPagesIDs = new ArrayList();
+            ArrayList arrayListFooterTotalPagesIDs = new ArrayList();
 
             // These seeds give every TotalPages field in the header and footer its own ID, kept in
             // the lists below. Each one can then be found again and overwritten once the page
             // count is known.
-            int arrayTocMarksIdSeed1 = 9900; //the id of the header total pages fields
-            int arrayTocMarksIdSeed2 = 9800; //the id of the footer total pages fields
+            int headerTotalPagesIdSeed = 9900; //the id of the header total pages fields
+            int footerTotalPagesIdSeed = 9800; //the id of the footer total pages fields
 
             
-            if (dr1["PrintHeader"] != DBNull.Value && Convert.ToBoolean(dr1["PrintHeader"]))
+            if (drBook["PrintHeader"] != DBNull.Value && Convert.ToBoolean(drBook["PrintHeader"]))
             {
                 ArrayList arrayListHeadersFromPagination = new ArrayList();
-                string tmpHeaderStr = Util.EncodingtoString((byte[])dr1["HeaderOdd"]);
+                string tmpHeaderStr = Util.EncodingtoString((byte[])drBook["HeaderOdd"]);
                 tempStr = tmpHeaderStr;
               
                 // The scratch control turns the stored rich-text header into plain text and reads
@@ -1572,7 +1570,7 @@ namespace SupHandBook.ShareLib
                     publishBook.HeadersAndFooters.Remove(HeaderFooterType.FirstPageHeader);
 
                     publishBook.HeadersAndFooters.Add(HeaderFooterType.Header);
-                    if (dr1["PrintTitlePage"] != DBNull.Value && Convert.ToBoolean(dr1["PrintTitlePage"]))
+                    if (drBook["PrintTitlePage"] != DBNull.Value && Convert.ToBoolean(drBook["PrintTitlePage"]))
                     {
                         publishBook.HeadersAndFooters.Add(HeaderFooterType.FirstPageHeader);
                     }
@@ -1724,13 +1722,13 @@ namespace SupHandBook.ShareLib
                             }
                             if (Convert.ToString(((string[])arrayListHeadersFromPagination[i])[1]) == "<**TotalPages**>")
                             {
-                                existTocMarkTOTAL = true;
+                                existHeaderTotalPages = true;
                                 // This text is a filler only; it is replaced with the real page
                                 // count at the end of Step4.
                                 TextField textField = new TextField("99");
-                                textField.ID = arrayTocMarksIdSeed1;
-                                arrayListTocMarks1.Add(arrayTocMarksIdSeed1.ToString());
-                                arrayTocMarksIdSeed1 += 1;
+                                textField.ID = headerTotalPagesIdSeed;
+                                arrayListHeaderTotalPagesIDs.Add(headerTotalPagesIdSeed.ToString());
+                                headerTotalPagesIdSeed += 1;
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).TextFields.Add(textField);
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Text = " ";
                             }
@@ -1817,7 +1815,7 @@ namespace SupHandBook.ShareLib
                 ArrayList arrayListFootersFromPagination = new ArrayList();
 
                 str = "";
-                str = Util.EncodingtoString((byte[])dr1["FooterOdd"]);
+                str = Util.EncodingtoString((byte[])drBook["FooterOdd"]);
                 tempStr = str;
 
 
@@ -1851,7 +1849,7 @@ namespace SupHandBook.ShareLib
                     publishBook.HeadersAndFooters.Remove(HeaderFooterType.Footer);
                     publishBook.HeadersAndFooters.Remove(HeaderFooterType.FirstPageFooter);
                     publishBook.HeadersAndFooters.Add(HeaderFooterType.Footer);
-                    if (dr1["PrintTitlePage"] != DBNull.Value && Convert.ToBoolean(dr1["PrintTitlePage"]))
+                    if (drBook["PrintTitlePage"] != DBNull.Value && Convert.ToBoolean(drBook["PrintTitlePage"]))
                     {
                         publishBook.HeadersAndFooters.Add(HeaderFooterType.FirstPageFooter);
                     }
@@ -1991,13 +1989,13 @@ namespace SupHandBook.ShareLib
                             }
                             if (Convert.ToString(((string[])arrayListFootersFromPagination[i])[1]) == "<**TotalPages**>")
                             {
-                                existTocMarkTOTAL2 = true;
+                                existFooterTotalPages = true;
                                 // This text is a filler only; it is replaced with the real page
                                 // count at the end of Step4.
                                 TextField textField = new TextField("98");
-                                textField.ID = arrayTocMarksIdSeed2;
-                                arrayListTocMarks2.Add(arrayTocMarksIdSeed2.ToString());
-                                arrayTocMarksIdSeed2 += 1;
+                                textField.ID = footerTotalPagesIdSeed;
+                                arrayListFooterTotalPagesIDs.Add(footerTotalPagesIdSeed.ToString());
+                                footerTotalPagesIdSeed += 1;
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).TextFields.Add(textField);
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.Text = " ";
                             }
@@ -2072,7 +2070,7 @@ namespace SupHandBook.ShareLib
                     publishBook.HeadersAndFooters.Remove(HeaderFooterType.Footer);
                     publishBook.HeadersAndFooters.Remove(HeaderFooterType.FirstPageFooter);
                     publishBook.HeadersAndFooters.Add(HeaderFooterType.Footer);
-                    if (dr1["PrintTitlePage"] != DBNull.Value && Convert.ToBoolean(dr1["PrintTitlePage"]))
+                    if (drBook["PrintTitlePage"] != DBNull.Value && Convert.ToBoolean(drBook["PrintTitlePage"]))
                     {
                         publishBook.HeadersAndFooters.Add(HeaderFooterType.FirstPageFooter);
                     }
@@ -2088,64 +2086,64 @@ namespace SupHandBook.ShareLib
                 publishBook.HeadersAndFooters.Remove(HeaderFooterType.All);
             }
 
-            publishBook.PageMargins.Bottom = Convert.ToInt32(dr1["MarginBottom"]);
-            publishBook.PageMargins.Top = Convert.ToInt32(dr1["MarginTop"]);
-            publishBook.PageMargins.Left = Convert.ToInt32(dr1["MarginLeft"]);
-            publishBook.PageMargins.Right = Convert.ToInt32(dr1["MarginRight"]);
+            publishBook.PageMargins.Bottom = Convert.ToInt32(drBook["MarginBottom"]);
+            publishBook.PageMargins.Top = Convert.ToInt32(drBook["MarginTop"]);
+            publishBook.PageMargins.Left = Convert.ToInt32(drBook["MarginLeft"]);
+            publishBook.PageMargins.Right = Convert.ToInt32(drBook["MarginRight"]);
 
 
             // Landscape swaps the stored width and height.
-            if (dr1["Landscape"] != null && dr1["Landscape"].ToString().Equals("Y"))
+            if (drBook["Landscape"] != null && drBook["Landscape"].ToString().Equals("Y"))
             {
-                publishBook.PageSize = new Size(Convert.ToInt32(dr1["PageSizeHeight"]), Convert.ToInt32(dr1["PageSizeWidth"]));
+                publishBook.PageSize = new Size(Convert.ToInt32(drBook["PageSizeHeight"]), Convert.ToInt32(drBook["PageSizeWidth"]));
             }
             else
             {
-                publishBook.PageSize = new Size(Convert.ToInt32(dr1["PageSizeWidth"]), Convert.ToInt32(dr1["PageSizeHeight"]));
+                publishBook.PageSize = new Size(Convert.ToInt32(drBook["PageSizeWidth"]), Convert.ToInt32(drBook["PageSizeHeight"]));
             }
 
             //Title page
-            if (dr1["PrintTitlePage"] != DBNull.Value && Convert.ToBoolean(dr1["PrintTitlePage"]) == true && (!dr1["TitlePage"].Equals(DBNull.Value)))
+            if (drBook["PrintTitlePage"] != DBNull.Value && Convert.ToBoolean(drBook["PrintTitlePage"]) == true && (!drBook["TitlePage"].Equals(DBNull.Value)))
             {
                 str = "";
-                str = Util.EncodingtoString((byte[])dr1["TitlePage"]);
+                str = Util.EncodingtoString((byte[])drBook["TitlePage"]);
                 publishBook.Selection.Load(str, StringStreamType.RichTextFormat);
                 // The form-feed character ends the title page, so the TOC or body starts on a new
                 // page.
                 publishBook.TextFields.Add(new TextField("\u000C"));
             }
 
-            // In both passes j holds the last CategoryID written; 0 means none has been written
+            // In both passes nLastCategoryID holds the last CategoryID written; 0 means none has been written
             // yet.
-            int j = 0;
+            int nLastCategoryID = 0;
             DataView dv = new DataView(dtBookPolicies);
             dv.Sort = "CategorySort ,policySort ASC";
             string enPolicyName = null;
             string esPolicyName = null;
 
             //Table of contents
-            if (Convert.ToBoolean(dr1["PrintTOC"]))
+            if (Convert.ToBoolean(drBook["PrintTOC"]))
             {
                 foreach (DataRowView drDisplayPC in dv)
                 {
-                    drPublishMarks = dtPolicyNames.Select("PolicyID=" + drDisplayPC["PolicyID"].ToString());
-                    if (drPublishMarks != null && drPublishMarks.Length == 1)
+                    drFound = dtPolicyNames.Select("PolicyID=" + drDisplayPC["PolicyID"].ToString());
+                    if (drFound != null && drFound.Length == 1)
                     {
-                        DataRow dr2 = drPublishMarks[0];
+                        DataRow drPolicy = drFound[0];
                         if (Language.type == Language.language.English)
                         {
-                            enPolicyName = dr2["ENPolicyName"].ToString();
+                            enPolicyName = drPolicy["ENPolicyName"].ToString();
                         }
                         if (Language.type == Language.language.Spanish)
                         {
-                            esPolicyName = dr2["ESPolicyName"].ToString();
+                            esPolicyName = drPolicy["ESPolicyName"].ToString();
                         }
                     }
                     if (Convert.ToBoolean(drDisplayPC["Include"]))
                     {
                         bool bPageNumberKnown = false;
 
-                        if (drDisplayPC["CategoryID"] != DBNull.Value && j != Convert.ToInt32(drDisplayPC["CategoryID"]))
+                        if (drDisplayPC["CategoryID"] != DBNull.Value && nLastCategoryID != Convert.ToInt32(drDisplayPC["CategoryID"]))
                         {
                             //    Welcome TOC Rule
                             //    A leading Welcome (Bienvenido) policy is printed ahead of the table of contents
@@ -2160,7 +2158,7 @@ namespace SupHandBook.ShareLib
                             {
                                 bWelcomePolicy = false;
                             }
-                            if (j == 0)
+                            if (nLastCategoryID == 0)
                             {
                                 if (bWelcomePolicy)
                                 {
@@ -2194,23 +2192,23 @@ namespace SupHandBook.ShareLib
                                     publishBook.Selection.Bold = false;
                                     // Font sizes are stored in points and multiplied by 20 because
                                     // the control works in twips. A 12 pt setting becomes 240.
-                                    publishBook.Selection.FontSize = Convert.ToInt32(dr1["CategoryFontSize"]) * 20;
+                                    publishBook.Selection.FontSize = Convert.ToInt32(drBook["CategoryFontSize"]) * 20;
                                     publishBook.Selection.ForeColor = Color.Black;
                                     publishBook.Selection.Italic = false;
                                     publishBook.Selection.Underline = FontUnderlineStyle.None;
-                                    if (dr1["CategoryFontBold"] != DBNull.Value && Convert.ToBoolean(dr1["CategoryFontBold"]))
+                                    if (drBook["CategoryFontBold"] != DBNull.Value && Convert.ToBoolean(drBook["CategoryFontBold"]))
                                     {
                                         publishBook.Selection.Bold = true;
                                     }
-                                    if (dr1["CategoryFontUnderline"] != DBNull.Value && Convert.ToBoolean(dr1["CategoryFontUnderline"]))
+                                    if (drBook["CategoryFontUnderline"] != DBNull.Value && Convert.ToBoolean(drBook["CategoryFontUnderline"]))
                                     {
                                         publishBook.Selection.Underline = FontUnderlineStyle.Single;
                                     }
-                                    if (dr1["CategoryFontItalic"] != DBNull.Value && Convert.ToBoolean(dr1["CategoryFontItalic"]))
+                                    if (drBook["CategoryFontItalic"] != DBNull.Value && Convert.ToBoolean(drBook["CategoryFontItalic"]))
                                     {
                                         publishBook.Selection.Italic = true;
                                     }
-                                    publishBook.Selection.FontName = dr1["CategoryFontName"].ToString();
+                                    publishBook.Selection.FontName = drBook["CategoryFontName"].ToString();
                                     publishBook.Selection.ParagraphFormat.LeftIndent = 0;
                                     publishBook.Selection.ParagraphFormat.Alignment = TXTextControl.HorizontalAlignment.Left;
                                     publishBook.TextFields.Add(new TextField("\r\n"));
@@ -2236,14 +2234,14 @@ namespace SupHandBook.ShareLib
                                     publishBook.TextFields.Add(new TextField("\u000C"));
                                 }
                             }
-                            if (j > 0)
+                            if (nLastCategoryID > 0)
                             {
                                 publishBook.TextFields.Add(new TextField("\r\n"));
                             }
 
                             pageMarkIndex = publishBook.InputPosition.TextPosition;
-                            drPublishMarks = dtCategory.Select("CategoryID=" + drDisplayPC["CategoryID"].ToString());
-                            dataRow = drPublishMarks[0];
+                            drFound = dtCategory.Select("CategoryID=" + drDisplayPC["CategoryID"].ToString());
+                            dataRow = drFound[0];
                             pageMarkIndex = publishBook.InputPosition.TextPosition;
                             TextField textField = new TextField();
                         
@@ -2261,62 +2259,62 @@ namespace SupHandBook.ShareLib
                             publishBook.Selection.Bold = false;
                             publishBook.Selection.Italic = false;
                             publishBook.Selection.Underline = FontUnderlineStyle.None;
-                            if (dr1["TOCCategoryFontBold"] != DBNull.Value && Convert.ToBoolean(dr1["TOCCategoryFontBold"]))
+                            if (drBook["TOCCategoryFontBold"] != DBNull.Value && Convert.ToBoolean(drBook["TOCCategoryFontBold"]))
                             {
                                 publishBook.Selection.Bold = true;
                             }
-                            if (dr1["TOCCategoryFontUnderline"] != DBNull.Value && Convert.ToBoolean(dr1["TOCCategoryFontUnderline"]))
+                            if (drBook["TOCCategoryFontUnderline"] != DBNull.Value && Convert.ToBoolean(drBook["TOCCategoryFontUnderline"]))
                             {
                                 publishBook.Selection.Underline = FontUnderlineStyle.Single;
                             }
-                            if (dr1["TOCCategoryFontItalic"] != DBNull.Value && Convert.ToBoolean(dr1["TOCCategoryFontItalic"]))
+                            if (drBook["TOCCategoryFontItalic"] != DBNull.Value && Convert.ToBoolean(drBook["TOCCategoryFontItalic"]))
                             {
                                 publishBook.Selection.Italic = true;
                             }
-                            publishBook.Selection.FontSize = Convert.ToInt32(dr1["TOCCategoryFontSize"]) * 20;
-                            publishBook.Selection.FontName = dr1["TOCCategoryFontName"].ToString();
+                            publishBook.Selection.FontSize = Convert.ToInt32(drBook["TOCCategoryFontSize"]) * 20;
+                            publishBook.Selection.FontName = drBook["TOCCategoryFontName"].ToString();
                             publishBook.Selection.ParagraphFormat.LeftIndent = 0;
                             publishBook.Selection.ParagraphFormat.Frame = Frame.None;
                             publishBook.Selection.ParagraphFormat.Alignment = TXTextControl.HorizontalAlignment.Left;
-                            j = Convert.ToInt32(drDisplayPC["CategoryID"]);
+                            nLastCategoryID = Convert.ToInt32(drDisplayPC["CategoryID"]);
                         }
 
                         publishBook.TextFields.Add(new TextField("\r\n"));
 
                         pageMarkIndex = publishBook.InputPosition.TextPosition;
-                        TextField textField3 = new TextField();
+                        TextField tocPolicyField = new TextField();
                         if (Language.type == Language.language.English)
                         {//according to english or spanish, set text to be shown
-                            textField3.Text = enPolicyName;
+                            tocPolicyField.Text = enPolicyName;
                         }
                         if (Language.type == Language.language.Spanish)
                         {
-                            textField3.Text = esPolicyName;
+                            tocPolicyField.Text = esPolicyName;
                         }
                         if (drDisplayPC["SubHead"].ToString().Equals("T"))
                         {
-                            textField3.Text = " " + textField3.Text;
+                            tocPolicyField.Text = " " + tocPolicyField.Text;
                         }
-                        publishBook.TextFields.Add(textField3);
+                        publishBook.TextFields.Add(tocPolicyField);
                         publishBook.Select(pageMarkIndex, publishBook.InputPosition.TextPosition - pageMarkIndex);
                         publishBook.Selection.Bold = false;
                         publishBook.Selection.Italic = false;
                         publishBook.Selection.Underline = FontUnderlineStyle.None;
-                        if (dr1["TOCPolicyFontBold"] != DBNull.Value && Convert.ToBoolean(dr1["TOCPolicyFontBold"]))
+                        if (drBook["TOCPolicyFontBold"] != DBNull.Value && Convert.ToBoolean(drBook["TOCPolicyFontBold"]))
                         {
                             publishBook.Selection.Bold = true;
                         }
 
-                        if (dr1["TOCPolicyFontUnderline"] != DBNull.Value && Convert.ToBoolean(dr1["TOCPolicyFontUnderline"]))
+                        if (drBook["TOCPolicyFontUnderline"] != DBNull.Value && Convert.ToBoolean(drBook["TOCPolicyFontUnderline"]))
                         {
                             publishBook.Selection.Underline = FontUnderlineStyle.Single;
                         }
-                        if (dr1["TOCPolicyFontItalic"] != DBNull.Value && Convert.ToBoolean(dr1["TOCPolicyFontItalic"]))
+                        if (drBook["TOCPolicyFontItalic"] != DBNull.Value && Convert.ToBoolean(drBook["TOCPolicyFontItalic"]))
                         {
                             publishBook.Selection.Italic = true;
                         }
-                        publishBook.Selection.FontName = dr1["TOCPolicyFontName"].ToString();
-                        publishBook.Selection.FontSize = Convert.ToInt32(dr1["TOCPolicyFontSize"]) * 20;
+                        publishBook.Selection.FontName = drBook["TOCPolicyFontName"].ToString();
+                        publishBook.Selection.FontSize = Convert.ToInt32(drBook["TOCPolicyFontSize"]) * 20;
                         publishBook.Selection.ForeColor = Color.Black;
                         publishBook.Selection.ParagraphFormat.Alignment = TXTextControl.HorizontalAlignment.Left;
                         // Policy entries in the TOC are indented; the value is in the control's
@@ -2325,7 +2323,7 @@ namespace SupHandBook.ShareLib
                         publishBook.Selection.ParagraphFormat.Frame = Frame.None;
                         pageMarkIndex = publishBook.InputPosition.TextPosition;
                     
-                        num++;
+                        nPageMarkCount++;
 
                         DataRow dr = dtPublishedMarks.NewRow();
                         if (Language.type == Language.language.English)
@@ -2336,7 +2334,7 @@ namespace SupHandBook.ShareLib
                         {
                             dr["BookMarkName"] = esPolicyName;
                         }
-                        dr["PageMark"] = "Pagemark" + num.ToString();
+                        dr["PageMark"] = "Pagemark" + nPageMarkCount.ToString();
                         dtPublishedMarks.Rows.Add(dr);
                         dtPublishedMarks.AcceptChanges();
 
@@ -2348,24 +2346,24 @@ namespace SupHandBook.ShareLib
 
 
                         //This textField holds the page number of the policy; it is refreshed to the real page number later.
-                        TextField textField4 = new TextField("0");
+                        TextField tocPageNumberField = new TextField("0");
                         // This page-number field's ID is "123" + PolicyID (PolicyID 45 gives
                         // 12345). The TOC pass looks it up by this ID later and puts the page
                         // number into its "0" text.
-                        textField4.ID = Convert.ToInt32("123" + drDisplayPC["PolicyID"].ToString());
+                        tocPageNumberField.ID = Convert.ToInt32("123" + drDisplayPC["PolicyID"].ToString());
 
                         if (Language.type == Language.language.English)
                         {
-                            textField4.Name = "SupHandBook" + enPolicyName;//Set the name of each text  
+                            tocPageNumberField.Name = "SupHandBook" + enPolicyName;//Set the name of each text  
                         }
                         if (Language.type == Language.language.Spanish)
                         {
-                            textField4.Name = "SupHandBook" + esPolicyName;
+                            tocPageNumberField.Name = "SupHandBook" + esPolicyName;
                         }
 
                         //<tab>+number
                         publishBook.TextFields.Add(new TextField("\t"));
-                        publishBook.TextFields.Add(textField4);
+                        publishBook.TextFields.Add(tocPageNumberField);
                         if (!bPageNumberKnown)
                         {
                             string[] tocEntry = new string[2];
@@ -2392,20 +2390,20 @@ namespace SupHandBook.ShareLib
                 publishBook.Selection.Bold = false;
                 publishBook.Selection.Italic = false;
                 publishBook.Selection.Underline = FontUnderlineStyle.None;
-                if (dr1["TOCPolicyFontBold"] != DBNull.Value && Convert.ToBoolean(dr1["TOCPolicyFontBold"]))
+                if (drBook["TOCPolicyFontBold"] != DBNull.Value && Convert.ToBoolean(drBook["TOCPolicyFontBold"]))
                 {
                     publishBook.Selection.Bold = true;
                 }
-                if (dr1["TOCPolicyFontUnderline"] != DBNull.Value && Convert.ToBoolean(dr1["TOCPolicyFontUnderline"]))
+                if (drBook["TOCPolicyFontUnderline"] != DBNull.Value && Convert.ToBoolean(drBook["TOCPolicyFontUnderline"]))
                 {
                     publishBook.Selection.Underline = FontUnderlineStyle.Single;
                 }
-                if (dr1["TOCPolicyFontItalic"] != DBNull.Value && Convert.ToBoolean(dr1["TOCPolicyFontItalic"]))
+                if (drBook["TOCPolicyFontItalic"] != DBNull.Value && Convert.ToBoolean(drBook["TOCPolicyFontItalic"]))
                 {
                     publishBook.Selection.Italic = true;
                 }
-                publishBook.Selection.FontName = dr1["TOCPolicyFontName"].ToString();
-                publishBook.Selection.FontSize = Convert.ToInt32(dr1["TOCPolicyFontSize"]) * 20;
+                publishBook.Selection.FontName = drBook["TOCPolicyFontName"].ToString();
+                publishBook.Selection.FontSize = Convert.ToInt32(drBook["TOCPolicyFontSize"]) * 20;
                 publishBook.Selection.ForeColor = Color.Black;
                 publishBook.Selection.ParagraphFormat.Alignment = TXTextControl.HorizontalAlignment.Left;
                 publishBook.Selection.ParagraphFormat.LeftIndent = 180;
@@ -2413,26 +2411,26 @@ namespace SupHandBook.ShareLib
                 publishBook.TextFields.Add(new TextField("\u000C"));
             }
 
-            int tmpTextLength = 0;
-            int pageMarkCounter = 0;
+            int nTitleStart = 0;
+            int nTocFieldID = 0;
 
             //Body of the book: category pages and policies
-            j = 0;
+            nLastCategoryID = 0;
 
             foreach (DataRowView drDisplayPC in dv)
             {
-                drPublishMarks = dtPolicyNames.Select("PolicyID=" + drDisplayPC["PolicyID"].ToString());
+                drFound = dtPolicyNames.Select("PolicyID=" + drDisplayPC["PolicyID"].ToString());
 
-                if (drPublishMarks != null && drPublishMarks.Length == 1)
+                if (drFound != null && drFound.Length == 1)
                 {
-                    DataRow dr2 = drPublishMarks[0];
+                    DataRow drPolicy = drFound[0];
                     if (Language.type == Language.language.English)
                     {
-                        enPolicyName = dr2["ENPolicyName"].ToString();
+                        enPolicyName = drPolicy["ENPolicyName"].ToString();
                     }
                     if (Language.type == Language.language.Spanish)
                     {
-                        esPolicyName = dr2["ESPolicyName"].ToString();
+                        esPolicyName = drPolicy["ESPolicyName"].ToString();
                     }
                 }
 
@@ -2455,11 +2453,11 @@ namespace SupHandBook.ShareLib
 
                     // The Welcome policy was already written ahead of the TOC, so it is skipped
                     // here, but only when it comes first and the TOC is printed.
-                    if(j == 0)
+                    if(nLastCategoryID == 0)
                     {
                         if (bWelcomePolicy)
                         {
-                            if (Convert.ToBoolean(dr1["PrintTOC"]))
+                            if (Convert.ToBoolean(drBook["PrintTOC"]))
                             {
                                 continue;
                             }
@@ -2469,16 +2467,16 @@ namespace SupHandBook.ShareLib
                     // A category heading is written only when the category changes. The view is
                     // sorted by CategorySort and then PolicySort, so the policies of one category
                     // are contiguous.
-                    if (drDisplayPC["CategoryID"] != DBNull.Value && j != Convert.ToInt32(drDisplayPC["CategoryID"].ToString()))
+                    if (drDisplayPC["CategoryID"] != DBNull.Value && nLastCategoryID != Convert.ToInt32(drDisplayPC["CategoryID"].ToString()))
                     {
                         //category page (not title page)
-                        if (j > 0)
+                        if (nLastCategoryID > 0)
                         {
                             publishBook.TextFields.Add(new TextField("\u000C"));
                         }
 
-                        drPublishMarks = dtCategory.Select("CategoryID=" + drDisplayPC["CategoryID"].ToString());
-                        DataRow drCategory = drPublishMarks[0];
+                        drFound = dtCategory.Select("CategoryID=" + drDisplayPC["CategoryID"].ToString());
+                        DataRow drCategory = drFound[0];
 
                         pageMarkIndex = publishBook.InputPosition.TextPosition;
                         TextField textField = new TextField();
@@ -2493,15 +2491,15 @@ namespace SupHandBook.ShareLib
                         publishBook.TextFields.Add(textField);
                         publishBook.Select(pageMarkIndex, publishBook.Text.Length - pageMarkIndex);
                         publishBook.Selection.Bold = false;
-                        publishBook.Selection.FontSize = Convert.ToInt32(dr1["CategoryFontSize"]) * 20;
+                        publishBook.Selection.FontSize = Convert.ToInt32(drBook["CategoryFontSize"]) * 20;
                         publishBook.Selection.ForeColor = Color.Black;
                         publishBook.Selection.Italic = false;
                         publishBook.Selection.Underline = FontUnderlineStyle.None;
-                        if (dr1["CategoryFontBold"] != DBNull.Value && Convert.ToBoolean(dr1["CategoryFontBold"]))
+                        if (drBook["CategoryFontBold"] != DBNull.Value && Convert.ToBoolean(drBook["CategoryFontBold"]))
                             publishBook.Selection.Bold = true;
-                        if (dr1["CategoryFontUnderline"] != DBNull.Value && Convert.ToBoolean(dr1["CategoryFontUnderline"]))
+                        if (drBook["CategoryFontUnderline"] != DBNull.Value && Convert.ToBoolean(drBook["CategoryFontUnderline"]))
                             publishBook.Selection.Underline = FontUnderlineStyle.Single;
-                        if (dr1["CategoryFontItalic"] != DBNull.Value && Convert.ToBoolean(dr1["CategoryFontItalic"]))
+                        if (drBook["CategoryFontItalic"] != DBNull.Value && Convert.ToBoolean(drBook["CategoryFontItalic"]))
                             publishBook.Selection.Italic = true;
                         publishBook.Selection.ParagraphFormat.LeftIndent = 0;
                         publishBook.Selection.ParagraphFormat.Alignment = TXTextControl.HorizontalAlignment.Left;
@@ -2510,54 +2508,54 @@ namespace SupHandBook.ShareLib
                         publishBook.TextFields.Add(new TextField("\r\n"));
                     }
 
-                    drPublishMarks = dtCategory.Select("CategoryID=" + drDisplayPC["CategoryID"].ToString());
-                    DataRow dataRow1 = drPublishMarks[0];
+                    drFound = dtCategory.Select("CategoryID=" + drDisplayPC["CategoryID"].ToString());
+                    DataRow dataRow1 = drFound[0];
 
                     publishBook.Selection.Bold = false;
                     publishBook.Selection.Italic = false;
                     publishBook.Selection.Underline = FontUnderlineStyle.None;
                     publishBook.TextFields.Add(new TextField("\r\n"));
-                    publishBook.Selection.FontName = dr1["PolicyFontName"].ToString();
+                    publishBook.Selection.FontName = drBook["PolicyFontName"].ToString();
                     pageMarkIndex = publishBook.InputPosition.TextPosition;
 
                     //add field
-                    TextField textField2 = new TextField();
+                    TextField titleField = new TextField();
                     // The title field's ID is "1123" + PolicyID (PolicyID 45 gives 112345). The
                     // TOC pass finds this field by that ID to learn which page the policy starts
                     // on.
-                    textField2.ID = Convert.ToInt32("1123" + drDisplayPC["PolicyID"].ToString());
+                    titleField.ID = Convert.ToInt32("1123" + drDisplayPC["PolicyID"].ToString());
                     if (Language.type == Language.language.English)
                     {
-                        textField2.Text = enPolicyName;
+                        titleField.Text = enPolicyName;
                     }
                     if (Language.type == Language.language.Spanish)
                     {
-                        textField2.Text = esPolicyName;
+                        titleField.Text = esPolicyName;
                     }
-                    publishBook.TextFields.Add(textField2);
+                    publishBook.TextFields.Add(titleField);
 
                     publishBook.TextFields.Add(new TextField("\r\n"));
 
                     publishBook.Select(pageMarkIndex, publishBook.Text.Length - pageMarkIndex);
                     publishBook.Selection.Bold = false;
                     publishBook.Selection.Italic = false;
-                    publishBook.Selection.FontSize = Convert.ToInt32(dr1["PolicyFontSize"]) * 20;
+                    publishBook.Selection.FontSize = Convert.ToInt32(drBook["PolicyFontSize"]) * 20;
                     publishBook.Selection.ForeColor = Color.Black;
                     publishBook.Selection.ParagraphFormat.Alignment = TXTextControl.HorizontalAlignment.Left;
                     publishBook.Selection.ParagraphFormat.LeftIndent = 0;
-                    if (dr1["PolicyFontBold"] != DBNull.Value && Convert.ToBoolean(dr1["PolicyFontBold"]))
+                    if (drBook["PolicyFontBold"] != DBNull.Value && Convert.ToBoolean(drBook["PolicyFontBold"]))
                     {
                         publishBook.Selection.Bold = true;
                     }
-                    if (dr1["PolicyFontUnderline"] != System.DBNull.Value && Convert.ToBoolean(dr1["PolicyFontUnderline"]))
+                    if (drBook["PolicyFontUnderline"] != System.DBNull.Value && Convert.ToBoolean(drBook["PolicyFontUnderline"]))
                     {
                         publishBook.Selection.Underline = FontUnderlineStyle.Single;
                     }
-                    if (dr1["PolicyFontItalic"] != DBNull.Value && Convert.ToBoolean(dr1["PolicyFontItalic"]))
+                    if (drBook["PolicyFontItalic"] != DBNull.Value && Convert.ToBoolean(drBook["PolicyFontItalic"]))
                     {
                         publishBook.Selection.Italic = true;
                     }
-                    publishBook.Selection.FontName = dr1["PolicyFontName"].ToString();
+                    publishBook.Selection.FontName = drBook["PolicyFontName"].ToString();
                     pageMarkIndex = publishBook.InputPosition.TextPosition;
 
                     //actually Add line feed here
@@ -2589,7 +2587,7 @@ namespace SupHandBook.ShareLib
 
                     publishBook.Selection.ParagraphFormat.Alignment = TXTextControl.HorizontalAlignment.Left;
 
-                    j = Convert.ToInt32(drDisplayPC["CategoryID"]);
+                    nLastCategoryID = Convert.ToInt32(drDisplayPC["CategoryID"]);
 
                 }
 
@@ -2599,11 +2597,11 @@ namespace SupHandBook.ShareLib
             }
 
             //Insert policy manual parameter values.
-            int num1 = 0;
+            int nReplaceLength = 0;
             pageMarkIndex = 0;
            
-            int z = 0;
-            string str3 = null;
+            int nScan = 0;
+            string strPlainValue = null;
             foreach(DataRow drParam in dtParamValue.Rows)
             {
                 str = null;
@@ -2667,16 +2665,16 @@ namespace SupHandBook.ShareLib
                 }
 
 
-                str3 = null;
+                strPlainValue = null;
 
                 //remove "\r\n" from the end of the value
                 if (RichEditScratch.Text.Length > 1 && RichEditScratch.Text.Substring(RichEditScratch.Text.Length - 2, 2).Equals("\r\n"))
                 {
-                    str3 = RichEditScratch.Text.Substring(0, RichEditScratch.Text.Length - 2);
+                    strPlainValue = RichEditScratch.Text.Substring(0, RichEditScratch.Text.Length - 2);
                 }
                 else
                 {
-                    str3 = RichEditScratch.Text.ToString();
+                    strPlainValue = RichEditScratch.Text.ToString();
                 }
 
                 // Stored names longer than 97 characters were cut to 97 + "...." when collected,
@@ -2685,12 +2683,12 @@ namespace SupHandBook.ShareLib
                 // "****>".
                 if (str.Length > 97)
                 {
-                    num1 = 0;
+                    nReplaceLength = 0;
                     str = str.Substring(0, 96);
                 }
                 else
                 {
-                    num1 = 1;
+                    nReplaceLength = 1;
                 }
 
                 pageMarkIndex = 0;
@@ -2701,17 +2699,17 @@ namespace SupHandBook.ShareLib
                     pageMarkIndex = publishBook.Find(str, pageMarkIndex, FindOptions.NoMessageBox);
                     if (drParam["ParamName"].ToString().Length > 97)
                     {
-                        z = pageMarkIndex;
+                        nScan = pageMarkIndex;
                         // The scan moves forward from the match until it finds "****>". The
                         // replacement length then runs from the match start through that closing
                         // marker. If a marker starts 150 characters after the match, the length is
                         // 155.
-                        for (; z < publishBook.Text.Length - 4; z++)
+                        for (; nScan < publishBook.Text.Length - 4; nScan++)
                         {
-                            publishBook.Select(z, 5);
+                            publishBook.Select(nScan, 5);
                             if (publishBook.Selection.Text.ToString().Equals("****>"))
                             {
-                                num1 = z + 5 - pageMarkIndex;
+                                nReplaceLength = nScan + 5 - pageMarkIndex;
                                 break;
                             }
                         }
@@ -2720,25 +2718,25 @@ namespace SupHandBook.ShareLib
                     else
                     {
                         // A name that was not cut is replaced over exactly its own length.
-                        num1 = str.Length;
+                        nReplaceLength = str.Length;
                     }
 
-                    drPublishMarks = dtParameters.Select("ParamValueID=" + myValueID);
-                    if (drPublishMarks != null && drPublishMarks.Length > 0)
+                    drFound = dtParameters.Select("ParamValueID=" + myValueID);
+                    if (drFound != null && drFound.Length > 0)
                     {
-                        dataRow = drPublishMarks[0];
+                        dataRow = drFound[0];
                         // When UsePolicyFormat is set, plain text is inserted so the policy's own
                         // formatting applies; otherwise the stored rich-text value is loaded with
                         // its own formatting. The value is read through ParamValueID from any
                         // linked Parameters row.
                         if ((DBNull.Value != dataRow["UsePolicyFormat"]) && Convert.ToBoolean(dataRow["UsePolicyFormat"]))
                         {
-                            publishBook.Select(pageMarkIndex, num1);
-                            publishBook.Selection.Text = str3;
+                            publishBook.Select(pageMarkIndex, nReplaceLength);
+                            publishBook.Selection.Text = strPlainValue;
                         }
                         else
                         {
-                            publishBook.Select(pageMarkIndex, num1);
+                            publishBook.Select(pageMarkIndex, nReplaceLength);
                             if (Language.type == Language.language.English)
                             {
                                 if (str.ToUpper().Equals("<****INSERT COMPANY NAME****>") == true || str.ToUpper().Equals("<****INSERT HANDBOOK NAME****>") == true)
@@ -2790,8 +2788,8 @@ namespace SupHandBook.ShareLib
                     }
                     else
                     {
-                        publishBook.Select(pageMarkIndex, num1);
-                        publishBook.Selection.Text = str3;
+                        publishBook.Select(pageMarkIndex, nReplaceLength);
+                        publishBook.Selection.Text = strPlainValue;
                     }
 
                     pageMarkIndex = publishBook.InputPosition.TextPosition;
@@ -2803,46 +2801,46 @@ namespace SupHandBook.ShareLib
 
 
             //Establish TOC page numbers
-            foreach (string[] ss in arrayListTOCfromPolicies)
+            foreach (string[] tocEntry in arrayListTOCfromPolicies)
             {
                 int tmpTextFieldId = 0;
                 // The TOC entry key is "123" + PolicyID, and the policy's title field in the body
                 // has the ID "1123" + PolicyID. Prefixing "1" to the key therefore finds that
                 // title field: for PolicyID 45 the key 12345 becomes 112345.
-                tmpTextFieldId = Convert.ToInt32("1" + ss[0]);
+                tmpTextFieldId = Convert.ToInt32("1" + tocEntry[0]);
                 // Only entries without a known page are looked up here; the Welcome entry already
                 // has one. If the title field is missing, the current input position is used
                 // instead.
-                if (ss[1] == null)
+                if (tocEntry[1] == null)
                 {
                     if (publishBook.TextFields.GetItem(tmpTextFieldId) != null)
                     {
-                        tmpTextLength = publishBook.TextFields.GetItem(tmpTextFieldId).Start;
+                        nTitleStart = publishBook.TextFields.GetItem(tmpTextFieldId).Start;
                     }
                     else
                     {
-                        tmpTextLength = publishBook.InputPosition.TextPosition;
+                        nTitleStart = publishBook.InputPosition.TextPosition;
                     }
 
-                    publishBook.Select(tmpTextLength, 0);
-                    ss[1] = publishBook.InputPosition.Page.ToString();
+                    publishBook.Select(nTitleStart, 0);
+                    tocEntry[1] = publishBook.InputPosition.Page.ToString();
                 }
             }
 
             
-            foreach (string[] ss in arrayListTOCfromPolicies)
+            foreach (string[] tocEntry in arrayListTOCfromPolicies)
             {
-                pageMarkCounter = Convert.ToInt32(ss[0]);
-                if (publishBook.TextFields.GetItem(pageMarkCounter) != null)
+                nTocFieldID = Convert.ToInt32(tocEntry[0]);
+                if (publishBook.TextFields.GetItem(nTocFieldID) != null)
                 {
                     // Replaces every "0" in the placeholder text with the page number. The
                     // placeholder is created as exactly "0", so for page 12 the text becomes "12".
-                    publishBook.TextFields.GetItem(pageMarkCounter).Text = publishBook.TextFields.GetItem(pageMarkCounter).Text.Replace("0", ss[1]);
+                    publishBook.TextFields.GetItem(nTocFieldID).Text = publishBook.TextFields.GetItem(nTocFieldID).Text.Replace("0", tocEntry[1]);
                 }
             }
 
             // The header and footer exist only when they are printed.
-            if (dr1["PrintHeader"] != DBNull.Value && Convert.ToBoolean(dr1["PrintHeader"]))
+            if (drBook["PrintHeader"] != DBNull.Value && Convert.ToBoolean(drBook["PrintHeader"]))
             {
                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Start = 0;
                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Length = publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Text.Length;
@@ -2862,20 +2860,20 @@ namespace SupHandBook.ShareLib
             // Total-page fields start with the filler "99" (header) or "98" (footer) and only
             // receive publishBook.Pages here. That happens after all content is placed, so the
             // count covers the whole book.
-            if (existTocMarkTOTAL && publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).TextFields.Count > 0)
+            if (existHeaderTotalPages && publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).TextFields.Count > 0)
             {
-                for (int i = 0; i < arrayListTocMarks1.Count; i++)
+                for (int i = 0; i < arrayListHeaderTotalPagesIDs.Count; i++)
                 {
-                    TextField tmp = publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).TextFields.GetItem(Convert.ToInt32(arrayListTocMarks1[i]));
+                    TextField tmp = publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).TextFields.GetItem(Convert.ToInt32(arrayListHeaderTotalPagesIDs[i]));
                     tmp.Text = publishBook.Pages.ToString();
                 }
             }
 
-            if (existTocMarkTOTAL2 && publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).TextFields.Count > 0)
+            if (existFooterTotalPages && publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).TextFields.Count > 0)
             {
-                for (int i = 0; i < arrayListTocMarks2.Count; i++)
+                for (int i = 0; i < arrayListFooterTotalPagesIDs.Count; i++)
                 {
-                    TextField tmp = publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).TextFields.GetItem(Convert.ToInt32(arrayListTocMarks2[i]));
+                    TextField tmp = publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).TextFields.GetItem(Convert.ToInt32(arrayListFooterTotalPagesIDs[i]));
                     tmp.Text = publishBook.Pages.ToString();
                 }
             }
@@ -3058,10 +3056,10 @@ namespace SupHandBook.ShareLib
         public  void BuildParameters(DataSet pbookSet, TextControl textControlTemp, TextControl textControlTemp2)//called in ShowStep3
         {
             int loc = 0;
-            int loc2;
+            int nSearchFrom;
             int index2 = 0;
-            int index3;
-            int col = 0;
+            int nInsertEnd;
+            int paramValueID = 0;
             string str;
             string strPolicyTemplate = "";
 
@@ -3105,12 +3103,12 @@ namespace SupHandBook.ShareLib
                     DataRow drParameters = pbookSet.Tables["Parameters"].NewRow();
 
                     str = "First Check";
-                    loc2 = 0;
+                    nSearchFrom = 0;
                     index2 = textControlTemp.Text.Length;
 
                     while (str != "")
                     {
-                        loc = textControlTemp.Find("<***", loc2, FindOptions.NoMessageBox);
+                        loc = textControlTemp.Find("<***", nSearchFrom, FindOptions.NoMessageBox);
 
                         str = "";
                         if (loc <= -1)
@@ -3120,12 +3118,12 @@ namespace SupHandBook.ShareLib
                         // The end marker is searched from loc + 3, so an insert is at least "<***"
                         // + "***>". A missing end marker gives -1 + 4 = 3, which is not past loc
                         // and ends the scan.
-                        index3 = textControlTemp.Find("***>", loc + 3, FindOptions.NoMessageBox) + 4;
-                        if (loc >= index3)
+                        nInsertEnd = textControlTemp.Find("***>", loc + 3, FindOptions.NoMessageBox) + 4;
+                        if (loc >= nInsertEnd)
                         {
                             break;
                         }
-                        textControlTemp.Select(loc, index3 - loc);
+                        textControlTemp.Select(loc, nInsertEnd - loc);
                         str = textControlTemp.Selection.Text;
 
 
@@ -3140,15 +3138,15 @@ namespace SupHandBook.ShareLib
 
                         // Single quotes are doubled for the Select filter, so a name containing an
                         // apostrophe still matches.
-                        DataRow[] drPParamValue = pbookSet.Tables["ParamValue"].Select("ParamName = '" + str.Replace("'", "''") + "'");
+                        DataRow[] drFoundParamValue = pbookSet.Tables["ParamValue"].Select("ParamName = '" + str.Replace("'", "''") + "'");
                         drParamValue = pbookSet.Tables["ParamValue"].NewRow();
-                        if (drPParamValue.Length < 1)
+                        if (drFoundParamValue.Length < 1)
                         {
                             pbookSet.Tables["ParamValue"].Rows.Add(drParamValue);
                             nParamValueID += 1;
-                            col = nParamValueID;
+                            paramValueID = nParamValueID;
                             drParamValue["BookID"] = (int)pbookSet.Tables["BookPolicies"].Rows[i]["BookID"];
-                            drParamValue["ParamValueID"] = col;
+                            drParamValue["ParamValueID"] = paramValueID;
                             drParamValue["ParamName"] = str;
                             drParamValue["ValidValue"] = false;
                             // The policy insert is complete from the start, with the text
@@ -3173,14 +3171,14 @@ namespace SupHandBook.ShareLib
                         }
                         else
                         {
-                            drParamValue = drPParamValue[0];
-                            col = (int)drParamValue["ParamValueID"];
+                            drParamValue = drFoundParamValue[0];
+                            paramValueID = (int)drParamValue["ParamValueID"];
                         }
-                        DataRow[] drParameter = pbookSet.Tables["Parameters"].Select(
+                        DataRow[] drFoundParameter = pbookSet.Tables["Parameters"].Select(
                             "BookPolicyID = " + (int)pbookSet.Tables["BookPolicies"].Rows[i]["BookPolicyID"] +
-                            " and ParamValueID = " + col);
+                            " and ParamValueID = " + paramValueID);
                         drParameters = pbookSet.Tables["Parameters"].NewRow();
-                        if (drParameter.Length < 1)
+                        if (drFoundParameter.Length < 1)
                         {
                             nParameterID += 1;
                             pbookSet.Tables["Parameters"].Rows.Add(drParameters);
@@ -3188,12 +3186,12 @@ namespace SupHandBook.ShareLib
                             drParameters["BookPolicyID"] = (int)pbookSet.Tables["BookPolicies"].Rows[i]["BookPolicyID"];
                             drParameters["ParameterID"] = nParameterID;
                             drParameters["UsePolicyFormat"] = true;
-                            drParameters["ParamValueID"] = col;
+                            drParameters["ParamValueID"] = paramValueID;
                             pbookSet.Tables["Parameters"].AcceptChanges();
                         }
                         else
                         {
-                            drParameters = drParameter[0];
+                            drParameters = drFoundParameter[0];
                         }
 
                         drParameters["CategoryID"] = (int)pbookSet.Tables["BookPolicies"].Rows[i]["CategoryID"];
@@ -3215,7 +3213,7 @@ namespace SupHandBook.ShareLib
                         // have changed the control's selection state. The scan then continues
                         // after the insert just found.
                         textControlTemp.Load(strPolicyTemplate, StringStreamType.RichTextFormat);
-                        loc2 = index3;
+                        nSearchFrom = nInsertEnd;
                     }
 
                     if (Language.type == Language.language.English)
@@ -3309,11 +3307,11 @@ namespace SupHandBook.ShareLib
                 }
             }
 
-            int col2 = Convert.ToInt32(pbookSet.Tables["Book"].Rows[0]["BookID"]);
-            AddParamIfMissing(col2, "<****INSERT COMPANY NAME****>", pbookSet.Tables["Book"].Rows[0]["CompanyName"].ToString(), pbookSet, ref col, textControlTemp);
-            AddParamIfMissing(col2, "<****INSERT HANDBOOK NAME****>", pbookSet.Tables["Book"].Rows[0]["BookName"].ToString(), pbookSet, ref col, textControlTemp);
-            AddParamIfMissing(col2, "<****POLICY****>", "Policy", pbookSet, ref col, textControlTemp);
-            AddParamIfMissing(col2, "<**ShortDate**>", DateTime.Today.ToShortDateString(), pbookSet, ref col, textControlTemp);
+            int bookID = Convert.ToInt32(pbookSet.Tables["Book"].Rows[0]["BookID"]);
+            AddParamIfMissing(bookID, "<****INSERT COMPANY NAME****>", pbookSet.Tables["Book"].Rows[0]["CompanyName"].ToString(), pbookSet, ref paramValueID, textControlTemp);
+            AddParamIfMissing(bookID, "<****INSERT HANDBOOK NAME****>", pbookSet.Tables["Book"].Rows[0]["BookName"].ToString(), pbookSet, ref paramValueID, textControlTemp);
+            AddParamIfMissing(bookID, "<****POLICY****>", "Policy", pbookSet, ref paramValueID, textControlTemp);
+            AddParamIfMissing(bookID, "<**ShortDate**>", DateTime.Today.ToShortDateString(), pbookSet, ref paramValueID, textControlTemp);
         }
 
         /// <summary>
@@ -3321,21 +3319,21 @@ namespace SupHandBook.ShareLib
         /// overwrites the current language's value with aParamValue as rich text. Either way the
         /// value is marked valid. pnMyValueID receives the new ID only when a row is added.
         /// </summary>
-        private void AddParamIfMissing(int aBoodId, string aParamName, string aParamValue,
+        private void AddParamIfMissing(int aBookID, string aParamName, string aParamValue,
                                        DataSet pbookSet, ref int pnMyValueID,
                                        TextControl textControlTemp)
         {
             DataRow[] dr;
             string strTempString;
-            if ((pbookSet.Tables["ParamValue"]).Select("BookID = " + aBoodId + " and ParamName ='" + aParamName + "'").Length < 1)
+            if ((pbookSet.Tables["ParamValue"]).Select("BookID = " + aBookID + " and ParamName ='" + aParamName + "'").Length < 1)
             {
                 nParamValueID += 1;
                 pnMyValueID = nParamValueID;
-                AddValidParamValue(aBoodId, pnMyValueID, aParamName, aParamValue, pbookSet, textControlTemp);
+                AddValidParamValue(aBookID, pnMyValueID, aParamName, aParamValue, pbookSet, textControlTemp);
             }
             else
             {
-                dr = (pbookSet.Tables["ParamValue"]).Select("BookID = " + aBoodId + " and ParamName ='" + aParamName + "'");
+                dr = (pbookSet.Tables["ParamValue"]).Select("BookID = " + aBookID + " and ParamName ='" + aParamName + "'");
 
                 //Load the value into the text control to get it as rich text
                 textControlTemp.Clear();
@@ -3404,10 +3402,10 @@ namespace SupHandBook.ShareLib
         /// </summary>
         public void FillParameterTree(DataSet pbookSet, TreeView pTreeViewParameters, CheckBox pchkShowAllParameters, Panel ppnlParamTree, Panel ppnlEditParameters, Splitter psplitter, TextControl ParametersDoneMessage)
         {
-            int index2;
-            int index1;
-            TreeNode mynode = null;
-            TreeNode parentNode = null;
+            int nCurrentNodeBookPolicyID;
+            int nCurrentCategoryID;
+            TreeNode policyNode = null;
+            TreeNode categoryNode = null;
             TreeNode oNode = null;
             DataRow[] drCategories;
 
@@ -3422,8 +3420,8 @@ namespace SupHandBook.ShareLib
                 pTreeViewParameters.BeginUpdate();
                 try
                 {
-                    index1 = 0;
-                    index2 = 0;
+                    nCurrentCategoryID = 0;
+                    nCurrentNodeBookPolicyID = 0;
                     pTreeViewParameters.Nodes.Clear();
                     foreach (DataRow drParameter in pbookSet.Tables["Parameters"].Rows)
                     {
@@ -3440,60 +3438,60 @@ namespace SupHandBook.ShareLib
                                 // Parameters rows are read in table order. A category node is
                                 // reused when one with the same ID already exists, and a new
                                 // policy node is started whenever BookPolicyID changes.
-                                if (index1 != Convert.ToInt32(drParameter["CategoryID"]))
+                                if (nCurrentCategoryID != Convert.ToInt32(drParameter["CategoryID"]))
                                 {
-                                    parentNode = GetLastCategoryTreeNode(Convert.ToInt32(drParameter["CategoryID"]), pTreeViewParameters);
-                                    index1 = Convert.ToInt32(drParameter["CategoryID"]);
-                                    if (parentNode == null)
+                                    categoryNode = GetLastCategoryTreeNode(Convert.ToInt32(drParameter["CategoryID"]), pTreeViewParameters);
+                                    nCurrentCategoryID = Convert.ToInt32(drParameter["CategoryID"]);
+                                    if (categoryNode == null)
                                     {
-                                        drCategories = pbookSet.Tables["Categories"].Select("CateGoryID = " + index1);
+                                        drCategories = pbookSet.Tables["Categories"].Select("CateGoryID = " + nCurrentCategoryID);
                                         if (drCategories.Length > 0)
                                         {
 
                                             //according to English or Spanish set node text
                                             if (Language.type == Language.language.English)
                                             {
-                                                parentNode = pTreeViewParameters.Nodes.Add(drCategories[0]["ENCategoryName"].ToString());
+                                                categoryNode = pTreeViewParameters.Nodes.Add(drCategories[0]["ENCategoryName"].ToString());
                                             }
                                             else
                                             {
-                                                parentNode = pTreeViewParameters.Nodes.Add(drCategories[0]["ESCategoryName"].ToString());
+                                                categoryNode = pTreeViewParameters.Nodes.Add(drCategories[0]["ESCategoryName"].ToString());
                                             }
-                                            if (parentNode.Text.IndexOf("&") > -1)
+                                            if (categoryNode.Text.IndexOf("&") > -1)
                                             {
-                                                parentNode.Text = parentNode.Text.Replace("&", "&&");
+                                                categoryNode.Text = categoryNode.Text.Replace("&", "&&");
                                             }
-                                            parentNode.Name = "CC" + index1.ToString();
-                                            parentNode.ImageIndex = 1;
-                                            parentNode.SelectedImageIndex = -1;
+                                            categoryNode.Name = "CC" + nCurrentCategoryID.ToString();
+                                            categoryNode.ImageIndex = 1;
+                                            categoryNode.SelectedImageIndex = -1;
                                         }
                                     }
                                 }
-                                if (index2 != Convert.ToInt32(drParameter["BookPolicyID"]))
+                                if (nCurrentNodeBookPolicyID != Convert.ToInt32(drParameter["BookPolicyID"]))
                                 {
-                                    index2 = Convert.ToInt32(drParameter["BookPolicyID"]);
-                                    DataRow[] drPolicyL = pbookSet.Tables["Policies"].Select("PolicyID = " + Convert.ToInt32(drParameter["PolicyID"]));
-                                    if (drPolicyL.Length > 0)
+                                    nCurrentNodeBookPolicyID = Convert.ToInt32(drParameter["BookPolicyID"]);
+                                    DataRow[] drPolicy = pbookSet.Tables["Policies"].Select("PolicyID = " + Convert.ToInt32(drParameter["PolicyID"]));
+                                    if (drPolicy.Length > 0)
                                     {
-                                        //add the policy node to parentNode according to the language
+                                        //add the policy node to categoryNode according to the language
                                         if (Language.type == Language.language.English)
                                         {
-                                            mynode = parentNode.Nodes.Add(drPolicyL[0]["ENPolicyName"].ToString());
+                                            policyNode = categoryNode.Nodes.Add(drPolicy[0]["ENPolicyName"].ToString());
                                         }
                                         else
                                         {
-                                            mynode = parentNode.Nodes.Add(drPolicyL[0]["ESPolicyName"].ToString());
+                                            policyNode = categoryNode.Nodes.Add(drPolicy[0]["ESPolicyName"].ToString());
                                         }
-                                        mynode.Name = "PL" + index2.ToString();
-                                        mynode.ImageIndex = 1;
-                                        mynode.SelectedImageIndex = -1;
+                                        policyNode.Name = "PL" + nCurrentNodeBookPolicyID.ToString();
+                                        policyNode.ImageIndex = 1;
+                                        policyNode.SelectedImageIndex = -1;
                                     }
                                 }
 
 
-                                // mynode is the last policy node created, so the row is expected
+                                // policyNode is the last policy node created, so the row is expected
                                 // to come after its policy's node in this pass.
-                                oNode = mynode.Nodes.Add(drFoundValue[0]["ParamName"].ToString());
+                                oNode = policyNode.Nodes.Add(drFoundValue[0]["ParamName"].ToString());
                                
                                 oNode.Name = "PP" + drFoundValue[0]["ParamValueID"].ToString();
                                 if (Convert.ToBoolean(drFoundValue[0]["ValidValue"]) == false)
@@ -3639,15 +3637,15 @@ namespace SupHandBook.ShareLib
         /// </summary>
         public int GetLastID(DataTable MyTable, string sIDName)//get max value of *ID 
         {
-            int num = 0;
+            int nMaxID = 0;
             for (int i = 0; i < MyTable.Rows.Count; i++)
             {
-                if (MyTable.Rows[i][sIDName] != DBNull.Value && num < Convert.ToInt32(MyTable.Rows[i][sIDName]))
+                if (MyTable.Rows[i][sIDName] != DBNull.Value && nMaxID < Convert.ToInt32(MyTable.Rows[i][sIDName]))
                 {
-                    num = Convert.ToInt32(MyTable.Rows[i][sIDName]);
+                    nMaxID = Convert.ToInt32(MyTable.Rows[i][sIDName]);
                 }
             }
-            return num;
+            return nMaxID;
         }
 
 
@@ -3791,7 +3789,7 @@ namespace SupHandBook.ShareLib
         /// </summary>
         private bool ScanNodesShowParametersComplete(TreeNodeCollection ANodes)
         {
-            bool useFlag = true;
+            bool bComplete = true;
             if (ANodes == null)
             {
                 return true;
@@ -3800,12 +3798,12 @@ namespace SupHandBook.ShareLib
             {
                 if (myNode.ImageIndex == 0)
                 {
-                    useFlag = false;
+                    bComplete = false;
                     break;
                 }
-                useFlag = ScanNodesShowParametersComplete(myNode.Nodes);
+                bComplete = ScanNodesShowParametersComplete(myNode.Nodes);
             }
-            return useFlag;
+            return bComplete;
         }
         
         /// <summary>
