@@ -11,7 +11,7 @@ namespace SupHandBook.ShareLib
 {
     public class Application
     {
-        #region Changing to use Language without breaking at runtime
+        #region Constructor
 
         public Application()
         {
@@ -85,9 +85,7 @@ namespace SupHandBook.ShareLib
             DataTable dtPolicy = bookSet.Tables["Policies"];
             DataTable dtCopyBookPolicies = new DataTable();
             DataTable dtSupContent = bookSet.Tables["Sup_Content"];
-            DataTable dtCategory = bookSet.Tables["Categories"];
             DataTable dtBookPolicies = bookSet.Tables["bookPolicies"];
-            DataRow drEmpCount = null;
             DataRow drBook = null;
             DataTable dt75Mile = bookSet.Tables["A75MileCount"];
             DataRow supContentRow = null;
@@ -122,10 +120,8 @@ namespace SupHandBook.ShareLib
             changesTable.Columns.Add("Recommended");
             changesTable.Columns.Add("Include");
             changesTable.Columns.Add("StateSpecific");
-            DataColumn dtcolEN = new DataColumn("ENPolicy");
-            DataColumn dtcolES = new DataColumn("ESPolicy");
-            changesTable.Columns.Add(dtcolEN);
-            changesTable.Columns.Add(dtcolES);
+            changesTable.Columns.Add(new DataColumn("ENPolicy"));
+            changesTable.Columns.Add(new DataColumn("ESPolicy"));
             changesTable.Columns.Add("Notes");
             changesTable.Columns.Add("PolicyVersion");
             changesTable.Columns.Add("LastUpdated");
@@ -169,8 +165,7 @@ namespace SupHandBook.ShareLib
                 drFound = dtEmps.Select("EmpCountID=" + drBook["EmpCountID"].ToString());
                 if (drFound.Length > 0)
                 {
-                    drEmpCount = drFound[0];
-                    Emps = System.Convert.ToInt32(drEmpCount["ThruCount"]);
+                    Emps = System.Convert.ToInt32(drFound[0]["ThruCount"]);
                 }
                 else
                     Emps = 0;
@@ -475,7 +470,7 @@ namespace SupHandBook.ShareLib
         /// </summary>
         public void GetChangeBookPolicy(DataSet bookSet, bool silentUpdate, List<int> bookPolicyIDsExclude)
         {
-            //Called after Policy Update Service has run on a update for existing Policy Manual in GetChangeTable
+            //Called after Policy Update Service has run on a update for existing Policy Manual
             nBookPolicyID = GetLastID(bookSet.Tables["BookPolicies"], "BookPolicyID");
 
             DataTable changesTable = new DataTable();
@@ -484,12 +479,10 @@ namespace SupHandBook.ShareLib
             DataTable dtSupContent = bookSet.Tables["Sup_Content"];
             DataTable dtCategory = bookSet.Tables["Categories"];
             DataTable dtBookPolicies = bookSet.Tables["bookPolicies"];
-            DataRow drEmpCount = null;
             DataTable dtEmps = bookSet.Tables["EmpCount"];
             DataRow drBook = null;
 
             DataTable dt75Mile = bookSet.Tables["A75MileCount"];
-            DataRow dr75Mile = null;
             DataRow supContentRow = null;
 
             int nContentID = 0;
@@ -516,10 +509,8 @@ namespace SupHandBook.ShareLib
             changesTable.Columns.Add("Recommended");
             changesTable.Columns.Add("Include");
             changesTable.Columns.Add("StateSpecific");
-            DataColumn dtcolEN = new DataColumn("ENPolicy");
-            DataColumn dtcolES = new DataColumn("ESPolicy");
-            changesTable.Columns.Add(dtcolEN);
-            changesTable.Columns.Add(dtcolES);
+            changesTable.Columns.Add(new DataColumn("ENPolicy"));
+            changesTable.Columns.Add(new DataColumn("ESPolicy"));
             changesTable.Columns.Add("Notes");
             changesTable.Columns.Add("PolicyVersion");
             changesTable.Columns.Add("LastUpdated");
@@ -552,11 +543,7 @@ namespace SupHandBook.ShareLib
             dtCopyBookPolicies.Columns.Add("OldReason");
 
             DataRow changeRow = null;
-            DataRow dataRow1 = null;
-            DataRow dataRow2 = null;
-            DataRow dataRow3 = null;
             DataRow policyRow = null;
-            DataRow dataRow5 = null;
             DataRow bookPolicyRow = null;
 
             //Get the Book's Employee Count into a local drow variable
@@ -566,8 +553,7 @@ namespace SupHandBook.ShareLib
                 drFound = dtEmps.Select("EmpCountID=" + drBook["EmpCountID"].ToString());
                 if (drFound.Length > 0)
                 {
-                    drEmpCount = drFound[0];
-                    Emps = System.Convert.ToInt32(drEmpCount["ThruCount"]);
+                    Emps = System.Convert.ToInt32(drFound[0]["ThruCount"]);
                 }
                 else
                     Emps = 0;
@@ -585,8 +571,7 @@ namespace SupHandBook.ShareLib
                 drFound = dt75Mile.Select("a75MileCountID=" + drBook["A75MileCountID"].ToString());
                 if (drFound.Length > 0)
                 {
-                    dr75Mile = drFound[0];
-                    miles = System.Convert.ToInt32(dr75Mile["FromCount"]);
+                    miles = System.Convert.ToInt32(drFound[0]["FromCount"]);
                 }
                 else
                     miles = 0;
@@ -715,17 +700,15 @@ namespace SupHandBook.ShareLib
                         }
                         changeRow = changesTable.NewRow();
                         drFound = dtCategory.Select("CategoryID=" + drDisplayPC["CategoryID"]);
-                        dataRow1 = drFound[0];
                         changeRow["BookID"] = System.Convert.ToInt32(drBook["BookID"]);
-                        changeRow["CategorySort"] = System.Convert.ToInt32(dataRow1["SortOrder"]) + 1000;
+                        changeRow["CategorySort"] = System.Convert.ToInt32(drFound[0]["SortOrder"]) + 1000;
                         changeRow["CategoryID"] = System.Convert.ToInt32(drDisplayPC["CategoryID"]);
                         changeRow["PolicyID"] = System.Convert.ToInt32(drDisplayPC["PolicyID"]);
                         changeRow["ENPolicyName"] = drDisplayPC["ENPolicyName"].ToString();
                         changeRow["ESPolicyName"] = drDisplayPC["ESPolicyName"].ToString();
                         changeRow["ContentID"] = System.Convert.ToInt32(chosenContentRow["Sup_ContentID"]);
-                        string recommended = chosenContentRow["Recommended"].ToString();
                         // New policies are included only when the variant is recommended ("Y").
-                        if (recommended.Equals("Y"))
+                        if (chosenContentRow["Recommended"].ToString().Equals("Y"))
                         {
                             changeRow["Recommended"] = true;
                             changeRow["Include"] = true;
@@ -784,8 +767,7 @@ namespace SupHandBook.ShareLib
                     drFound = dtSupContent.Select("Sup_ContentID=" + drChange["ContentID"]);
                     if (drFound.Length > 0)
                     {
-                        dataRow1 = drFound[0];
-                        copyBookPoliciesRow["NewReason"] = GetReason(dataRow1["PolicyDisplay"].ToString());
+                        copyBookPoliciesRow["NewReason"] = GetReason(drFound[0]["PolicyDisplay"].ToString());
                     }
 
                     dtCopyBookPolicies.Rows.Add(copyBookPoliciesRow);
@@ -815,14 +797,12 @@ namespace SupHandBook.ShareLib
                         drFound = dtSupContent.Select("Sup_ContentID=" + bookPolicyRow["ContentID"]);
                         if (drFound.Length > 0)
                         {
-                            dataRow2 = drFound[0];
-                            copyBookPoliciesRow["OldReason"] = this.GetReason(dataRow2["PolicyDisplay"].ToString());
+                            copyBookPoliciesRow["OldReason"] = this.GetReason(drFound[0]["PolicyDisplay"].ToString());
                         }
                         drFound = dtSupContent.Select("Sup_ContentID=" + drChange["ContentID"]);
                         if (drFound.Length > 0)
                         {                            
-                            dataRow3 = drFound[0];
-                            copyBookPoliciesRow["NewReason"] = this.GetReason(dataRow3["PolicyDisplay"].ToString()); 
+                            copyBookPoliciesRow["NewReason"] = this.GetReason(drFound[0]["PolicyDisplay"].ToString()); 
                         }
                         dtCopyBookPolicies.Rows.Add(copyBookPoliciesRow);
                         dtCopyBookPolicies.AcceptChanges();
@@ -873,8 +853,7 @@ namespace SupHandBook.ShareLib
                             drFound = dtSupContent.Select("Sup_ContentID=" + drBookPolicy["ContentID"]);
                             if (drFound.Length > 0)
                             {
-                                dataRow5 = drFound[0];
-                                copyBookPoliciesRow["OldReason"] = this.GetReason(dataRow5["PolicyDisplay"].ToString());
+                                copyBookPoliciesRow["OldReason"] = this.GetReason(drFound[0]["PolicyDisplay"].ToString());
                             }
                             dtCopyBookPolicies.Rows.Add(copyBookPoliciesRow);
                             dtCopyBookPolicies.AcceptChanges();
@@ -973,7 +952,6 @@ namespace SupHandBook.ShareLib
             DataRow[] drFound = null;
             DataTable dtPolicy = bookSet.Tables["policies"];
             DataTable dtSupContent = bookSet.Tables["Sup_Content"];
-            DataTable dtCategory = bookSet.Tables["categories"];
             DataTable dtBookPolicy = bookSet.Tables["bookPolicies"];
             string strPolicyName = null;
             int i = 0;
@@ -1141,8 +1119,7 @@ namespace SupHandBook.ShareLib
 
         public void SaveAllFiles(DataSet bookSet, string fileName)
         {
-            XmlToDataSet Save = new XmlToDataSet();
-            Save.Save(bookSet, fileName, ConstantValue.cExtension);
+            new XmlToDataSet().Save(bookSet, fileName, ConstantValue.cExtension);
         }
 
         /// <summary>
@@ -1158,8 +1135,6 @@ namespace SupHandBook.ShareLib
             DataRow[] drPolicies = null;
             TreeNode oNode = null;
             TreeNode oCategoryNode = null;
-            int j = 0;
-            DataSet dataSet = new DataSet();
             string nodeName = null;
 
             if (currentNode != null)
@@ -1214,7 +1189,7 @@ namespace SupHandBook.ShareLib
                         oCategoryNode.Name = esCateName;
                         oCategoryNode.Text = esCateName;
                     }
-                    if (!oCategoryNode.Name.Equals("") && !oCategoryNode.Text.ToString().Equals(""))
+                    if (!oCategoryNode.Name.Equals("") && !oCategoryNode.Text.Equals(""))
                     {
                         treeViewEditPolicies.Nodes.Add(oCategoryNode);
 
@@ -1341,7 +1316,7 @@ namespace SupHandBook.ShareLib
                     oCategoryNode.Name = esCateName;
                     oCategoryNode.Text = esCateName;
                 }
-                if (!oCategoryNode.Name.Equals("") && !oCategoryNode.Text.ToString().Equals(""))
+                if (!oCategoryNode.Name.Equals("") && !oCategoryNode.Text.Equals(""))
                 {
                     treeViewEditPolicies.Nodes.Add(oCategoryNode);
 
@@ -1474,7 +1449,6 @@ namespace SupHandBook.ShareLib
 
             ArrayList arrayListTOCfromPolicies = new ArrayList();
             DataTable dtBook = bookSet.Tables["book"];
-            DataTable dtPublishMarks = bookSet.Tables["publishMarks"];
             DataRow[] drFound = null;
             DataTable dtPublishedMarks = bookSet.Tables["PublishedMarks"];
             DataTable dtParamValue = bookSet.Tables["paramvalue"];
@@ -1714,13 +1688,12 @@ namespace SupHandBook.ShareLib
                                     publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Text = " ";
                                 }
                             }
-                            if (Convert.ToString(((string[])arrayListHeadersFromPagination[i])[1]) == "<**PageNumber**>")
+                            if (((string[])arrayListHeadersFromPagination[i])[1] == "<**PageNumber**>")
                             {
-                                PageNumberField PGNumberField = new PageNumberField(1, NumberFormat.ArabicNumbers);
-                                publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).PageNumberFields.Add(PGNumberField);
+                                publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).PageNumberFields.Add(new PageNumberField(1, NumberFormat.ArabicNumbers));
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Text = " ";
                             }
-                            if (Convert.ToString(((string[])arrayListHeadersFromPagination[i])[1]) == "<**TotalPages**>")
+                            if (((string[])arrayListHeadersFromPagination[i])[1] == "<**TotalPages**>")
                             {
                                 existHeaderTotalPages = true;
                                 // This text is a filler only; it is replaced with the real page
@@ -1732,21 +1705,19 @@ namespace SupHandBook.ShareLib
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).TextFields.Add(textField);
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Text = " ";
                             }
-                            if (Convert.ToString(((string[])arrayListHeadersFromPagination[i])[1]) == "<**ShortDate**>")
+                            if (((string[])arrayListHeadersFromPagination[i])[1] == "<**ShortDate**>")
                             {
-                                System.DateTime dtTmp = System.DateTime.Now;
-                                TextField textField = new TextField(dtTmp.ToShortDateString());
+                                TextField textField = new TextField(System.DateTime.Now.ToShortDateString());
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).TextFields.Add(textField);
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Text = " ";
                             }
-                            if (Convert.ToString(((string[])arrayListHeadersFromPagination[i])[1]) == "<**ShortTime**>")
+                            if (((string[])arrayListHeadersFromPagination[i])[1] == "<**ShortTime**>")
                             {
-                                System.DateTime dtTmp = System.DateTime.Now;
-                                TextField textField = new TextField(dtTmp.ToShortTimeString());
+                                TextField textField = new TextField(System.DateTime.Now.ToShortTimeString());
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).TextFields.Add(textField);
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Text = " ";
                             }
-                            if (Convert.ToString(((string[])arrayListHeadersFromPagination[i])[1]) == "<****INSERT Company Name****>")
+                            if (((string[])arrayListHeadersFromPagination[i])[1] == "<****INSERT Company Name****>")
                             {
                                 string tmpStr = "";
                                 if (Language.type == Language.language.English)
@@ -1761,11 +1732,9 @@ namespace SupHandBook.ShareLib
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).TextFields.Add(textField);
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Text = " ";
                             }
-                            if (Convert.ToString(((string[])arrayListHeadersFromPagination[i])[1]) == "<****INSERT Handbook Name****>")
+                            if (((string[])arrayListHeadersFromPagination[i])[1] == "<****INSERT Handbook Name****>")
                             {
-                                string tmpStr = "";
-                                tmpStr = dtBook.Rows[0]["BookName"].ToString();
-                                TextField textField = new TextField(tmpStr);
+                                TextField textField = new TextField(dtBook.Rows[0]["BookName"].ToString());
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).TextFields.Add(textField);
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).Selection.Text = " ";
                             }
@@ -1981,13 +1950,12 @@ namespace SupHandBook.ShareLib
                                     publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.Text = " ";
                                 }
                             }
-                            if (Convert.ToString(((string[])arrayListFootersFromPagination[i])[1]) == "<**PageNumber**>")
+                            if (((string[])arrayListFootersFromPagination[i])[1] == "<**PageNumber**>")
                             {
-                                PageNumberField PGNumberField = new PageNumberField(1, NumberFormat.ArabicNumbers);
-                                publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).PageNumberFields.Add(PGNumberField);
+                                publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).PageNumberFields.Add(new PageNumberField(1, NumberFormat.ArabicNumbers));
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.Text = " ";
                             }
-                            if (Convert.ToString(((string[])arrayListFootersFromPagination[i])[1]) == "<**TotalPages**>")
+                            if (((string[])arrayListFootersFromPagination[i])[1] == "<**TotalPages**>")
                             {
                                 existFooterTotalPages = true;
                                 // This text is a filler only; it is replaced with the real page
@@ -1999,21 +1967,19 @@ namespace SupHandBook.ShareLib
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).TextFields.Add(textField);
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.Text = " ";
                             }
-                            if (Convert.ToString(((string[])arrayListFootersFromPagination[i])[1]) == "<**ShortDate**>")
+                            if (((string[])arrayListFootersFromPagination[i])[1] == "<**ShortDate**>")
                             {
-                                System.DateTime dtTmp = System.DateTime.Now;
-                                TextField textField = new TextField(dtTmp.ToShortDateString());
+                                TextField textField = new TextField(System.DateTime.Now.ToShortDateString());
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).TextFields.Add(textField);
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.Text = " ";
                             }
-                            if (Convert.ToString(((string[])arrayListFootersFromPagination[i])[1]) == "<**ShortTime**>")
+                            if (((string[])arrayListFootersFromPagination[i])[1] == "<**ShortTime**>")
                             {
-                                System.DateTime dtTmp = System.DateTime.Now;
-                                TextField textField = new TextField(dtTmp.ToShortTimeString());
+                                TextField textField = new TextField(System.DateTime.Now.ToShortTimeString());
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).TextFields.Add(textField);
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.Text = " ";
                             }
-                            if (Convert.ToString(((string[])arrayListFootersFromPagination[i])[1]) == "<****INSERT Company Name****>")
+                            if (((string[])arrayListFootersFromPagination[i])[1] == "<****INSERT Company Name****>")
                             {
                                 string tmpStr = "";
                                 if (Language.type == Language.language.English)
@@ -2028,11 +1994,9 @@ namespace SupHandBook.ShareLib
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).TextFields.Add(textField);
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.Text = " ";
                             }
-                            if (Convert.ToString(((string[])arrayListFootersFromPagination[i])[1]) == "<****INSERT Handbook Name****>")
+                            if (((string[])arrayListFootersFromPagination[i])[1] == "<****INSERT Handbook Name****>")
                             {
-                                string tmpStr = "";
-                                tmpStr = dtBook.Rows[0]["BookName"].ToString();
-                                TextField textField = new TextField(tmpStr);
+                                TextField textField = new TextField(dtBook.Rows[0]["BookName"].ToString());
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).TextFields.Add(textField);
                                 publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).Selection.Text = " ";
                             }
@@ -2076,8 +2040,7 @@ namespace SupHandBook.ShareLib
                     }
 
                     // An empty footer still gets a page number field by default.
-                    PageNumberField PGNumberField = new PageNumberField(1, NumberFormat.ArabicNumbers);
-                    publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).PageNumberFields.Add(PGNumberField);
+                    publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).PageNumberFields.Add(new PageNumberField(1, NumberFormat.ArabicNumbers));
                 }
             }
             else
@@ -2373,8 +2336,7 @@ namespace SupHandBook.ShareLib
 
                         // Fourteen zero tab stops with a single right tab type put the page number
                         // at the right edge of the TOC line.
-                        int[] tabs = new int[14];
-                        publishBook.Selection.ParagraphFormat.TabPositions = tabs;
+                        publishBook.Selection.ParagraphFormat.TabPositions = new int[14];
                         publishBook.Selection.ParagraphFormat.TabTypes = new TabType[] { TabType.RightTab };
 
                     }
@@ -2674,7 +2636,7 @@ namespace SupHandBook.ShareLib
                 }
                 else
                 {
-                    strPlainValue = RichEditScratch.Text.ToString();
+                    strPlainValue = RichEditScratch.Text;
                 }
 
                 // Stored names longer than 97 characters were cut to 97 + "...." when collected,
@@ -2707,7 +2669,7 @@ namespace SupHandBook.ShareLib
                         for (; nScan < publishBook.Text.Length - 4; nScan++)
                         {
                             publishBook.Select(nScan, 5);
-                            if (publishBook.Selection.Text.ToString().Equals("****>"))
+                            if (publishBook.Selection.Text.Equals("****>"))
                             {
                                 nReplaceLength = nScan + 5 - pageMarkIndex;
                                 break;
@@ -2864,8 +2826,7 @@ namespace SupHandBook.ShareLib
             {
                 for (int i = 0; i < arrayListHeaderTotalPagesIDs.Count; i++)
                 {
-                    TextField tmp = publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).TextFields.GetItem(Convert.ToInt32(arrayListHeaderTotalPagesIDs[i]));
-                    tmp.Text = publishBook.Pages.ToString();
+                    publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Header).TextFields.GetItem(Convert.ToInt32(arrayListHeaderTotalPagesIDs[i])).Text = publishBook.Pages.ToString();
                 }
             }
 
@@ -2873,8 +2834,7 @@ namespace SupHandBook.ShareLib
             {
                 for (int i = 0; i < arrayListFooterTotalPagesIDs.Count; i++)
                 {
-                    TextField tmp = publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).TextFields.GetItem(Convert.ToInt32(arrayListFooterTotalPagesIDs[i]));
-                    tmp.Text = publishBook.Pages.ToString();
+                    publishBook.HeadersAndFooters.GetItem(HeaderFooterType.Footer).TextFields.GetItem(Convert.ToInt32(arrayListFooterTotalPagesIDs[i])).Text = publishBook.Pages.ToString();
                 }
             }
 
@@ -2934,7 +2894,7 @@ namespace SupHandBook.ShareLib
                 {
                     pTreeViewParameters.SelectedNode = oChild;
                     pTreeViewParameters.TopNode = oChild.Parent.Parent;
-                    // EndUpdate is paired with the BeginUpdate in FillParameterTree.
+                    // FillParameterTree has already ended its own BeginUpdate; this EndUpdate is an extra call.
                     pTreeViewParameters.EndUpdate();
                 }
 
@@ -3057,7 +3017,6 @@ namespace SupHandBook.ShareLib
         {
             int loc = 0;
             int nSearchFrom;
-            int index2 = 0;
             int nInsertEnd;
             int paramValueID = 0;
             string str;
@@ -3104,7 +3063,6 @@ namespace SupHandBook.ShareLib
 
                     str = "First Check";
                     nSearchFrom = 0;
-                    index2 = textControlTemp.Text.Length;
 
                     while (str != "")
                     {
@@ -3115,9 +3073,9 @@ namespace SupHandBook.ShareLib
                         {
                             break;
                         }
-                        // The end marker is searched from loc + 3, so an insert is at least "<***"
-                        // + "***>". A missing end marker gives -1 + 4 = 3, which is not past loc
-                        // and ends the scan.
+                        // The end marker is searched from loc + 3, so it may share the last '*' of "<***";
+                        // the shortest insert is "<*****>". A missing end marker gives -1 + 4 = 3,
+                        // which ends the scan when loc is 3 or more.
                         nInsertEnd = textControlTemp.Find("***>", loc + 3, FindOptions.NoMessageBox) + 4;
                         if (loc >= nInsertEnd)
                         {
@@ -3650,7 +3608,7 @@ namespace SupHandBook.ShareLib
 
 
         /// <summary>
-        /// Shows a hint dialog unless the user has turned it off. Ticking the "show again" option
+        /// Shows a hint dialog unless the user has turned it off. Ticking "Don't show this again"
         /// stores false for the hint. Returns false only when the dialog was shown and not
         /// confirmed.
         /// </summary>
@@ -3784,8 +3742,9 @@ namespace SupHandBook.ShareLib
         }
 
         /// <summary>
-        /// Returns false as soon as any node at any depth has image 0. An empty collection counts
-        /// as complete.
+        /// Returns false when a node with image 0 is met in this collection. A false from a node's
+        /// children is kept only for the last node, because the next sibling's result replaces it.
+        /// An empty collection counts as complete.
         /// </summary>
         private bool ScanNodesShowParametersComplete(TreeNodeCollection ANodes)
         {
@@ -3846,8 +3805,8 @@ namespace SupHandBook.ShareLib
             {
                 if (line.Start >= startIndex)
                 {
-                    // line.Start - 1 puts the caret inside the preceding line's range; the list
-                    // format read is the one at that position.
+                    // Line.Start is 1-based and InputPosition 0-based, so line.Start - 1 is this line's
+                    // first character; the list format read is the one at that position.
                     publishBook.InputPosition = new InputPosition(line.Start - 1);
                     if (publishBook.Selection.ListFormat.Type == ListType.Numbered)
                     {
