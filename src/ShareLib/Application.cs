@@ -3420,7 +3420,7 @@ namespace SupHandBook.ShareLib
                                                 categoryNode.Text = categoryNode.Text.Replace("&", "&&");
                                             }
                                             categoryNode.Name = "CC" + nCurrentCategoryID.ToString();
-                                            categoryNode.ImageIndex = 1;
+                                            categoryNode.ImageIndex = (int)TreeImages.imgOpenGreen;
                                             categoryNode.SelectedImageIndex = -1;
                                         }
                                     }
@@ -3441,7 +3441,7 @@ namespace SupHandBook.ShareLib
                                             policyNode = categoryNode.Nodes.Add(drPolicy[0]["ESPolicyName"].ToString());
                                         }
                                         policyNode.Name = "PL" + nCurrentNodeBookPolicyID.ToString();
-                                        policyNode.ImageIndex = 1;
+                                        policyNode.ImageIndex = (int)TreeImages.imgOpenGreen;
                                         policyNode.SelectedImageIndex = -1;
                                     }
                                 }
@@ -3454,15 +3454,15 @@ namespace SupHandBook.ShareLib
                                 oNode.Name = "PP" + drFoundValue[0]["ParamValueID"].ToString();
                                 if (Convert.ToBoolean(drFoundValue[0]["ValidValue"]) == false)
                                 {
-                                    oNode.ImageIndex = 0;
-                                    oNode.Parent.ImageIndex = 0;
-                                    oNode.Parent.SelectedImageIndex = 0;
-                                    oNode.Parent.Parent.ImageIndex = 0;
-                                    oNode.Parent.Parent.SelectedImageIndex = 0;
+                                    oNode.ImageIndex = (int)TreeImages.imgOpenRed;
+                                    oNode.Parent.ImageIndex = (int)TreeImages.imgOpenRed;
+                                    oNode.Parent.SelectedImageIndex = (int)TreeImages.imgOpenRed;
+                                    oNode.Parent.Parent.ImageIndex = (int)TreeImages.imgOpenRed;
+                                    oNode.Parent.Parent.SelectedImageIndex = (int)TreeImages.imgOpenRed;
                                 }
                                 else
                                 {
-                                    oNode.ImageIndex = 1;
+                                    oNode.ImageIndex = (int)TreeImages.imgOpenGreen;
                                 }
                                 oNode.SelectedImageIndex = -1;
                             }
@@ -3527,7 +3527,7 @@ namespace SupHandBook.ShareLib
                 if (myNode.Name.Substring(0, 2) == "PP")
                 {
                     plTotItemCount = plTotItemCount + 1;
-                    if (myNode.ImageIndex == 1)
+                    if (myNode.ImageIndex == (int)TreeImages.imgOpenGreen)
                     {
                         plCompletedCount = plCompletedCount + 1;
                     }
@@ -3550,7 +3550,7 @@ namespace SupHandBook.ShareLib
             }
             foreach (TreeNode myNode in ANodes)
             {
-                if (myNode.Name.Substring(0, 2) == "PP" && myNode.ImageIndex == 0)
+                if (myNode.Name.Substring(0, 2) == "PP" && myNode.ImageIndex == (int)TreeImages.imgOpenRed)
                 {
                     tmpNode = myNode;
                     break;
@@ -3755,7 +3755,7 @@ namespace SupHandBook.ShareLib
             }
             foreach (TreeNode myNode in ANodes)
             {
-                if (myNode.ImageIndex == 0)
+                if (myNode.ImageIndex == (int)TreeImages.imgOpenRed)
                 {
                     bComplete = false;
                     break;
